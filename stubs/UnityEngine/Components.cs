@@ -1,0 +1,86 @@
+// Stand-in for the game engine's built-in components (UnityEngine and UnityEngine.UI): they hold
+// what the scripts set (sprites, texts, colours, sorting orders, animator states, sound flags).
+namespace UnityEngine
+{
+    /// <summary>A blank placeholder picture with a name.</summary>
+    public partial class Sprite : Object { }
+
+    public partial class Material : Object
+    {
+        public Color color = Color.white;
+    }
+
+    public partial class Renderer : Behaviour
+    {
+        public int sortingOrder;
+        Material own;
+        public Material material { get { return own ?? (own = new Material()); } set { own = value; } }
+    }
+
+    public partial class SpriteRenderer : Renderer
+    {
+        public Sprite sprite;
+        public Color color = Color.white;
+    }
+
+    public partial class MeshRenderer : Renderer { }
+
+    public partial class TextMesh : Component
+    {
+        public string text = "";
+        public Color color = Color.white;
+    }
+
+    /// <summary>Play records the state asked for.</summary>
+    public partial class Animator : Behaviour
+    {
+        public string state = "";
+        public void Play(string stateName) { state = stateName; }
+    }
+
+    public partial class AudioSource : Behaviour
+    {
+        public bool mute;
+        public float volume = 1f;
+        public int timesPlayed;
+        public void Play() { timesPlayed++; }
+    }
+
+    public partial class Collider2D : Behaviour
+    {
+        public Vector2 offset;
+    }
+
+    public partial class BoxCollider2D : Collider2D
+    {
+        public Vector2 size = new Vector2(1, 1);
+    }
+}
+
+namespace UnityEngine.UI
+{
+    public partial class Graphic : Behaviour
+    {
+        public Color color = Color.white;
+    }
+
+    public partial class Text : Graphic
+    {
+        public string text = "";
+    }
+
+    public partial class Image : Graphic
+    {
+        public Sprite sprite;
+    }
+
+    public partial class Button : Behaviour
+    {
+        public bool interactable = true;
+    }
+
+    public partial class Slider : Behaviour
+    {
+        public float value, minValue, maxValue = 1f;
+    }
+}
