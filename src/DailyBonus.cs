@@ -27,7 +27,6 @@ public class DailyBonus : MonoBehaviour {
             dailygift.transform.GetChild(0).gameObject.SetActive(true);
             dailygift.transform.GetChild(1).GetComponent<Button>().interactable = true;
             dailygift.GetComponent<Animator>().Play("jump");
-            // Reopening the bonus clears the claimed flag, so Claim sets it back to true.
             UGC2.Instance.dailyRewarded = false;
 
 
@@ -78,8 +77,6 @@ public class DailyBonus : MonoBehaviour {
 
         // Resetting the time here starts the next 24-hour window.
         UGC2.Instance.time = System.DateTime.Now;
-
-        UGC2.Instance.dailyRewarded = true;
 
 
         StartCoroutine(DailyRewardClose());

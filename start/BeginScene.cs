@@ -289,6 +289,7 @@ public static class BeginScene
     {
         GameObject card = Obj(name, holder.transform);
         card.transform.localScale = new Vector3(65, 65, 1);
+        card.AddComponent<SpriteRenderer>().sprite = new Sprite { name = name };
         var touch = card.AddComponent<CardTouch>();
         touch.suit = suit;
         touch.suitInt = suitInt;

@@ -57,7 +57,7 @@ public static class Host
                 Engine.Frame();
                 return "";
             case "key":
-                if (words[1] != "escape") return "unknown key " + words[1];
+                if (words[1] != "escape") return "unknown key " + words[1] + "\n";
                 Input.SetKey(KeyCode.Escape, true);
                 Engine.Frame();
                 Input.SetKey(KeyCode.Escape, false);
@@ -66,7 +66,7 @@ public static class Host
             case "show": return Show();
             case "state": return State();
             case "quit": Application.Quit(); return "";
-            default: return "unknown command: " + words[0];
+            default: return "unknown command: " + words[0] + "\n";
         }
     }
 
@@ -74,11 +74,11 @@ public static class Host
     {
         string[] parts = words[1].Split('.');
         if (bound.TryGetValue(words[1], out Button button) && button != null && (!button.interactable || !button.enabled))
-            return words[1] + ": the button is locked";
+            return words[1] + ": the button is locked\n";
         MonoBehaviour target = Find(parts[0]);
-        if (target == null) return "no " + parts[0] + " in this scene";
+        if (target == null) return "no " + parts[0] + " in this scene\n";
         MethodInfo method = target.GetType().GetMethod(parts[1], BindingFlags.Public | BindingFlags.Instance);
-        if (method == null) return "no button " + words[1];
+        if (method == null) return "no button " + words[1] + "\n";
         ParameterInfo[] ps = method.GetParameters();
         object[] args = ps.Select((p, i) => Convert.ChangeType(words[2 + i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
         object result = method.Invoke(target, args);
@@ -97,7 +97,7 @@ public static class Host
             string name = string.Join(" ", words.Skip(1));
             GameObject go = Engine.Objects.Where(o => o.activeInHierarchy && o.name == name)
                 .OrderBy(o => o.GetComponents<BoxCollider2D>().Length == 0).FirstOrDefault();
-            if (go == null) return "nothing named " + name + " is shown";
+            if (go == null) return "nothing named " + name + " is shown\n";
             point = go.transform.position;
         }
         Input.SetTouch(point, TouchPhase.Began);

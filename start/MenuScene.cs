@@ -112,7 +112,7 @@ public static class MenuScene
         ugc.rated = Popup("rated", canvas);
         ugc.level = Popup("level", canvas);
         ugc.dailyReward = Popup("dailyReward", canvas);
-        Make("amount", ugc.dailyReward.transform.GetChild(1).gameObject, 3).AddComponent<Text>();
+        ugc.dailyReward.transform.GetChild(1).GetChild(3).name = "amount";
         ugc.rate = Make("rate", canvas);
         ugc.rate.AddComponent<Animator>();
         ugc.continuePop = Make("continuePop", canvas);
@@ -165,14 +165,6 @@ public static class MenuScene
     {
         var go = new GameObject(name);
         go.transform.SetParent(parent.transform, false);
-        return go;
-    }
-
-    // Makes the object as child index of parent, filling the children before it.
-    static GameObject Make(string name, GameObject parent, int index)
-    {
-        var go = parent.transform.GetChild(index).gameObject;
-        go.name = name;
         return go;
     }
 

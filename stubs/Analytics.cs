@@ -1,7 +1,7 @@
 // Stands in for the Google Analytics plugin (GoogleAnalyticsV3, EventHitBuilder): each event is
 // recorded in `events` and printed.
+using System;
 using System.Collections.Generic;
-using UnityEngine;
 
 public class GoogleAnalyticsV3
 {
@@ -13,7 +13,7 @@ public class GoogleAnalyticsV3
     public void LogEvent(string eventCategory, string eventAction, string eventLabel, long value)
     {
         events.Add(eventCategory + " / " + eventAction);
-        Debug.Log("analytics: " + eventCategory + " / " + eventAction);
+        Console.WriteLine("analytics: " + eventCategory + " / " + eventAction);
     }
 
     public void LogEvent(EventHitBuilder builder)

@@ -23,7 +23,7 @@ namespace Assets.SimpleAndroidNotifications
         {
             var n = new ScheduledNotification { delay = delay, due = DateTime.Now + delay, title = title, message = message };
             sent.Add(n);
-            Debug.Log("notification in " + delay + " (" + n.due.ToString("yyyy-MM-dd HH:mm") + "): " + title + ": " + message);
+            Console.WriteLine("notification in " + delay + " (" + n.due.ToString("yyyy-MM-dd HH:mm") + "): " + title + ": " + message);
         }
     }
 }

@@ -59,7 +59,11 @@ namespace UnityEngine
         /// <summary>Destroys every object and clears time, input and the scene load, for a fresh start.</summary>
         public static void Reset()
         {
-            foreach (GameObject go in objects.ToList()) go.destroyed = true;
+            foreach (GameObject go in objects.ToList())
+            {
+                go.destroyed = true;
+                foreach (Component c in go.components) c.destroyed = true;
+            }
             objects.Clear(); behaviours.Clear(); coroutines.Clear(); invokes.Clear(); destroyQueue.Clear();
             iTween.tweens.Clear();
             frameCount = 0;

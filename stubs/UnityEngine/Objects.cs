@@ -66,7 +66,8 @@ namespace UnityEngine
         public GameObject(string name)
         {
             this.name = name;
-            transform = new Transform();
+            // A RectTransform serves as both kinds, so GetComponent<RectTransform>() finds the object's own.
+            transform = new RectTransform();
             transform.gameObject = this;
             components.Add(transform);
             Engine.objects.Add(this);

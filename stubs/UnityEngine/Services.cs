@@ -184,6 +184,7 @@ namespace UnityEngine.SceneManagement
             Engine.invokes.RemoveAll(c => c.target.destroyed);
             ActiveScene = name;
             Engine.Load(builders[name]);
+            Engine.DestroyPending();
         }
     }
 }

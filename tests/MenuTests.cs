@@ -1,0 +1,271 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>The main menu's jobs (issue 3), played through the scene the start builds.</summary>
+public class MenuTests
+{
+    static UGC Menu { get { return (UGC)Host.Find("UGC"); } }
+    static UGC2 Data { get { return UGC2.Instance; } }
+
+    static string Text(string typeName) { return Host.Find(typeName).GetComponent<Text>().text; }
+    static string State(GameObject go) { return go.GetComponent<Animator>().state; }
+    static Button Room(int i) { return Menu.rooms.transform.GetChild(1).GetChild(2 + i).GetComponent<Button>(); }
+    static Button Gift { get { return Menu.dailygift.transform.GetChild(1).GetComponent<Button>(); } }
+
+    /// <summary>The program ends (saving as the engine's quit messages do) and starts again on the same data.</summary>
+    static void Restart()
+    {
+        Host.End();
+        Engine.Reset();
+        Host.Boot();
+    }
+
+    [Fact]
+    public void FirstStartShowsTheDefaults()
+    {
+        Play.Boot();
+        Assert.Equal(1000, Data.coin);
+        Assert.Equal("1K", Text("CoinShop"));
+        Assert.Equal("Username", Menu.user.GetComponent<Text>().text);
+        Assert.Equal(1, Data.level);
+        Assert.Equal(-135, Host.Find("LevelBar").GetComponent<RectTransform>().localPosition.x);
+        Assert.True(Data.isSound && Data.isMusic && Data.isNotif && !Data.fastMode);
+        Assert.False(Menu.music.GetComponent<AudioSource>().mute);
+    }
+
+    [Fact]
+    public void TypedNameIsKeptAfterQuit()
+    {
+        Play.Boot();
+        Play.Run("type user Ann");
+        Assert.Equal("Ann", Data.userName);
+        Play.Run("quit");
+        Restart();
+        Assert.Equal("Ann", Menu.user.GetComponent<Text>().text);
+        Assert.Equal("Ann", Data.userName);
+    }
+
+    [Fact]
+    public void SettingsFlipAndPersist()
+    {
+        Play.Boot();
+        Play.Run("click UGC.SoundOnOff", "click UGC.MusicOnOff", "click UGC.NotifOnOff", "click UGC.FastModeOnOff");
+        Assert.True(!Data.isSound && !Data.isMusic && !Data.isNotif && Data.fastMode);
+        Assert.True(Menu.music.GetComponent<AudioSource>().mute);
+        Assert.Equal("sound off", State(Menu.sound_Bg));
+        Assert.Equal("fastmode on", State(Menu.fast_bg));
+        Restart();
+        Assert.True(!Data.isSound && !Data.isMusic && !Data.isNotif && Data.fastMode);
+        Assert.Equal("Music Off", State(Menu.music_Bg));
+        Assert.Equal("notif off", State(Menu.notif_Bg));
+        Assert.True(Menu.music.GetComponent<AudioSource>().mute);
+    }
+
+    [Fact]
+    public void SwipesAndTapsChooseDeckBackTableAndProfile()
+    {
+        Play.Boot();
+        Play.Run("swipe deck 2", "swipe back 1", "swipe table 3", "swipe profile 4");
+        Assert.Equal(new[] { 3, 2, 4, 5 }, new[] { Data.selectedDeck, Data.selectedBack, Data.selectedTable, Data.selectedProfile });
+        Assert.Equal("avatar 5", Menu.playerPic.transform.GetChild(0).GetComponent<Image>().sprite.name);
+        // A tap in SelectProfile's leftmost band pages back by three.
+        Play.Run("tap 250 300");
+        Assert.Equal(2, Data.selectedProfile);
+    }
+
+    [Fact]
+    public void RoomsUnlockByCoins()
+    {
+        Play.Boot();
+        Data.coin = 1200;
+        Engine.Frame();
+        Assert.True(Room(0).interactable && Room(1).interactable);
+        Assert.False(Room(2).interactable || Room(3).interactable);
+        Assert.Contains("locked", Play.Run("click UGC.Blue"));
+        Assert.Equal(1200, Data.coin);
+    }
+
+    [Fact]
+    public void PlayNowTakesTheStakeAndLoadsTheTable()
+    {
+        Play.Boot();
+        Play.Run("swipe profile 2");
+        Play.Run("click UGC.PlayNow");
+        Assert.Equal("begin", SceneManager.ActiveScene);
+        Assert.Equal(900, Data.coin);
+        Assert.Equal(100, Data.bet);
+        Assert.Equal("Play Now", Data.currentTable);
+        Sprite own = Data.otherAvatars[2];
+        Sprite[] picked = { Data.player_1, Data.player_2, Data.player_4 };
+        Assert.Equal(3, new System.Collections.Generic.HashSet<Sprite>(picked).Count);
+        Assert.All(picked, p => Assert.True(p != null && p != own));
+    }
+
+    [Fact]
+    public void PlayNowBelowHundredCoinsOnlyWarns()
+    {
+        Play.Boot();
+        Data.coin = 99;
+        Play.Run("click UGC.PlayNow");
+        Assert.Equal("coin warning", State(Menu.canvas));
+        Assert.Equal(99, Data.coin);
+        Assert.Equal("Main menu", SceneManager.ActiveScene);
+    }
+
+    [Fact]
+    public void RoomTakesItsStakeAndSetsItsTable()
+    {
+        Play.Boot();
+        Data.coin = 3000;
+        Engine.Frame();
+        Play.Run("click UGC.Blue");
+        Assert.Equal("begin", SceneManager.ActiveScene);
+        Assert.Equal(500, Data.coin);
+        Assert.Equal(2500, Data.bet);
+        Assert.Equal(3, Data.currTable);
+        Assert.Equal("Blue Room", Data.currentTable);
+    }
+
+    [Fact]
+    public void PopupsOpenAndQuitSaves()
+    {
+        string data = Play.Fresh();
+        Host.Boot();
+        foreach (var (button, state) in new[] { ("Rooms", "rooms"), ("HowToPlay", "help_pop_up"), ("Settings", "setting_pop_up"),
+            ("Profile", "profile"), ("openStore", "store_pop_up") })
+        {
+            Play.Run("click UGC." + button);
+            Assert.Equal(state, State(Menu.canvas));
+        }
+        Play.Run("key escape");
+        Assert.Equal("areyousure", State(Menu.canvas));
+        Play.Run("click UGC.DontQuitGame");
+        Assert.Equal("areyousure close", State(Menu.canvas));
+        Play.Run("click UGC.QuitGame");
+        Assert.True(Application.quitRequested);
+        Assert.True(File.Exists(Path.Combine(data, "playerInfo.dat")));
+    }
+
+    [Fact]
+    public void DailyBonusClaimsOncePerDay()
+    {
+        Play.Boot();
+        Data.time = DateTime.Now.AddHours(-30);
+        Engine.Frame();
+        Assert.True(Gift.interactable);
+        DateTime before = DateTime.Now;
+        Play.Run("click DailyBonus.Claim");
+        Assert.Equal(1050, Data.coin);
+        Assert.InRange(Data.time, before, DateTime.Now);
+        Assert.False(Gift.interactable);
+        Assert.Contains("locked", Play.Run("click UGC.Claim"));
+        Assert.Equal(1050, Data.coin);
+    }
+
+    [Fact]
+    public void MenuClaimAddsTheAmountAndLocksTheGift()
+    {
+        Play.Boot();
+        Play.Run("click UGC.Claim", "wait 0.5");
+        Assert.Equal(1050, Data.coin);
+        Assert.False(Gift.interactable);
+        Assert.Equal("New State", State(Menu.dailygift));
+        Assert.False(Menu.dailyReward.transform.GetChild(0).gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void RatePromptOpensOnReturnAndRewardsRating()
+    {
+        Play.Boot();
+        Data.showRateUs = true;
+        Data.gameWon = 3;
+        Data.gameLost = 2;
+        SceneManager.LoadScene("Main menu");
+        Engine.Frame();
+        Engine.Frame();
+        Assert.Equal("rateUs open", State(Menu.rate));
+        Assert.False(Data.showRateUs);
+        Assert.Equal(0, Data.gameWon + Data.gameLost);
+
+        Play.Run("click UGC.OnRateButtonClick");
+        Assert.Contains("market://details?id=com.QUAREVAN.BidWhist", Application.OpenedURLs);
+        Assert.False(Data.rateUs);
+        Play.Run("wait 0.5");
+        Assert.Equal(2000, Data.coin);
+        Assert.Equal("rated open", State(Menu.canvas));
+        GameObject backdrop = Menu.rated.transform.GetChild(0).gameObject;
+        Assert.True(backdrop.activeSelf);
+        Play.Run("tap backdrop", "wait 0.5");
+        Assert.False(backdrop.activeSelf);
+
+        Play.Run("click UGC.OnNotNowButtonClick");
+        Assert.True(Data.rateUs);
+        Play.Run("click UGC.OnNeverButtonClick");
+        Assert.False(Data.rateUs);
+    }
+
+    [Fact]
+    public void CountersShowTheirValues()
+    {
+        Play.Boot();
+        Data.exp = 42;
+        Data.day = 3;
+        Data.gameWon = 4;
+        Data.gameLost = 6;
+        Engine.Frame();
+        Assert.Equal("42", Text("NewBehaviourScript"));
+        Assert.Equal("3", Text("day"));
+        Assert.Equal("-2", Host.Find("day").transform.GetChild(3).GetComponent<Text>().text);
+        Assert.Equal("0", Text("deneme"));
+    }
+
+    // The rules the jobs rest on.
+
+    [Fact]
+    public void RoomLadderThresholds()
+    {
+        Play.Boot();
+        var ladder = new[] { (499d, 0), (500d, 1), (999d, 1), (1000d, 2), (2499d, 2), (2500d, 3), (4999d, 3), (5000d, 4) };
+        foreach (var (coins, open) in ladder)
+        {
+            Data.coin = coins;
+            Engine.Frame();
+            for (int i = 0; i < 4; i++)
+            {
+                Assert.Equal(i < open, Room(i).interactable);
+                Assert.Equal(i >= open, Room(i).transform.GetChild(2).gameObject.activeSelf);
+            }
+        }
+    }
+
+    [Fact]
+    public void CoinShopShortForms()
+    {
+        Play.Boot();
+        var forms = new[] { (999d, "999"), (1500d, "1.5K"), (2500000d, "2.5M"), (1000000000d, "1B"), (1250000000d, "1.25B") };
+        foreach (var (coins, shown) in forms)
+        {
+            Data.coin = coins;
+            Engine.Frame();
+            Assert.Equal(shown, Text("CoinShop"));
+        }
+    }
+
+    [Fact]
+    public void DailyBonusWaitsTwentyFourHours()
+    {
+        Play.Boot();
+        Data.time = DateTime.Now.AddHours(-23.9);
+        Engine.Frame();
+        Assert.False(Gift.interactable);
+        Assert.False(Menu.dailygift.transform.GetChild(0).gameObject.activeSelf);
+        Data.time = DateTime.Now.AddHours(-24).AddSeconds(-1);
+        Engine.Frame();
+        Assert.True(Gift.interactable);
+        Assert.Equal("jump", State(Menu.dailygift));
+    }
+}
