@@ -194,7 +194,7 @@ public partial class GameController : MonoBehaviour
                                 UGC2.throwCard thCard1 = new UGC2.throwCard();
                                 thCard1.card = card1;
                                 thCard1.player = 1;
-                                thCard1.team = "blue";
+                                thCard1.team = "Blue";
                                 UGC2.Instance.ThrowCards.Add(thCard1);
 
                                 break;
@@ -206,7 +206,7 @@ public partial class GameController : MonoBehaviour
                                 UGC2.throwCard thCard2 = new UGC2.throwCard();
                                 thCard2.card = card2;
                                 thCard2.player = 2;
-                                thCard2.team = "red";
+                                thCard2.team = "Red";
                                 UGC2.Instance.ThrowCards.Add(thCard2);
 
                                 break;
@@ -218,7 +218,7 @@ public partial class GameController : MonoBehaviour
                                 UGC2.throwCard thCard3 = new UGC2.throwCard();
                                 thCard3.card = card3;
                                 thCard3.player = 3;
-                                thCard3.team = "blue";
+                                thCard3.team = "Blue";
                                 UGC2.Instance.ThrowCards.Add(thCard3);
 
                                 break;
@@ -231,7 +231,7 @@ public partial class GameController : MonoBehaviour
                                 UGC2.throwCard thCard4 = new UGC2.throwCard();
                                 thCard4.card = card4;
                                 thCard4.player = 4;
-                                thCard4.team = "red";
+                                thCard4.team = "Red";
                                 UGC2.Instance.ThrowCards.Add(thCard4);
                                 break;
                         }
@@ -333,11 +333,11 @@ public partial class GameController : MonoBehaviour
                         // blue, even seats are red.
                         if (elAlir.player == 1 || elAlir.player == 3)
                         {
-                            elAlir.team = "blue";
+                            elAlir.team = "Blue";
                         }
                         else
                         {
-                            elAlir.team = "red";
+                            elAlir.team = "Red";
                         }
 
                     }

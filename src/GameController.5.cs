@@ -653,6 +653,7 @@ public partial class GameController : MonoBehaviour
                                     rand = UnityEngine.Random.Range(0, 100);
                                 }
                             }
+                            break;
                         }
                         else {
                             // No limit was reached, so the hand ends with the same hand-end

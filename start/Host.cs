@@ -90,8 +90,9 @@ public static class Host
     static string Tap(string[] words)
     {
         Vector2 point;
-        if (words.Length == 3)
-            point = new Vector2(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture));
+        if (words.Length == 3 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float x)
+            && float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out float y))
+            point = new Vector2(x, y);
         else
         {
             string name = string.Join(" ", words.Skip(1));
@@ -144,8 +145,19 @@ public static class Host
         }
         var game = Find("GameController") as GameController;
         if (game != null && game.playerHand != null)
-            sb.Append("hand: " + string.Join(", ", game.playerHand.Where(c => c != null).Select(c => c.name)) + "\n");
+        {
+            sb.Append("hand: " + Names(game.playerHand) + "\n");
+            sb.Append("kitty: " + Names(game.kittyHand) + "\n");
+            sb.Append("discard slots: " + Names(UGC2.Instance.discardPos.Select(d => d.card)) + "\n");
+            sb.Append("on the table: " + Names(UGC2.Instance.ThrowCards.Select(t => t.card)) + "\n");
+            sb.Append("turn: seat " + UGC2.Instance.turn + "\n");
+        }
         return sb.ToString();
+    }
+
+    static string Names(IEnumerable<GameObject> cards)
+    {
+        return cards == null ? "" : string.Join(", ", cards.Where(c => c != null).Select(c => c.name));
     }
 
     static string Path(GameObject go)
