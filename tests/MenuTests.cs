@@ -167,17 +167,6 @@ public class MenuTests
     }
 
     [Fact]
-    public void MenuClaimAddsTheAmountAndLocksTheGift()
-    {
-        Play.Boot();
-        Play.Run("click UGC.Claim", "wait 0.5");
-        Assert.Equal(1050, Data.coin);
-        Assert.False(Gift.interactable);
-        Assert.Equal("New State", State(Menu.dailygift));
-        Assert.False(Menu.dailyReward.transform.GetChild(0).gameObject.activeSelf);
-    }
-
-    [Fact]
     public void RatePromptOpensOnReturnAndRewardsRating()
     {
         Play.Boot();

@@ -71,6 +71,7 @@ public class ServiceTests
         Assert.Equal("", Play.Run("click UGC.NotifOnOff", "click UGC.DailyReward", "click " + claim));
         Assert.Equal(coins + UGC2.Instance.dailyRewardAmount, UGC2.Instance.coin);
         Assert.Empty(NotificationManager.sent);
+        Assert.False(Menu.dailygift.transform.GetChild(1).GetComponent<Button>().interactable);
 
         // A day later, with notifications on.
         UGC2.Instance.time = UGC2.Instance.time.AddHours(-24);
