@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 /// <summary>The main menu's jobs (issue 3), played through the scene the start builds.</summary>
 public class MenuTests
@@ -12,17 +13,8 @@ public class MenuTests
     static UGC2 Data { get { return UGC2.Instance; } }
 
     static string Text(string typeName) { return Host.Find(typeName).GetComponent<Text>().text; }
-    static string State(GameObject go) { return go.GetComponent<Animator>().state; }
     static Button Room(int i) { return Menu.rooms.transform.GetChild(1).GetChild(2 + i).GetComponent<Button>(); }
     static Button Gift { get { return Menu.dailygift.transform.GetChild(1).GetComponent<Button>(); } }
-
-    /// <summary>The program ends (saving as the engine's quit messages do) and starts again on the same data.</summary>
-    static void Restart()
-    {
-        Host.End();
-        Engine.Reset();
-        Host.Boot();
-    }
 
     [Fact]
     public void FirstStartShowsTheDefaults()

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -33,4 +34,35 @@ public static class Play
         foreach (string command in commands) output += Host.Execute(command);
         return output;
     }
+
+    /// <summary>The program ends (the engine's pause and quit messages) and starts again on the same data.</summary>
+    public static void Restart()
+    {
+        Host.End();
+        Engine.Reset();
+        Host.Boot();
+    }
+
+    /// <summary>Seeds the random numbers as GAME_SEED does, so that deals and bids repeat.</summary>
+    public static void Seed(int seed)
+    {
+        Environment.SetEnvironmentVariable("GAME_SEED", seed.ToString(CultureInfo.InvariantCulture));
+        UnityEngine.Random.Reseed();
+        Environment.SetEnvironmentVariable("GAME_SEED", null);
+    }
+
+    /// <summary>Runs frames until done, and fails if it never is.</summary>
+    public static void Until(Func<bool> done)
+    {
+        for (int i = 0; i < 20000 && !done(); i++) Engine.Frame();
+        Assert.True(done());
+    }
+
+    /// <summary>A player's tap on the object's position.</summary>
+    public static void Tap(GameObject go)
+    {
+        Run(string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", go.transform.position.x, go.transform.position.y));
+    }
+
+    public static string State(GameObject go) { return go.GetComponent<Animator>().state; }
 }

@@ -10,6 +10,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityEngine.UI.Extensions;
 using Xunit;
+using static Play;
 
 /// <summary>The table's other jobs (issue 6): pause, sound, save and continue, leave, show cards, after game over.</summary>
 public class TableJobsTests
@@ -21,8 +22,6 @@ public class TableJobsTests
     static UGC2 Data { get { return UGC2.Instance; } }
     static List<string> Events { get { return GoogleAnalyticsV3.instance.events; } }
 
-    static string State(GameObject go) { return go.GetComponent<Animator>().state; }
-
     static string Card(GameObject card) { return card.GetComponent<CardTouch>().suit + " " + card.GetComponent<CardTouch>().value; }
 
     static string Cards(IEnumerable<GameObject> cards) { return string.Join(", ", cards.Select(Card).OrderBy(c => c)); }
@@ -33,28 +32,6 @@ public class TableJobsTests
     {
         using (FileStream file = File.OpenRead(Path.Combine(data, "gameInfo.dat")))
             return (GameInfo)new BinaryFormatter().Deserialize(file);
-    }
-
-    /// <summary>Seeds the random numbers as GAME_SEED does, so that deals and bids repeat.</summary>
-    static void Seed(int seed)
-    {
-        Environment.SetEnvironmentVariable("GAME_SEED", seed.ToString(CultureInfo.InvariantCulture));
-        UnityEngine.Random.Reseed();
-        Environment.SetEnvironmentVariable("GAME_SEED", null);
-    }
-
-    static void Until(Func<bool> done)
-    {
-        for (int i = 0; i < 20000 && !done(); i++) Engine.Frame();
-        Assert.True(done());
-    }
-
-    /// <summary>The program ends at this point (the engine's pause and quit messages) and starts again on the same data.</summary>
-    static void Restart()
-    {
-        Host.End();
-        Engine.Reset();
-        Host.Boot();
     }
 
     /// <summary>Play Now with the deal skipped, up to the player's bid.</summary>
@@ -78,11 +55,6 @@ public class TableJobsTests
         ToTable();
         Play.Run("click GameController.pressPass");
         Until(() => PlayersTurn);
-    }
-
-    static void Tap(GameObject go)
-    {
-        Play.Run(string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", go.transform.position.x, go.transform.position.y));
     }
 
     /// <summary>The player plays a card that may be played (a tap raises it, a second plays it) whenever it is the player's turn, until done.</summary>

@@ -9,14 +9,13 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityEngine.UI.Extensions;
 using Xunit;
+using static Play;
 
 /// <summary>The table (issue 5): a whole game from the deal to game over, and the rules it rests on.</summary>
 public class TableTests
 {
     static GameController Game { get { return (GameController)Host.Find("GameController"); } }
     static UGC2 Data { get { return UGC2.Instance; } }
-
-    static string State(GameObject go) { return go.GetComponent<Animator>().state; }
 
     static CardTouch Touch(GameObject card) { return card.GetComponent<CardTouch>(); }
 
@@ -30,9 +29,7 @@ public class TableTests
     static void Boot(int seed = 1)
     {
         Play.Fresh();
-        Environment.SetEnvironmentVariable("GAME_SEED", seed.ToString(CultureInfo.InvariantCulture));
-        UnityEngine.Random.Reseed();
-        Environment.SetEnvironmentVariable("GAME_SEED", null);
+        Seed(seed);
         Host.Boot();
     }
 
@@ -41,17 +38,6 @@ public class TableTests
     {
         Boot();
         Play.Run("click UGC.PlayNow", "wait 1");
-    }
-
-    static void Until(Func<bool> done)
-    {
-        for (int i = 0; i < 50000 && !done(); i++) Engine.Frame();
-        Assert.True(done());
-    }
-
-    static void Tap(GameObject go)
-    {
-        Play.Run(string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", go.transform.position.x, go.transform.position.y));
     }
 
     static bool PlayersTurn
