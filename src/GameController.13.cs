@@ -286,7 +286,8 @@ public partial class GameController : MonoBehaviour
                 // lastBidNum is what later number presses compare against to restrict directions
                 // to No Trump.
                 UGC2.Instance.lastBidNum = bid.num;
-                UGC2.Instance.lastBidTurn = 1;
+                UGC2.Instance.lastBidDir = bid.dir;
+                UGC2.Instance.lastBidTurn = 3;
                 UGC2.Instance.bid.Add(bid);
                 // After the local player, who is seat 3 on the Blue team, bids, the turn passes to
                 // seat 4.

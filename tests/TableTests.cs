@@ -129,6 +129,17 @@ public class TableTests
     }
 
     [Fact]
+    public void ThePartnerPassesOverThePlayersBid()
+    {
+        Boot(49);
+        Play.Run("click UGC.PlayNow", "wait 1", "click GameController.SkipDeal");
+        Play.Run("click GameController.press3", "click GameController.pressNo", "click GameController.pressBid");
+        Assert.Equal((3, "No Trump"), (Data.lastBidTurn, Data.lastBidDir));
+        Until(() => Data.bid.Count == 3);
+        Assert.Equal((0, "Pass", 1), (Data.bid[2].num, Data.bid[2].dir, Data.bid[2].turn));
+    }
+
+    [Fact]
     public void DealerMayNotPassWhenNobodyHasBid()
     {
         Boot();
@@ -228,6 +239,37 @@ public class TableTests
         books[winner - 1]++;
         Assert.Equal(books, Books());
         Assert.Equal((winner, winner), (Data.turn, Game.turnVar));
+    }
+
+    [Fact]
+    public void AfterANoTrumpJokerLeadTheSeatsFollowThePlayersSuit()
+    {
+        Boot(2);
+        Play.Run("click UGC.PlayNow", "wait 1", "click GameController.SkipDeal", "click GameController.pressPass");
+        Until(() => PlayersTurn);
+        Assert.Equal(2, Data.ThrowCards.Single().player);
+        Data.trump = "";
+        Data.isNoTrump = true;
+        Data.ThrowCards[0].card = Card("big joker");
+        Data.firstThrowCard = null;
+        GameObject card = Game.playerHand.First(c => Touch(c).touchable);
+        string suit = Touch(card).suit;
+        Tap(card);
+        Tap(card);
+        Assert.Same(card, Data.firstThrowCard);
+        Assert.Contains(Data.player4, c => Touch(c).suit == suit);
+        Assert.Contains(Data.player1, c => Touch(c).suit == suit);
+        Until(() => Data.ThrowCards.Count == 4);
+        Assert.Equal(new[] { suit, suit }, Data.ThrowCards.Skip(2).Select(t => Touch(t.card).suit));
+    }
+
+    [Fact]
+    public void AComputerSeatsLeadStaysOnTheTableAfterThePlayedCardsAreShown()
+    {
+        ToTable();
+        Play.Run("click GameController.SkipDeal");
+        PlayUntil(() => Books().Sum() > 1 && Data.ThrowCards.Count == 1 && Data.ThrowCards[0].player != 3);
+        Assert.Null(Data.ThrowCards[0].card.transform.parent);
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 // Stand-in for the game engine's player loop (UnityEngine): the host runs frames with Frame();
-// each calls Start, Update, coroutines, due Invokes, iTween tweens, then destroys and a pending scene load.
+// each calls Start, Update, coroutines, due timed calls (Invokes and WaitForSeconds) in the order they fall due,
+// iTween tweens, then destroys and a pending scene load.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -20,7 +21,8 @@ namespace UnityEngine
         internal static readonly List<Object> destroyQueue = new List<Object>();
         static List<Behaviour> loadingAwakes;
 
-        internal class Call { public MonoBehaviour target; public string method; public float due; }
+        internal static long made;
+        internal class Call { public MonoBehaviour target; public string method; public float due; public long made = Engine.made++; }
 
         /// <summary>The live game objects, in the order they were made.</summary>
         public static IEnumerable<GameObject> Objects { get { return objects.Where(o => !o.destroyed).ToList(); } }
@@ -32,13 +34,16 @@ namespace UnityEngine
             foreach (MonoBehaviour b in behaviours.ToList())
                 if (Live(b) && b.started) Send(b, "Update");
             foreach (Coroutine co in coroutines.ToList())
+                if (!(co.wait is WaitForSeconds) || co.done || co.owner.destroyed) Resume(co);
+            // Timed calls (Invokes and WaitForSeconds) that are due run in the order they fall due, ties in the order they were made.
+            var due = coroutines.Where(c => c.wait is WaitForSeconds && c.frame < frameCount && Time.time >= c.until)
+                .Select(c => (at: c.until, made: c.made, call: (object)c))
+                .Concat(invokes.Where(c => Time.time >= c.due).Select(c => (at: c.due, made: c.made, call: (object)c)))
+                .OrderBy(t => t.at).ThenBy(t => t.made).ToList();
+            foreach (var timed in due)
             {
-                if (co.done || co.owner.destroyed || !co.owner.gameObject.activeInHierarchy) coroutines.Remove(co);
-                else if (co.Ready()) { Guard(co.owner, co.root.GetType().Name, co.Advance, co); if (co.done) coroutines.Remove(co); }
-            }
-            foreach (Call call in invokes.ToList())
-            {
-                if (Time.time < call.due) continue;
+                if (timed.call is Coroutine co) { Resume(co); continue; }
+                var call = (Call)timed.call;
                 invokes.Remove(call);
                 if (!call.target.destroyed && call.target.gameObject.activeInHierarchy) Send(call.target, call.method);
             }
@@ -71,6 +76,12 @@ namespace UnityEngine
             Input.ClearTouches(); Input.keys.Clear();
             Application.quitRequested = false;
             SceneManagement.SceneManager.Reset();
+        }
+
+        static void Resume(Coroutine co)
+        {
+            if (co.done || co.owner.destroyed || !co.owner.gameObject.activeInHierarchy) coroutines.Remove(co);
+            else if (co.Ready()) { Guard(co.owner, co.root.GetType().Name, co.Advance, co); if (co.done) coroutines.Remove(co); }
         }
 
         static bool Live(Behaviour b) { return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy; }

@@ -162,6 +162,7 @@ namespace UnityEngine
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object wait;
         internal float until;
+        internal long made;
         internal int frame;
         internal bool done;
 
@@ -190,7 +191,7 @@ namespace UnityEngine
                 if (y is Coroutine c && c.done) continue;
                 wait = y;
                 frame = Engine.frameCount;
-                if (y is WaitForSeconds s) until = Time.time + s.seconds;
+                if (y is WaitForSeconds s) { until = Time.time + s.seconds; made = Engine.made++; }
                 return;
             }
         }

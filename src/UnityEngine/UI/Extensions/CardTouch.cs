@@ -350,9 +350,9 @@ namespace UnityEngine.UI.Extensions
                         Tcard.team = "Blue";
                         gameController.ThrownCardsPlayer3.Add(Tcard.card);
 
-                        // The first card of a trick sets firstThrowCard. In no-trump mode a joker
-                        // leading the trick is not recorded as firstThrowCard.
-                        if (UGC2.Instance.ThrowCards.Count == 0)
+                        // The first card of a trick, or the first after a no-trump joker lead, sets
+                        // firstThrowCard. In no-trump mode a joker is not recorded as firstThrowCard.
+                        if (UGC2.Instance.ThrowCards.Count == 0 || UGC2.Instance.firstThrowCard == null)
                         {
                             if (UGC2.Instance.isNoTrump == true && gameController.playerHand[i].GetComponent<CardTouch>().suit != "joker" || UGC2.Instance.isNoTrump==false)
                             {
@@ -582,9 +582,8 @@ namespace UnityEngine.UI.Extensions
 
         private void LayerOrdPlayer()
         {
-            // Player hand layers start at 44 and go up by only 2, so card i's top child (lay+2)
-            // shares a value with the back of card i+1. Renderer order between them is then not
-            // set by these numbers.
+            // Player hand layers start at 44 and go up by 3 for each card, so each card's parts
+            // stay above the card before it.
             int lay = 44;
 
             for (int i = 0; i < gameController.playerHand.Count; i++)
@@ -618,7 +617,7 @@ namespace UnityEngine.UI.Extensions
                 iTween.ScaleTo(gameController.playerHand[i], new Vector3(65, 65, 0), 0.5f);
                 iTween.RotateTo(gameController.playerHand[i], UGC2.Instance.handRot[gameController.playerHand.Count - 1][i], 0.5f);
 
-                lay = lay + 2;
+                lay = lay + 3;
             }
            
         }
