@@ -94,7 +94,7 @@ public class DailyBonus : MonoBehaviour {
 
     IEnumerator DailyRewardClose()
     {
-        dailygift.GetComponent<Animator>().Play("dailyrewardclose");
+        canvas.GetComponent<Animator>().Play("dailyrewardclose");
         // The short delay lets the close animation play before the panel is hidden.
         yield return new WaitForSeconds(.3f);
         dailyReward.transform.GetChild(1).localScale = new Vector3(.0001f, .0001f, 1);

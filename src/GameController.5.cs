@@ -441,6 +441,7 @@ public partial class GameController : MonoBehaviour
                                 // On a loss the player still gains givenExpLost. LevelCalculator
                                 // runs after exp is added, so the level reflects this game.
                                 UGC2.Instance.exp += UGC2.Instance.givenExpLost;
+                                gameOver.transform.GetChild(1).GetChild(7).GetChild(0).GetComponent<Text>().text = "+" + UGC2.Instance.givenExpLost;
                                 UGC2.Instance.gameLost++;
                                 LevelCalculator();
                                 // Win and loss badges are switched per team panel. Child 3 is blue
@@ -460,7 +461,6 @@ public partial class GameController : MonoBehaviour
                                 gameOver.transform.GetChild(1).GetChild(6).GetChild(2).gameObject.SetActive(true);
                                 gameOver.transform.GetChild(1).GetChild(6).GetChild(7).gameObject.SetActive(false);
                                 gameOver.transform.GetChild(1).GetChild(6).GetChild(6).GetComponent<Text>().text = "SCORE: " + UGC2.Instance.redScore;
-                                gameOver.transform.GetChild(1).GetChild(7).GetChild(0).GetComponent<Text>().text = "+" + UGC2.Instance.givenExpLost;
                                 // The loss shows minus the bet. The coins are not changed in this
                                 // method.
                                 gameOver.transform.GetChild(1).GetChild(8).GetChild(0).GetComponent<Text>().text = "-" + UGC2.Instance.bet;
@@ -486,6 +486,7 @@ public partial class GameController : MonoBehaviour
                                     .SetEventAction("Game Won"));
                                 UGC2.Instance.inGame = false;
                                 UGC2.Instance.exp += UGC2.Instance.givenExpWon;
+                                gameOver.transform.GetChild(1).GetChild(7).GetChild(0).GetComponent<Text>().text = "+" + UGC2.Instance.givenExpWon;
                                 UGC2.Instance.gameWon++;
                                 LevelCalculator();
                                 // Rate-us is only offered after at least one day has passed and
@@ -509,7 +510,6 @@ public partial class GameController : MonoBehaviour
                                 gameOver.transform.GetChild(1).GetChild(6).GetChild(2).gameObject.SetActive(false);
                                 gameOver.transform.GetChild(1).GetChild(6).GetChild(7).gameObject.SetActive(true);
                                 gameOver.transform.GetChild(1).GetChild(6).GetChild(6).GetComponent<Text>().text = "SCORE: " + UGC2.Instance.redScore;
-                                gameOver.transform.GetChild(1).GetChild(7).GetChild(0).GetComponent<Text>().text = "+" + UGC2.Instance.givenExpWon;
                                 gameOver.transform.GetChild(1).GetChild(8).GetChild(0).GetComponent<Text>().text = "" + (2 * UGC2.Instance.bet);
                                 canvas.GetComponent<Animator>().Play("Game Over open");
                                 yield return new WaitForSeconds(0.5f);
@@ -591,6 +591,7 @@ public partial class GameController : MonoBehaviour
                                     UGC2.Instance.showRateUs = true;
                                 }
                                 UGC2.Instance.exp += UGC2.Instance.givenExpWon;
+                                gameOver.transform.GetChild(1).GetChild(7).GetChild(0).GetComponent<Text>().text = "+" + UGC2.Instance.givenExpWon;
                                 LevelCalculator();
                                 // As on the red branch, a win pays twice the bet.
                                 UGC2.Instance.coin += 2 * UGC2.Instance.bet;
@@ -607,7 +608,6 @@ public partial class GameController : MonoBehaviour
                                 gameOver.transform.GetChild(1).GetChild(6).GetChild(2).gameObject.SetActive(false);
                                 gameOver.transform.GetChild(1).GetChild(6).GetChild(7).gameObject.SetActive(true);
                                 gameOver.transform.GetChild(1).GetChild(6).GetChild(6).GetComponent<Text>().text = "SCORE: " + UGC2.Instance.redScore;
-                                gameOver.transform.GetChild(1).GetChild(7).GetChild(0).GetComponent<Text>().text = "+" + UGC2.Instance.givenExpWon;
                                 gameOver.transform.GetChild(1).GetChild(8).GetChild(0).GetComponent<Text>().text = "" + (2 * UGC2.Instance.bet);
                                 canvas.GetComponent<Animator>().Play("Game Over open");
                                 yield return new WaitForSeconds(0.5f);
@@ -627,6 +627,7 @@ public partial class GameController : MonoBehaviour
                                     .SetEventAction("Game Lost"));
                                 UGC2.Instance.inGame = false;
                                 UGC2.Instance.exp += UGC2.Instance.givenExpLost;
+                                gameOver.transform.GetChild(1).GetChild(7).GetChild(0).GetComponent<Text>().text = "+" + UGC2.Instance.givenExpLost;
                                 UGC2.Instance.gameLost++;
                                 LevelCalculator();
                                 gameOver.transform.GetChild(1).GetChild(3).GetChild(3).GetChild(0).GetComponent<Image>().sprite = player1.transform.GetChild(2).GetComponent<SpriteRenderer>().sprite;
@@ -642,7 +643,6 @@ public partial class GameController : MonoBehaviour
                                 gameOver.transform.GetChild(1).GetChild(6).GetChild(2).gameObject.SetActive(true);
                                 gameOver.transform.GetChild(1).GetChild(6).GetChild(7).gameObject.SetActive(false);
                                 gameOver.transform.GetChild(1).GetChild(6).GetChild(6).GetComponent<Text>().text = "SCORE:  " + UGC2.Instance.redScore;
-                                gameOver.transform.GetChild(1).GetChild(7).GetChild(0).GetComponent<Text>().text = "+" + UGC2.Instance.givenExpLost;
                                 gameOver.transform.GetChild(1).GetChild(8).GetChild(0).GetComponent<Text>().text = "-" + UGC2.Instance.bet;
                                 canvas.GetComponent<Animator>().Play("Game Over open");
                                 yield return new WaitForSeconds(0.5f);

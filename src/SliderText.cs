@@ -19,7 +19,7 @@ public class SliderText : MonoBehaviour
             GetComponent<Text>().text = ((int)slider.value/1000000*1000).ToString() + "K";
         }
         else if(slider.value >= 1000){
-            GetComponent<Text>().text = ((int)slider.value/1000*1000).ToString() + "K";
+            GetComponent<Text>().text = ((int)slider.value/1000).ToString() + "K";
         }
         else if(slider.value < 1000 && slider.value >= 100){
             GetComponent<Text>().text = slider.value.ToString();

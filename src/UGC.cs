@@ -1264,7 +1264,7 @@ public class UGC : MonoBehaviour
 
     #region Level Up
     /// <summary>
-    /// The reward grows with the level. At level 3 this adds 150 exp and 30 coins.
+    /// The reward grows with the level. At level 3 this adds 30 exp and 150 coins.
     /// </summary>
     public void LevelUp()
     {
@@ -1276,8 +1276,8 @@ public class UGC : MonoBehaviour
         level.transform.GetChild(1).GetChild(2).GetChild(0).GetComponent<Image>().sprite = playerPic.transform.GetChild(0).GetComponent<Image>().sprite;
         // The panel grows to full size over 0.5 s. LevelClose shrinks it back to 0.0001.
         iTween.ScaleTo(level.transform.GetChild(1).gameObject, new Vector3(1, 1, 1), 0.5f);
-        UGC2.Instance.exp += UGC2.Instance.level * 50;
-        UGC2.Instance.coin += UGC2.Instance.level * 10;
+        UGC2.Instance.exp += UGC2.Instance.level * 10;
+        UGC2.Instance.coin += UGC2.Instance.level * 50;
     }
 
     IEnumerator LevelClose()

@@ -505,9 +505,11 @@ public class UGC2 : MonoBehaviour {
 		data.gameData = gameData;
 		data.canContinue = canContinue;
 		data.dailyRewardAmount = dailyRewardAmount;
+		data.givenExpLost = givenExpLost;
+		data.givenExpWon = givenExpWon;
 		data.fastMode = fastMode;
-		// dailyRewarded, currTable and givenExp values exist in PlayerData but are neither written
-		// nor read back, so they always restart from the values set in Awake or their defaults.
+		// dailyRewarded and currTable exist in PlayerData but are neither written nor read back,
+		// so they always restart from the values set in Awake or their defaults.
 		data.time = time;
 		data.noAds = noAds;
 		data.coin = coin;
@@ -550,6 +552,8 @@ public class UGC2 : MonoBehaviour {
 			gameData = data.gameData;
 			canContinue = data.canContinue;
 			dailyRewardAmount = data.dailyRewardAmount;
+			givenExpLost = data.givenExpLost;
+			givenExpWon = data.givenExpWon;
 			time = data.time;
 			fastMode = data.fastMode;
 			noAds = data.noAds;

@@ -52,6 +52,10 @@ public static class Host
                 Field<GameObject>(Find("UGC"), words[1]).GetComponent<HorizontalScrollSnap>()._currentPage = int.Parse(words[2]);
                 Engine.Frame();
                 return "";
+            case "slide":
+                Find("SliderKontrol").GetComponent<Slider>().value = float.Parse(words[1], CultureInfo.InvariantCulture);
+                Engine.Frame();
+                return "";
             case "type":
                 Field<GameObject>(Find("UGC"), words[1]).GetComponent<Text>().text = rest.Substring(words[1].Length).Trim();
                 Engine.Frame();

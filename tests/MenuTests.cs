@@ -150,12 +150,51 @@ public class MenuTests
         Engine.Frame();
         Assert.True(Gift.interactable);
         DateTime before = DateTime.Now;
+        Play.Run("click UGC.DailyReward");
+        Assert.Equal("dailyreward", State(Menu.canvas));
         Play.Run("click DailyBonus.Claim");
+        Assert.Equal("dailyrewardclose", State(Menu.canvas));
         Assert.Equal(1050, Data.coin);
         Assert.InRange(Data.time, before, DateTime.Now);
         Assert.False(Gift.interactable);
         Assert.Contains("locked", Play.Run("click UGC.Claim"));
         Assert.Equal(1050, Data.coin);
+    }
+
+    [Fact]
+    public void LevelUpPaysWhatItsPopupShows()
+    {
+        Play.Boot();
+        Data.level = 3;
+        Play.Run("click UGC.LevelUp");
+        Assert.Equal("+30exp", Menu.level.transform.GetChild(1).GetChild(5).GetComponent<Text>().text);
+        Assert.Equal("150", Menu.level.transform.GetChild(1).GetChild(6).GetChild(0).GetComponent<Text>().text);
+        Assert.Equal((30f, 1150d), (Data.exp, Data.coin));
+    }
+
+    [Fact]
+    public void ExpRewardsAreKeptAfterQuit()
+    {
+        Play.Boot();
+        Data.givenExpWon = 27;
+        Data.givenExpLost = 22;
+        Play.Run("quit");
+        Restart();
+        Assert.Equal((27f, 22f), (Data.givenExpWon, Data.givenExpLost));
+    }
+
+    [Fact]
+    public void SliderShowsItsValueWithinTheCoinsRange()
+    {
+        Play.Boot();
+        Transform label = Host.Find("SliderText").transform;
+        Assert.Equal("200", label.GetComponent<Text>().text);
+        Play.Run("slide 5000");
+        Assert.Equal("800", label.GetComponent<Text>().text);
+        Data.coin = 10000;
+        Engine.Frame();
+        Play.Run("slide 7500");
+        Assert.Equal("7K", label.GetComponent<Text>().text);
     }
 
     [Fact]

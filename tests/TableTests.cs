@@ -323,7 +323,7 @@ public class TableTests
         Assert.Equal(30 + (won ? 25 : 20) + 20, Data.exp);
         Assert.Equal(coins + (won ? 200 : 0) + 100, Data.coin);
         Assert.True(Game.level.transform.GetChild(0).gameObject.activeSelf);
-        Assert.Equal(won ? "+29" : "+24", Game.gameOver.transform.GetChild(1).GetChild(7).GetChild(0).GetComponent<Text>().text);
+        Assert.Equal(won ? "+25" : "+20", Game.gameOver.transform.GetChild(1).GetChild(7).GetChild(0).GetComponent<Text>().text);
         Assert.True(Game.gameOver.transform.GetChild(1).GetChild(won ? 3 : 6).GetChild(1).gameObject.activeSelf);
         Play.Run("wait 5");
         Assert.False(Game.exitInGame);

@@ -79,8 +79,12 @@ namespace UnityEngine.UI
         public bool interactable = true;
     }
 
+    /// <summary>As the engine's, the value stays within minValue..maxValue.</summary>
     public partial class Slider : Behaviour
     {
-        public float value, minValue, maxValue = 1f;
+        float current, min, max = 1f;
+        public float value { get { return current; } set { current = value < min ? min : value > max ? max : value; } }
+        public float minValue { get { return min; } set { min = value; this.value = current; } }
+        public float maxValue { get { return max; } set { max = value; this.value = current; } }
     }
 }
