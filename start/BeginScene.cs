@@ -40,15 +40,7 @@ public static class BeginScene
         var decks = new GameObject[4][];
         for (int d = 0; d < 4; d++)
             decks[d] = MakeDeck(Obj("Deck " + (d + 1), cards.transform));
-        var backObjects = new GameObject[4];
-        for (int b = 0; b < 4; b++)
-        {
-            backObjects[b] = Obj(backs[b].name, cards.transform);
-            backObjects[b].AddComponent<SpriteRenderer>().sprite = backs[b];
-        }
-        var cardSort = cards.AddComponent<CardSort>();
-        cardSort.cards = decks[0];
-        cardSort.cardBack = backs[0];
+        cards.AddComponent<CardSort>();
 
         var table = Obj("Table", null);
         table.AddComponent<SpriteRenderer>();
@@ -100,7 +92,6 @@ public static class BeginScene
         deck.AddComponent<CardBacks>().backs = backs;
 
         var playersAnim = Obj("Players", null);
-        playersAnim.AddComponent<Animator>();
         GameObject player1 = Seat(playersAnim, 1), player2 = Seat(playersAnim, 2), player3 = Seat(playersAnim, 3), player4 = Seat(playersAnim, 4);
         player1.AddComponent<Player1>();
         player2.AddComponent<Player2>();
@@ -228,16 +219,12 @@ public static class BeginScene
         gc.Deck2 = decks[1];
         gc.Deck3 = decks[2];
         gc.Deck4 = decks[3];
-        gc.Backs = backObjects;
         gc.mainDeck = new List<GameObject>(decks[0]);
-        gc.sortedList = new List<GameObject>();
         gc.playerHand = new List<GameObject>();
         gc.kittyHand = new List<GameObject>();
-        gc.yer = new List<GameObject>();
         gc.players = new List<GameObject>();
         gc.elAlir = new UGC2.throwCard();
         gc.GameInfo = new GameInfo();
-        gc.GameData = string.Empty;
         gc.atilacak = atilacak;
         gc.watchAndShowCards = watchAndShowCards;
         gc.deck = deck;
@@ -250,7 +237,6 @@ public static class BeginScene
         gc.dark = dark;
         gc.kittyDiscard = kittyDiscard;
         gc.deckAnim = deckAnim;
-        gc.scoreBoard = scoreBoard;
         gc.table = table;
         gc.canvas = canvas;
         gc.canvas2 = canvas2;
@@ -259,7 +245,6 @@ public static class BeginScene
         gc.handOver = handOver;
         gc.level = level;
         gc.pause = pause;
-        gc.playersAnim = playersAnim;
         gc.areyousure = areyousure;
         gc.skip = skip;
         gc.active = active;

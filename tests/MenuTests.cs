@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Play;
 
-/// <summary>The main menu's jobs (issue 3), played through the scene the start builds.</summary>
+/// <summary>The main menu's jobs, played through the scene the start builds: profile, settings, selectors, rooms, popups, daily bonus, rate prompt, level up, slider and counters.</summary>
 public class MenuTests
 {
     static UGC Menu { get { return (UGC)Host.Find("UGC"); } }
@@ -70,18 +70,6 @@ public class MenuTests
     }
 
     [Fact]
-    public void RoomsUnlockByCoins()
-    {
-        Play.Boot();
-        Data.coin = 1200;
-        Engine.Frame();
-        Assert.True(Room(0).interactable && Room(1).interactable);
-        Assert.False(Room(2).interactable || Room(3).interactable);
-        Assert.Contains("locked", Play.Run("click UGC.Blue"));
-        Assert.Equal(1200, Data.coin);
-    }
-
-    [Fact]
     public void PlayNowTakesTheStakeAndLoadsTheTable()
     {
         Play.Boot();
@@ -140,25 +128,6 @@ public class MenuTests
         Play.Run("click UGC.QuitGame");
         Assert.True(Application.quitRequested);
         Assert.True(File.Exists(Path.Combine(data, "playerInfo.dat")));
-    }
-
-    [Fact]
-    public void DailyBonusClaimsOncePerDay()
-    {
-        Play.Boot();
-        Data.time = DateTime.Now.AddHours(-30);
-        Engine.Frame();
-        Assert.True(Gift.interactable);
-        DateTime before = DateTime.Now;
-        Play.Run("click UGC.DailyReward");
-        Assert.Equal("dailyreward", State(Menu.canvas));
-        Play.Run("click DailyBonus.Claim");
-        Assert.Equal("dailyrewardclose", State(Menu.canvas));
-        Assert.Equal(1050, Data.coin);
-        Assert.InRange(Data.time, before, DateTime.Now);
-        Assert.False(Gift.interactable);
-        Assert.Contains("locked", Play.Run("click UGC.Claim"));
-        Assert.Equal(1050, Data.coin);
     }
 
     [Fact]
@@ -260,6 +229,10 @@ public class MenuTests
                 Assert.Equal(i >= open, Room(i).transform.GetChild(2).gameObject.activeSelf);
             }
         }
+        Data.coin = 1200;
+        Engine.Frame();
+        Assert.Contains("locked", Play.Run("click UGC.Blue"));
+        Assert.Equal(1200, Data.coin);
     }
 
     [Fact]

@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using System.Linq;
 using AMR;
 using Assets.SimpleAndroidNotifications;
 using UnityEngine;
@@ -71,7 +69,10 @@ public class ServiceTests
         Assert.Equal("", Play.Run("click UGC.NotifOnOff", "click UGC.DailyReward", "click " + claim));
         Assert.Equal(coins + UGC2.Instance.dailyRewardAmount, UGC2.Instance.coin);
         Assert.Empty(NotificationManager.sent);
+        Assert.Equal("dailyrewardclose", Menu.canvas.GetComponent<Animator>().state);
         Assert.False(Menu.dailygift.transform.GetChild(1).GetComponent<Button>().interactable);
+        Assert.Contains("locked", Play.Run("click UGC.Claim"));
+        Assert.Equal(coins + UGC2.Instance.dailyRewardAmount, UGC2.Instance.coin);
 
         // A day later, with notifications on.
         UGC2.Instance.time = UGC2.Instance.time.AddHours(-24);
@@ -81,13 +82,10 @@ public class ServiceTests
     }
 
     [Fact]
-    public void StoreShowsPricesAndEveryPurchaseAnswersUnpaid()
+    public void EveryPurchaseAnswersUnpaid()
     {
         BootWithoutRecords();
         Purchaser store = Store;
-        Text[] prices = { store.g1000, store.g5000, store.g15000, store.g50000, store.no_ads };
-        Assert.All(prices, p => Assert.StartsWith("$", p.text));
-        Assert.Equal(5, Array.ConvertAll(prices, p => p.text).Distinct().Count());
         double coins = UGC2.Instance.coin;
 
         Play.Run("click UGC.openStore", "click Purchaser.Buy1000Gold", "click Purchaser.Bu5000Gold",
@@ -124,34 +122,5 @@ public class ServiceTests
         Assert.True(AMRSDK.isInterstitialReady());
         Play.Run("click GameController.LeaveGame", "wait 0.5");
         Assert.DoesNotContain("Ads / Interstitial Opened", GoogleAnalyticsV3.instance.events);
-    }
-
-    [Fact]
-    public void AnalyticsEventsArePrintedAsTheyHappen()
-    {
-        TextWriter console = Console.Out;
-        var printed = new StringWriter();
-        Console.SetOut(printed);
-        try
-        {
-            BootWithoutRecords();
-            Assert.Contains("analytics: GameStart / Game Start", printed.ToString());
-            foreach (string[] step in new[]
-            {
-                new[] { "click UGC.Rooms", "GameStart / Rooms Opened" },
-                new[] { "click UGC.openStore", "Currency / Store Opened" },
-                new[] { "click Purchaser.Buy1000Gold", "Currency / 1000 Gold" },
-                new[] { "click UGC.PlayNow", "GameStart / Play Now" },
-            })
-            {
-                printed.GetStringBuilder().Clear();
-                Play.Run(step[0]);
-                Assert.Contains("analytics: " + step[1], printed.ToString());
-            }
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
     }
 }

@@ -12,7 +12,7 @@ using UnityEngine.UI.Extensions;
 using Xunit;
 using static Play;
 
-/// <summary>The table's other jobs (issue 6): pause, sound, save and continue, leave, show cards, after game over.</summary>
+/// <summary>The table's other jobs: pause, sound, save and continue, leave, show cards, after game over.</summary>
 public class TableJobsTests
 {
     static string data;
@@ -284,21 +284,6 @@ public class TableJobsTests
             Assert.False(Data.inGame);
             Assert.Equal(!noAds && lowRoll, Events.Contains("Ads / Interstitial Opened"));
         }
-    }
-
-    [Fact]
-    public void LevelPopupClosesWithATapOnItsBackdrop()
-    {
-        ToPlayersCard();
-        Data.exp = 30;
-        FinishGame();
-        GameObject backdrop = Game.level.transform.GetChild(0).gameObject;
-        Assert.Equal(2, Data.level);
-        Assert.True(backdrop.activeSelf);
-        Tap(backdrop);
-        Play.Run("wait 0.5");
-        Assert.False(backdrop.activeSelf);
-        Assert.Equal("level close", State(Game.canvas));
     }
 
     // The rules the jobs rest on.

@@ -11,7 +11,7 @@ using UnityEngine.UI.Extensions;
 using Xunit;
 using static Play;
 
-/// <summary>The table (issue 5): a whole game from the deal to game over, and the rules it rests on.</summary>
+/// <summary>The table: a whole game from the deal to game over, and the rules it rests on.</summary>
 public class TableTests
 {
     static GameController Game { get { return (GameController)Host.Find("GameController"); } }
@@ -193,7 +193,7 @@ public class TableTests
         // The table shows the contract.
         Assert.Equal("kupa", Game.table.transform.GetChild(1).GetComponent<SpriteRenderer>().sprite.name);
         Assert.Equal("uptown", Game.table.transform.GetChild(2).GetComponent<SpriteRenderer>().sprite.name);
-        Assert.Equal("kupa", Game.scoreBoard.transform.GetChild(3).GetComponent<SpriteRenderer>().sprite.name);
+        Assert.Equal("kupa", Host.Find("TrumpScoreBoard").transform.GetChild(3).GetComponent<SpriteRenderer>().sprite.name);
     }
 
     [Fact]
@@ -285,7 +285,7 @@ public class TableTests
         Assert.Equal(13, books.Sum());
         Assert.Equal(new[] { Data.biddingTeam == "Blue" ? score : 0, Data.biddingTeam == "Red" ? score : 0 }, new[] { Data.blueScore, Data.redScore });
         Assert.Equal("SCORE:  " + Data.blueScore, Game.handOver.transform.GetChild(1).GetChild(1).GetChild(2).GetComponent<Text>().text);
-        Assert.Equal(Data.redScore.ToString(), Game.scoreBoard.transform.GetChild(0).GetComponent<TextMesh>().text);
+        Assert.Equal(Data.redScore.ToString(), Host.Find("TrumpScoreBoard").transform.GetChild(0).GetComponent<TextMesh>().text);
         int dealer = first.dealer, blue = Data.blueScore, red = Data.redScore;
         Play.Run("wait 3");
         Assert.NotSame(first, Game);
@@ -325,6 +325,11 @@ public class TableTests
         Assert.True(Game.level.transform.GetChild(0).gameObject.activeSelf);
         Assert.Equal(won ? "+25" : "+20", Game.gameOver.transform.GetChild(1).GetChild(7).GetChild(0).GetComponent<Text>().text);
         Assert.True(Game.gameOver.transform.GetChild(1).GetChild(won ? 3 : 6).GetChild(1).gameObject.activeSelf);
+        // A tap on the level popup's backdrop closes it.
+        Tap(Game.level.transform.GetChild(0).gameObject);
+        Play.Run("wait 0.5");
+        Assert.False(Game.level.transform.GetChild(0).gameObject.activeSelf);
+        Assert.Equal("level close", State(Game.canvas));
         Play.Run("wait 5");
         Assert.False(Game.exitInGame);
     }
