@@ -11,8 +11,6 @@ namespace Assets.SimpleAndroidNotifications
     public class ScheduledNotification
     {
         public TimeSpan delay;
-        public DateTime due;
-        public string title, message;
     }
 
     public static class NotificationManager
@@ -21,9 +19,8 @@ namespace Assets.SimpleAndroidNotifications
 
         public static void SendWithAppIcon(TimeSpan delay, string title, string message, Color smallIconColor, NotificationIcon smallIcon = NotificationIcon.Bell)
         {
-            var n = new ScheduledNotification { delay = delay, due = DateTime.Now + delay, title = title, message = message };
-            sent.Add(n);
-            Console.WriteLine("notification in " + delay + " (" + n.due.ToString("yyyy-MM-dd HH:mm") + "): " + title + ": " + message);
+            sent.Add(new ScheduledNotification { delay = delay });
+            Console.WriteLine("notification in " + delay + " (" + (DateTime.Now + delay).ToString("yyyy-MM-dd HH:mm") + "): " + title + ": " + message);
         }
     }
 }

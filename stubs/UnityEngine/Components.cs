@@ -3,55 +3,49 @@
 namespace UnityEngine
 {
     /// <summary>A blank placeholder picture with a name.</summary>
-    public partial class Sprite : Object { }
+    public class Sprite : Object { }
 
-    public partial class Material : Object
+    public class Material : Object
     {
         public Color color = Color.white;
     }
 
-    public partial class Renderer : Behaviour
+    public class Renderer : Behaviour
     {
         public int sortingOrder;
         Material own;
         public Material material { get { return own ?? (own = new Material()); } set { own = value; } }
     }
 
-    public partial class SpriteRenderer : Renderer
+    public class SpriteRenderer : Renderer
     {
         public Sprite sprite;
         public Color color = Color.white;
     }
 
-    public partial class MeshRenderer : Renderer { }
+    public class MeshRenderer : Renderer { }
 
-    public partial class TextMesh : Component
+    public class TextMesh : Component
     {
         public string text = "";
-        public Color color = Color.white;
     }
 
     /// <summary>Play records the state asked for.</summary>
-    public partial class Animator : Behaviour
+    public class Animator : Behaviour
     {
         public string state = "";
         public void Play(string stateName) { state = stateName; }
     }
 
-    public partial class AudioSource : Behaviour
+    public class AudioSource : Behaviour
     {
         public bool mute;
-        public float volume = 1f;
-        public int timesPlayed;
-        public void Play() { timesPlayed++; }
+        public void Play() { }
     }
 
-    public partial class Collider2D : Behaviour
-    {
-        public Vector2 offset;
-    }
+    public class Collider2D : Behaviour { }
 
-    public partial class BoxCollider2D : Collider2D
+    public class BoxCollider2D : Collider2D
     {
         public Vector2 size = new Vector2(1, 1);
     }
@@ -59,28 +53,28 @@ namespace UnityEngine
 
 namespace UnityEngine.UI
 {
-    public partial class Graphic : Behaviour
+    public class Graphic : Behaviour
     {
         public Color color = Color.white;
     }
 
-    public partial class Text : Graphic
+    public class Text : Graphic
     {
         public string text = "";
     }
 
-    public partial class Image : Graphic
+    public class Image : Graphic
     {
         public Sprite sprite;
     }
 
-    public partial class Button : Behaviour
+    public class Button : Behaviour
     {
         public bool interactable = true;
     }
 
     /// <summary>As the engine's, the value stays within minValue..maxValue.</summary>
-    public partial class Slider : Behaviour
+    public class Slider : Behaviour
     {
         float current, min, max = 1f;
         public float value { get { return current; } set { current = value < min ? min : value > max ? max : value; } }

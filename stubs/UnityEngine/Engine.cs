@@ -9,7 +9,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public static partial class Engine
+    public static class Engine
     {
         /// <summary>Seconds of game time one frame lasts, before Time.timeScale.</summary>
         public static float Step = 0.02f;

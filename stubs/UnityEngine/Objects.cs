@@ -8,7 +8,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public partial class Object
+    public class Object
     {
         public virtual string name { get; set; }
         internal bool destroyed;
@@ -54,7 +54,7 @@ namespace UnityEngine
         }
     }
 
-    public partial class GameObject : Object
+    public class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool kept, active = true;
@@ -116,22 +116,21 @@ namespace UnityEngine
         }
     }
 
-    public partial class Component : Object
+    public class Component : Object
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
     }
 
-    public partial class Behaviour : Component
+    public class Behaviour : Component
     {
         public bool enabled = true;
         internal bool awoken, started;
     }
 
-    public partial class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Behaviour
     {
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -143,7 +142,6 @@ namespace UnityEngine
         }
 
         public void StopCoroutine(IEnumerator routine) { Engine.coroutines.RemoveAll(c => c.root == routine && c.Finish()); }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) { routine.Finish(); Engine.coroutines.Remove(routine); } }
         public void StopCoroutine(string methodName)
         {
             Engine.coroutines.RemoveAll(c => c.owner == this && c.root.GetType().Name.StartsWith("<" + methodName + ">") && c.Finish());
@@ -197,7 +195,7 @@ namespace UnityEngine
         }
     }
 
-    public partial class Transform : Component
+    public class Transform : Component
     {
         Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
@@ -231,8 +229,7 @@ namespace UnityEngine
         }
 
         public void Rotate(Vector3 angles) { eulerAngles += angles; }
-        public void Rotate(float x, float y, float z) { eulerAngles += new Vector3(x, y, z); }
     }
 
-    public partial class RectTransform : Transform { }
+    public class RectTransform : Transform { }
 }

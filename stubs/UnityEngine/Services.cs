@@ -7,17 +7,17 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public static partial class Time
+    public static class Time
     {
         public static float time, deltaTime, timeScale = 1f;
     }
 
-    public static partial class Debug
+    public static class Debug
     {
         public static void Log(object message) { Console.Error.WriteLine(message); }
     }
 
-    public static partial class Application
+    public static class Application
     {
         public static int targetFrameRate;
         public static bool quitRequested;
@@ -39,13 +39,13 @@ namespace UnityEngine
         public static void OpenURL(string url) { OpenedURLs.Add(url); Console.WriteLine("open url: " + url); }
     }
 
-    public static partial class QualitySettings
+    public static class QualitySettings
     {
         public static int vSyncCount;
     }
 
     /// <summary>Kept as lines "key=value" in playerprefs.txt of the data folder.</summary>
-    public static partial class PlayerPrefs
+    public static class PlayerPrefs
     {
         static string FilePath { get { return Path.Combine(Application.persistentDataPath, "playerprefs.txt"); } }
 
@@ -77,13 +77,13 @@ namespace UnityEngine
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
     public enum KeyCode { None, Escape }
 
-    public partial struct Touch
+    public struct Touch
     {
         public Vector2 position;
         public TouchPhase phase;
     }
 
-    public static partial class Input
+    public static class Input
     {
         static readonly List<Touch> current = new List<Touch>();
         internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
@@ -102,7 +102,7 @@ namespace UnityEngine
         public static void SetKey(KeyCode key, bool held) { if (held) keys.Add(key); else keys.Remove(key); }
     }
 
-    public partial class Camera : Behaviour
+    public class Camera : Behaviour
     {
         static Camera mainCamera;
         public static Camera main { get { return mainCamera ?? (mainCamera = new Camera()); } }
@@ -110,7 +110,7 @@ namespace UnityEngine
         public Vector3 ScreenToWorldPoint(Vector3 position) { return position; }
     }
 
-    public static partial class Physics2D
+    public static class Physics2D
     {
         /// <summary>The enabled box of an active object that holds the point; where boxes overlap, the one whose centre is nearest.</summary>
         public static Collider2D OverlapPoint(Vector2 point)
@@ -123,7 +123,7 @@ namespace UnityEngine
                 foreach (Component c in go.components)
                 {
                     if (!(c is BoxCollider2D box) || !box.enabled || c.destroyed) continue;
-                    Vector3 centre = go.transform.position + new Vector3(box.offset.x, box.offset.y, 0);
+                    Vector3 centre = go.transform.position;
                     Vector3 scale = go.transform.localScale;
                     float dx = Math.Abs(point.x - centre.x), dy = Math.Abs(point.y - centre.y);
                     if (dx > Math.Abs(box.size.x * scale.x) / 2 || dy > Math.Abs(box.size.y * scale.y) / 2) continue;
@@ -135,29 +135,29 @@ namespace UnityEngine
     }
 
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-    public partial class HeaderAttribute : Attribute
+    public class HeaderAttribute : Attribute
     {
         public HeaderAttribute(string header) { }
     }
 
-    public partial class WaitForSeconds
+    public class WaitForSeconds
     {
         public readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public partial class WaitUntil
+    public class WaitUntil
     {
         public readonly Func<bool> predicate;
         public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
     }
 
-    public partial class WaitForFixedUpdate { }
+    public class WaitForFixedUpdate { }
 }
 
 namespace UnityEngine.SceneManagement
 {
-    public static partial class SceneManager
+    public static class SceneManager
     {
         static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
         static string pending;
@@ -190,7 +190,7 @@ namespace UnityEngine.SceneManagement
 }
 
 /// <summary>Stand-in for the iTween tweening library: a tween over scaled time that ends exactly on its target.</summary>
-public static partial class iTween
+public static class iTween
 {
     internal class Tween
     {
