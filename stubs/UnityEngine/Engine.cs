@@ -36,7 +36,7 @@ namespace UnityEngine
             foreach (Coroutine co in coroutines.ToList())
                 if (!(co.wait is WaitForSeconds) || co.done || co.owner.destroyed) Resume(co);
             // Timed calls (Invokes and WaitForSeconds) that are due run in the order they fall due, ties in the order they were made.
-            var due = coroutines.Where(c => c.wait is WaitForSeconds && c.frame < frameCount && Time.time >= c.until)
+            var due = coroutines.Where(c => c.wait is WaitForSeconds && c.frame < frameCount && c.Ready())
                 .Select(c => (at: c.until, made: c.made, call: (object)c))
                 .Concat(invokes.Where(c => Time.time >= c.due).Select(c => (at: c.due, made: c.made, call: (object)c)))
                 .OrderBy(t => t.at).ThenBy(t => t.made).ToList();
