@@ -125,7 +125,8 @@ public partial class GameController : MonoBehaviour
         int i;
         int max = findMaxNumCards(player);
 
-        if (UGC2.Instance.lastBidNum > max)
+        // Nothing outbids 7 No Trump, so it is passed whatever the longest suit.
+        if (UGC2.Instance.lastBidNum > max || (UGC2.Instance.lastBidNum == 7 && UGC2.Instance.lastBidDir == "No Trump"))
         {
             temp.num = 0;
             temp.team = team;
@@ -663,8 +664,8 @@ public partial class GameController : MonoBehaviour
         {
             if (my_el.Count == 0)
             {
-                // An early return here also leaves out the joker count that is added at the end.
-                return uptownKozlar;
+                // An early return still adds the jokers, as the end does.
+                return uptownKozlar + toplamJoker;
             }
 
             if (my_el[my_el.Count - 1].GetComponent<CardTouch>().value == 13 || my_el[my_el.Count - 1].GetComponent<CardTouch>().value == 14)
@@ -682,7 +683,7 @@ public partial class GameController : MonoBehaviour
         {
             if (my_el.Count == 0)
             {
-                return uptownKozlar;
+                return uptownKozlar + toplamJoker;
             }
 
             // A side suit with 2 or fewer cards lets up to 3 minus its length trumps win by
@@ -938,6 +939,20 @@ public partial class GameController : MonoBehaviour
     }
 
     /// <summary>
+    /// Whether card takes the lead of the trick from leader, by the rules of ElAlir.
+    /// </summary>
+    bool TakesLead(UGC2.throwCard card, UGC2.throwCard leader)
+    {
+        CardTouch c = card.card.GetComponent<CardTouch>(), l = leader.card.GetComponent<CardTouch>();
+        bool up = UGC2.Instance.gameDir == "Uptown";
+        if (UGC2.Instance.isNoTrump)
+            return c.suit == l.suit ? (up ? c.value3 > l.value3 : c.value4 < l.value4) : l.suit == "joker";
+        if (c.suit == l.suit)
+            return up ? c.value > l.value : c.value2 < l.value2;
+        return c.suit == "joker" || (c.suit == UGC2.Instance.trump && l.suit != UGC2.Instance.trump && l.suit != "joker");
+    }
+
+    /// <summary>
     /// Reduces ThrowCards pairwise to one card and yields a frame after each comparison. The owner
     /// of the last card gets a book and leads next, through both UGC2.Instance.turn and turnVar.
     /// The list ends empty.
@@ -948,12 +963,9 @@ public partial class GameController : MonoBehaviour
         {
             while (UGC2.Instance.ThrowCards.Count > 1)
             {
-                // The first card is kept if it beats the second on either value or value3. In
-                // Downtown the same two fields are compared with lower winning.
-                if (UGC2.Instance.ThrowCards[0].card.GetComponent<CardTouch>().value >
-                UGC2.Instance.ThrowCards[1].card.GetComponent<CardTouch>().value || 
-                UGC2.Instance.ThrowCards[0].card.GetComponent<CardTouch>().value3 >
-                UGC2.Instance.ThrowCards[1].card.GetComponent<CardTouch>().value3)
+                // The first card is kept unless the second takes the lead from it by ElAlir's
+                // rules, so suit and trump count as in play. Downtown does the same.
+                if (!TakesLead(UGC2.Instance.ThrowCards[1], UGC2.Instance.ThrowCards[0]))
                 {
                     UGC2.Instance.ThrowCards.RemoveAt(1);
                 }
@@ -1003,10 +1015,7 @@ public partial class GameController : MonoBehaviour
         {
             while (UGC2.Instance.ThrowCards.Count > 1)
             {
-                if (UGC2.Instance.ThrowCards[0].card.GetComponent<CardTouch>().value <
-                UGC2.Instance.ThrowCards[1].card.GetComponent<CardTouch>().value || 
-                UGC2.Instance.ThrowCards[0].card.GetComponent<CardTouch>().value3 <
-                UGC2.Instance.ThrowCards[1].card.GetComponent<CardTouch>().value3)
+                if (!TakesLead(UGC2.Instance.ThrowCards[1], UGC2.Instance.ThrowCards[0]))
                 {
                     UGC2.Instance.ThrowCards.RemoveAt(1);
                 }

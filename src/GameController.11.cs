@@ -344,7 +344,7 @@ public partial class GameController : MonoBehaviour {
         }
 
         // The first two remaining bids are compared and the lower one is dropped. On equal
-        // numbers, a "No Trump" bid beats the other one.
+        // numbers, a "No Trump" bid beats the other one, and otherwise the earlier bid stands.
         while (tempList.Count > 1) {
             if (tempList[0].num > tempList[1].num) {
                 tempList.RemoveAt(1);
@@ -353,6 +353,8 @@ public partial class GameController : MonoBehaviour {
                     tempList.RemoveAt(1);
                 } else if (tempList[1].dir == "No Trump") {
                     tempList.RemoveAt(0);
+                } else {
+                    tempList.RemoveAt(1);
                 }
             } else if (tempList[0].num < tempList[1].num) {
                 tempList.RemoveAt(0);

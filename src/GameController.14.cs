@@ -185,7 +185,7 @@ public partial class GameController : MonoBehaviour {
         UGC2.Instance.lastBidDir = "Start";
         UGC2.Instance.lastBidTurn = 0;
         UGC2.Instance.gameStart = false;
-        // These are the starting sorting layers. LayerSorting raises layerOut by 3 for each card
+        // These are the starting sorting layers. LayerSorting raises layerOut by 4 for each card
         // played.
         UGC2.Instance.layer = 39;
         UGC2.Instance.layerOut = 3;

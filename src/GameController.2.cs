@@ -99,9 +99,9 @@ public partial class GameController : MonoBehaviour {
 		}
 
 
-		// Only a single touch counts; taps land only while the level-up backdrop is active, and
-		// only a hit on that backdrop's own collider starts the close.
-		if (Input.touchCount == 1 && level.transform.GetChild(0).gameObject.activeSelf) {
+		// Only a single touch counts, once as it begins; taps land only while the level-up backdrop
+		// is active, and only a hit on that backdrop's own collider starts the close.
+		if (Input.touchCount == 1 && Input.touches[0].phase == TouchPhase.Began && level.transform.GetChild(0).gameObject.activeSelf) {
 			Touch myTouch = Input.touches[0];
 			Vector3 ScreenPos= myTouch.position;
 			Vector3 ScreenPos1= ScreenPos;

@@ -18,8 +18,15 @@ public partial class GameController : MonoBehaviour
         // FileMode.Open throws if gameInfo.dat does not exist, so this method assumes a save has
         // already been written.
         FileStream file = File.Open(Application.persistentDataPath + "/gameInfo.dat", FileMode.Open);
-        GameInfo gameInfo = (GameInfo)bf.Deserialize(file);
-        file.Close();
+        GameInfo gameInfo;
+        try
+        {
+            gameInfo = (GameInfo)bf.Deserialize(file);
+        }
+        finally
+        {
+            file.Close();
+        }
         // The continue flags are cleared before any state is restored, so the continue path is not
         // offered again for this save.
         UGC2.Instance.canContinue = false;

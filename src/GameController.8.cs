@@ -25,7 +25,7 @@ public partial class GameController : MonoBehaviour
             // The opening card is picked at random from the whole hand, jokers and trumps
             // included.
             int rand = Random.Range(0, player.Count);
-            GameObject cardy = new GameObject();
+            GameObject cardy = null;
             UGC2.throwCard card = new UGC2.throwCard();
             card.team = team;
             card.player = turn;
@@ -78,7 +78,7 @@ public partial class GameController : MonoBehaviour
         }
         else if (PartneriAliyorMu(player, team))
         {
-            GameObject cardy = new GameObject();
+            GameObject cardy = null;
             GameObject card = PartnereUygunKartBul(player);
             switch (turn)
             {
@@ -139,7 +139,7 @@ public partial class GameController : MonoBehaviour
             {
                 if (Control(dir, player))
                 {
-                    GameObject cardy = new GameObject();
+                    GameObject cardy = null;
                     // Control is run again here to get the card. It depends only on the hand and
                     // the shared state, so it returns the same card as the test above.
                     GameObject card = Control(dir, player);
@@ -243,17 +243,17 @@ public partial class GameController : MonoBehaviour
                         if (dir == "Uptown")
                         {
                             // Cards are taken in hand order, so this gives the first higher trump
-                            // found, not the smallest one. If the first trump in the list is not
-                            // higher, the else-if throws that trump anyway.
+                            // found, not the smallest one. If no trump in the hand is higher, the
+                            // else-if throws the smallest trump once the last card is reached.
                             if (player[i].GetComponent<UI.Extensions.CardTouch>().suit == UGC2.Instance.trump && player[i].GetComponent<UI.Extensions.CardTouch>().value > elAlir.card.GetComponent<UI.Extensions.CardTouch>().value)
                             {
                                 kartAt(turn, player, i, team);
                                 yield return 0;
                                 break;
                             }
-                            else if (player[i].GetComponent<UI.Extensions.CardTouch>().suit == UGC2.Instance.trump)
+                            else if (i == player.Count - 1)
                             {
-                                kartAt(turn, player, i, team);
+                                kartAt(turn, player, findSmallestTrump(player), team);
                                 yield return 0;
                                 break;
                             }
@@ -268,9 +268,9 @@ public partial class GameController : MonoBehaviour
                                 yield return 0;
                                 break;
                             }
-                            else if (player[i].GetComponent<UI.Extensions.CardTouch>().suit == UGC2.Instance.trump)
+                            else if (i == player.Count - 1)
                             {
-                                kartAt(turn, player, i, team);
+                                kartAt(turn, player, findSmallestTrump(player), team);
                                 yield return 0;
                                 break;
                             }

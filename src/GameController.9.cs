@@ -119,7 +119,7 @@ public partial class GameController : MonoBehaviour {
 	/// afterwards, because later cards shift down by one.
 	/// </summary>
 	private void kartAt(int turn, List<GameObject> player, int i, string team){
-		GameObject kart = new GameObject();
+		GameObject kart = null;
 		switch (turn) {
 		case 1:
 			kart = Instantiate (player[i], new Vector3 (17, 407, 0), Quaternion.Euler (0, 0, 0)) as GameObject;
@@ -221,6 +221,7 @@ public partial class GameController : MonoBehaviour {
 			else
 			{
 				a.transform.GetChild(0).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
+				a.transform.GetChild(1).GetComponent<SpriteRenderer>().sortingOrder = 104;
 				a.transform.GetChild(2).GetComponent<SpriteRenderer>().sortingOrder = 103;
 				a.transform.GetChild(3).GetComponent<SpriteRenderer>().sortingOrder = 103;
 				a.transform.GetChild(4).GetComponent<SpriteRenderer>().sortingOrder = 102;
@@ -249,6 +250,7 @@ public partial class GameController : MonoBehaviour {
 			else
 			{
 				a.transform.GetChild(0).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
+				a.transform.GetChild(1).GetComponent<SpriteRenderer>().sortingOrder = 104;
 				a.transform.GetChild(2).GetComponent<SpriteRenderer>().sortingOrder = 103;
 				a.transform.GetChild(3).GetComponent<SpriteRenderer>().sortingOrder = 103;
 				a.transform.GetChild(4).GetComponent<SpriteRenderer>().sortingOrder = 102;
@@ -279,6 +281,7 @@ public partial class GameController : MonoBehaviour {
 			else
 			{
 				a.transform.GetChild(0).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
+				a.transform.GetChild(1).GetComponent<SpriteRenderer>().sortingOrder = 104;
 				a.transform.GetChild(2).GetComponent<SpriteRenderer>().sortingOrder = 103;
 				a.transform.GetChild(3).GetComponent<SpriteRenderer>().sortingOrder = 103;
 				a.transform.GetChild(4).GetComponent<SpriteRenderer>().sortingOrder = 102;

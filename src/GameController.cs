@@ -37,9 +37,12 @@ public partial class GameController : MonoBehaviour {
 	public string GameData;
 	private IEnumerator ceate;
 	/// <summary>
-	/// Setting canContinue before saving marks the saved state as resumable when the app is paused.
+	/// Setting canContinue before saving marks the saved state as resumable when the app is paused;
+	/// a resume saves nothing.
 	/// </summary>
-	void OnApplicationPause () {
+	void OnApplicationPause (bool pauseStatus) {
+		if (!pauseStatus)
+			return;
 		canContinue = true;
 		SaveGame ();
 	}

@@ -148,6 +148,9 @@ public class TableJobsTests
         ToTable();
         string hand = Cards(Game.playerHand);
         double coins = Data.coin;
+        // Coming back to the program saves nothing; only leaving it does.
+        Engine.Broadcast("OnApplicationPause", false);
+        Assert.False(File.Exists(Path.Combine(data, "gameInfo.dat")));
         Restart();
         Assert.Equal("continue_open", State(Menu.continuePop));
         Play.Run("click UGC.Continue", "wait 1");

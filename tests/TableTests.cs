@@ -2,8 +2,10 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -34,9 +36,9 @@ public class TableTests
     }
 
     /// <summary>At the table after Play Now, the deal still running.</summary>
-    static void ToTable()
+    static void ToTable(int seed = 1)
     {
-        Boot();
+        Boot(seed);
         Play.Run("click UGC.PlayNow", "wait 1");
     }
 
@@ -182,6 +184,13 @@ public class TableTests
         Assert.False(Data.discard);
         GameObject fromHand = Game.playerHand[0];
         Tap(fromHand);
+        // A tap on a card still moving to its new place in the hand does nothing, and throws nothing.
+        TextWriter err = Console.Error;
+        var errors = new StringWriter();
+        Console.SetError(errors);
+        Tap(Game.playerHand[0]);
+        Console.SetError(err);
+        Assert.Equal("", errors.ToString());
         Play.Run("wait 1");
         Play.Run("click GameController.pressDiscard");
         Assert.True(Data.discard);
@@ -228,6 +237,14 @@ public class TableTests
         Assert.All(Game.playerHand, c => Assert.Equal(Touch(c).suit == led, Touch(c).touchable));
         GameObject card = Game.playerHand.First(c => Touch(c).touchable);
         Vector3 start = card.transform.position;
+        // A finger slid onto the card from the table and lifted counts as no tap.
+        Input.SetTouch(new Vector2(2000, 2000), TouchPhase.Began);
+        Engine.Frame();
+        Input.SetTouch(start, TouchPhase.Moved);
+        Engine.Frame();
+        Input.SetTouch(start, TouchPhase.Ended);
+        Engine.Frame();
+        Input.ClearTouches();
         Tap(card);
         Assert.Equal(start + Vector3.up * 50, card.transform.position);
         Tap(card);
@@ -298,7 +315,7 @@ public class TableTests
     [Fact]
     public void AWholeGameIsPlayedToGameOver()
     {
-        ToTable();
+        ToTable(4);
         Data.exp = 30;
         double coins = Data.coin;
         int hands = 0;
@@ -348,7 +365,7 @@ public class TableTests
 
     static GameObject Card(string name) { return Game.mainDeck.First(c => c.name == name); }
 
-    static object Call(string method) { return typeof(GameController).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Game, null); }
+    static object Call(string method, params object[] args) { return typeof(GameController).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Game, args); }
 
     [Theory]
     [InlineData("kupa", "Uptown", "maca 10, maca 14, kupa 2, karo 14", 3)]
@@ -373,6 +390,40 @@ public class TableTests
             Call("ElAlir");
         }
         Assert.Equal(winner, Game.elAlir.player);
+        // DecideTurnWinner, which reduces the same trick pairwise, gives it to the same seat.
+        IEnumerator decide = (IEnumerator)Call("DecideTurnWinner");
+        while (decide.MoveNext()) { }
+        Assert.Equal(winner, Data.turn);
+    }
+
+    [Theory]
+    [InlineData("Uptown", "kupa 3, kupa 12, karo 2", "kupa 12")]
+    [InlineData("Downtown", "kupa 12, kupa 4, karo 2", "kupa 4")]
+    public void ASeatThatCannotFollowOvertrumpsWithTheTrumpThatBeatsTheTrick(string direction, string hand, string thrown)
+    {
+        QuietTable();
+        Data.trump = "kupa";
+        Data.gameDir = direction;
+        Data.firstThrowCard = Card("maca 5");
+        Data.ThrowCards.Add(new UGC2.throwCard { card = Card("maca 5"), player = 3, team = "Blue" });
+        Data.ThrowCards.Add(new UGC2.throwCard { card = Card("kupa 9"), player = 4, team = "Red" });
+        Game.elAlir = Data.ThrowCards[1];
+        Data.player1.AddRange(hand.Split(", ").Select(Card));
+        Game.StartCoroutine((IEnumerator)Call("CardThrow", Data.player1, 1, "Blue"));
+        Play.Run("wait 1");
+        Assert.Equal(thrown + "(Clone)", Data.ThrowCards.Last().card.name);
+    }
+
+    [Fact]
+    public void AnEqualBidThatIsNotNoTrumpLeavesTheEarlierBidStanding()
+    {
+        QuietTable();
+        Data.bid.Add(new UGC2.tuple { num = 4, dir = "Uptown", turn = 1 });
+        Data.bid.Add(new UGC2.tuple { num = 0, dir = "Pass", turn = 2 });
+        Data.bid.Add(new UGC2.tuple { num = 4, dir = "Downtown", turn = 3 });
+        Task<object> decide = Task.Run(() => Call("DecideBidder"));
+        Assert.True(decide.Wait(5000));
+        Assert.Equal(1, ((UGC2.tuple)decide.Result).turn);
     }
 
     [Theory]
@@ -414,6 +465,7 @@ public class TableTests
     [InlineData("Blue", 4, false, 4, 4, -4)]
     [InlineData("Red", 3, true, 4, 4, 6)]
     [InlineData("Red", 3, true, 3, 3, -6)]
+    [InlineData("Blue", 4, false, 6, 6, 7)]
     public void TheBiddingTeamScoresBooksOverSixOrLosesItsBid(string team, int bid, bool noTrump, int booksA, int booksB, int score)
     {
         QuietTable();
@@ -433,6 +485,14 @@ public class TableTests
         Game.StartCoroutine((IEnumerator)Call("GameOn"));
         Play.Run("wait 2");
         Assert.Equal(score, team == "Blue" ? Data.blueScore : Data.redScore);
-        Assert.Equal("Hand end open", State(Game.canvas));
+        if (Math.Abs(score) < 7)
+        {
+            Assert.Equal("Hand end open", State(Game.canvas));
+            return;
+        }
+        // At seven the game is over and the hand's loop ends: no seat takes another turn.
+        Assert.Equal("Game Over open", State(Game.canvas));
+        Play.Run("wait 5");
+        Assert.Equal(seat, Data.turn);
     }
 }

@@ -192,7 +192,9 @@ namespace UnityEngine.UI.Extensions
                         }
                     }
 
-                    else if (istouch == true && touch.phase == TouchPhase.Began && transform.position != startPos)
+                    // A card away from startPos is in a slot, unless it is still moving to its
+                    // place in a hand.
+                    else if (istouch == true && touch.phase == TouchPhase.Began && transform.position != startPos && !isElem(gameController.playerHand) && !isElem(gameController.kittyHand))
                     {
                         int myIndex = index();
                         List<UGC2.discardCard> myList = UGC2.Instance.discardPos;
@@ -280,7 +282,9 @@ namespace UnityEngine.UI.Extensions
                     Vector3 pos = (Vector3)touchPos;
                     pos.z = 50.0f;
                     Vector3 realWorldPos = Camera.main.ScreenToWorldPoint(pos);
-                    if (touchdetector == Physics2D.OverlapPoint(realWorldPos) && gameController.flag == false && touchable == true)
+                    // Only a touch that begins on the card claims it, so a finger slid onto the card
+                    // and lifted neither selects nor counts a tap.
+                    if (touchdetector == Physics2D.OverlapPoint(realWorldPos) && gameController.flag == false && touchable == true && touch.phase == TouchPhase.Began)
                     {
                         gameController.flag = true;
                         istouch = true;

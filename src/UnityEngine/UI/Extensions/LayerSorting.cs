@@ -17,7 +17,7 @@ namespace UnityEngine.UI.Extensions
         }
 
         /// <summary>
-        /// Sets the sorting layers of a played card around layerOut, then advances it by 3. A joker
+        /// Sets the sorting layers of a played card around layerOut, then advances it by 4. A joker
         /// has six child renderers and other cards have eight.
         /// </summary>
         public void CardHasSailed()
@@ -48,9 +48,9 @@ namespace UnityEngine.UI.Extensions
                 transform.GetChild(7).GetComponent<Renderer>().sortingOrder = UGC2.Instance.layerOut ;
 
             }
-            // With a step of 3 and a span of layerOut - 1 to layerOut + 2, the first card uses
-            // layers 2 to 5 and the next uses 5 to 8.
-            UGC2.Instance.layerOut += 3;
+            // With a step of 4 and a span of layerOut - 1 to layerOut + 2, the first card uses
+            // layers 2 to 5 and the next uses 6 to 9.
+            UGC2.Instance.layerOut += 4;
         }
     }
 }
