@@ -73,9 +73,12 @@ public class UGC2 : MonoBehaviour {
 
 		firstGameOver = false;
 		// Load runs after the defaults above, so a saved file overrides them and a first launch
-		// keeps them. It runs even on a duplicate that is about to be destroyed, because Destroy
-		// only takes effect at the end of the frame.
-		Load ();
+		// keeps them, as does a save file cut short or corrupt. It runs even on a duplicate that
+		// is about to be destroyed, because Destroy only takes effect at the end of the frame.
+		try {
+			Load ();
+		} catch (SerializationException) {
+		}
 
 		// Six fixed discard slots along one row, 200 units apart, all starting empty.
 		discardPos = new List<discardCard> {
@@ -543,7 +546,7 @@ public class UGC2 : MonoBehaviour {
 			bf.Binder = new PlayerDataBinder ();
 			FileStream file = File.Open (Application.persistentDataPath + "/playerInfo.dat", FileMode.Open);
 			// The cast throws if the file holds some other root type, and a truncated file throws
-			// from Deserialize; neither is caught, and then the stream is never closed.
+			// from Deserialize; neither is caught here, and then the stream is never closed.
 			PlayerData data = (PlayerData)bf.Deserialize (file);
 			file.Close ();
 

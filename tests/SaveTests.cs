@@ -29,6 +29,16 @@ public class SaveTests
         Assert.Equal(4321, second.coin);
         Assert.Equal("Ann", second.userName);
         Assert.Equal(3, second.selectedDeck);
+
+        // A save cut short (the app killed while saving): the defaults stay and the table's layout is still built.
+        string path = Path.Combine(data, "playerInfo.dat");
+        byte[] saved = File.ReadAllBytes(path);
+        File.WriteAllBytes(path, saved[..(saved.Length / 2)]);
+        Object.Destroy(second.gameObject);
+        Engine.Frame();
+        var third = new GameObject("manager").AddComponent<UGC2>();
+        Assert.Equal(1000, third.coin);
+        Assert.Equal(12, third.handPos.Count);
     }
 
     [Fact]
