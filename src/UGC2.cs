@@ -544,11 +544,11 @@ public class UGC2 : MonoBehaviour {
 			Debug.Log (Application.persistentDataPath + "/playerInfo.dat");
 			BinaryFormatter bf = new BinaryFormatter ();
 			bf.Binder = new PlayerDataBinder ();
-			FileStream file = File.Open (Application.persistentDataPath + "/playerInfo.dat", FileMode.Open);
-			// The cast throws if the file holds some other root type, and a truncated file throws
-			// from Deserialize; neither is caught here, and then the stream is never closed.
-			PlayerData data = (PlayerData)bf.Deserialize (file);
-			file.Close ();
+			// A file naming some other type, or cut short, throws from Deserialize; the stream is
+			// closed either way.
+			PlayerData data;
+			using (FileStream file = File.Open (Application.persistentDataPath + "/playerInfo.dat", FileMode.Open))
+				data = (PlayerData)bf.Deserialize (file);
 
 			rateUs = data.rateUs;
 			showRateUs = data.showRateUs;
@@ -581,9 +581,9 @@ public class UGC2 : MonoBehaviour {
 		{
 			BinaryFormatter bf1 = new BinaryFormatter ();
 			bf1.Binder = new GameInfoBinder ();
-			FileStream file1 = File.Open (Application.persistentDataPath + "/gameInfo.dat", FileMode.Open);
-			GameInfo game = (GameInfo)bf1.Deserialize (file1);
- 			file1.Close ();
+			GameInfo game;
+			using (FileStream file1 = File.Open (Application.persistentDataPath + "/gameInfo.dat", FileMode.Open))
+				game = (GameInfo)bf1.Deserialize (file1);
 			// Any saved game file overrides the canContinue value just read from playerInfo.dat.
 			canContinue = game.canContinue;
 		}
