@@ -4,6 +4,7 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using System;
+using System.Globalization;
 using DG.Tweening;
 
 public class UGC2 : MonoBehaviour {
@@ -686,13 +687,14 @@ public class UGC2 : MonoBehaviour {
 		// The first launch date is stored once and never overwritten, so the day count always
 		// refers back to the very first run.
 		if (PlayerPrefs.HasKey ("DateInitialized")) {
-			// The date is written and parsed with the current culture, so a change of device
-			// locale between runs can make this parse throw or read the day and month the wrong
-			// way round.
-			startDate = Convert.ToDateTime (PlayerPrefs.GetString ("DateInitialized"));
+			// The date is written in the round-trip format, which reads back the same under any
+			// device locale; a date written before in the culture's own format is read as before.
+			string saved = PlayerPrefs.GetString ("DateInitialized");
+			if (!DateTime.TryParseExact (saved, "o", CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out startDate))
+				startDate = Convert.ToDateTime (saved);
 		} else {
 			startDate = DateTime.Now;
-			PlayerPrefs.SetString ("DateInitialized", startDate.ToString ());
+			PlayerPrefs.SetString ("DateInitialized", startDate.ToString ("o"));
 		}
 	}
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -210,6 +211,18 @@ public class MenuTests
         Assert.Equal("3", Text("day"));
         Assert.Equal("-2", Host.Find("day").transform.GetChild(3).GetComponent<Text>().text);
         Assert.Equal("0", Text("deneme"));
+
+        // The first start's date, saved under one device language, reads back the same under another.
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        try
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("en-GB");
+            Play.Boot();
+            CultureInfo.CurrentCulture = new CultureInfo("th-TH");
+            Restart();
+            Assert.Equal("0", Text("deneme"));
+        }
+        finally { CultureInfo.CurrentCulture = culture; }
     }
 
     // The rules the jobs rest on.
