@@ -28,15 +28,14 @@ public class AdManager : MonoBehaviour
 
     void Awake()
     {
-        // Only the first instance registers and survives scene loads; a later copy is left in
-        // place but not registered.
-        if (!instance)
-        {
-            instance = this;
-            DontDestroyOnLoad(gameObject);
-            Application.targetFrameRate = 60;
-            QualitySettings.vSyncCount = 1;
-        }
+        // Each load of the menu registers its own manager, which holds that scene's buttons and
+        // survives scene loads; the one registered before goes, so no copy is left behind.
+        if (instance)
+            Destroy(instance.gameObject);
+        instance = this;
+        DontDestroyOnLoad(gameObject);
+        Application.targetFrameRate = 60;
+        QualitySettings.vSyncCount = 1;
     }
 
 
@@ -61,9 +60,11 @@ public class AdManager : MonoBehaviour
         config.RewardedVideoIdAndroid = "YOUR_AMR_REWARDED_VIDEO_ID";
         config.RewardedVideoIdIOS = "YOUR_AMR_REWARDED_VIDEO_ID";
 
-        // Callbacks are attached after the SDK starts, and the first load of each ad type comes
-        // last so no early ready event is missed.
-        AMRSDK.startWithConfig(config);
+        // The SDK starts once, callbacks are attached after it (to this manager, taking them back
+        // from the table's controller), and the load of each ad type comes last so no early ready
+        // event is missed.
+        if (!AMRSDK.initialized())
+            AMRSDK.startWithConfig(config);
 
         AMRSDK.setOnRewardedVideoReady(OnVideoReady);
         AMRSDK.setOnRewardedVideoShow(OnVideoShow);

@@ -37,6 +37,13 @@ public class ServiceTests
         Play.Run("tap backdrop", "wait 0.5");
         Assert.False(Open(Menu.coin));
         Assert.Equal(coins + 50, UGC2.Instance.coin);
+
+        // After a game it pays again, and the ad manager the table calls holds this menu's buttons.
+        Play.Run("click UGC.PlayNow", "wait 1", "click GameController.LeaveGame", "wait 1");
+        coins = UGC2.Instance.coin;
+        Play.Run("click UGC.WatchAndEarn");
+        Assert.Equal(coins + 50, UGC2.Instance.coin);
+        Assert.Same(Menu.watchAndEarn.GetComponent<Button>(), AdManager.instance.watchAndEarn);
     }
 
     [Fact]
