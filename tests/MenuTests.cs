@@ -168,6 +168,18 @@ public class MenuTests
     }
 
     [Fact]
+    public void GiftBoxJumpsUpAndLandsAgain()
+    {
+        Play.Boot();
+        Transform box = Host.Find("jumpingbox").transform;
+        for (int jump = 0; jump < 2; jump++)
+        {
+            Play.Until(() => box.position == new Vector3(-817f, -400f, 0f) && box.localScale == new Vector3(0.35f, 0.35f, 0f));
+            Play.Until(() => box.position == new Vector3(-817f, -410f, 0f) && box.localScale == new Vector3(0.3f, 0.3f, 0f));
+        }
+    }
+
+    [Fact]
     public void RatePromptOpensOnReturnAndRewardsRating()
     {
         Play.Boot();
