@@ -13,7 +13,8 @@ public class SelectProfile : MonoBehaviour
 
     // Update is called once per frame
     void Update(){
-        if (Input.touchCount == 0)
+        // A tap pages once, on the frame the touch begins, however long the finger stays.
+        if (Input.touchCount == 0 || Input.touches[0].phase != TouchPhase.Began)
             return;
         Touch touch = Input.touches[0];
         Vector2 current_pos = touch.position;
@@ -37,7 +38,7 @@ public class SelectProfile : MonoBehaviour
             else if(touchPos.x >= 1360f && touchPos.x <= 1520f && horizontal.GetComponent<HorizontalScrollSnap>()._currentPage <= 9){
                 horizontal.GetComponent<HorizontalScrollSnap>()._currentPage += 2;
             }
-            else if(touchPos.x >= 1598f && touchPos.x <= 1755f && horizontal.GetComponent<HorizontalScrollSnap>()._currentPage <= 9){
+            else if(touchPos.x >= 1598f && touchPos.x <= 1755f && horizontal.GetComponent<HorizontalScrollSnap>()._currentPage <= 8){
                 horizontal.GetComponent<HorizontalScrollSnap>()._currentPage +=3;
             }
         }

@@ -4,6 +4,7 @@ using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using UnityEngine.UI.Extensions;
 using Xunit;
 using static Play;
 
@@ -68,6 +69,12 @@ public class MenuTests
         // A tap in SelectProfile's leftmost band pages back by three.
         Play.Run("tap 250 300");
         Assert.Equal(2, Data.selectedProfile);
+        // A tap pages once, and the +3 band stops short of the last page (11).
+        HorizontalScrollSnap pages = Menu.profile.GetComponent<HorizontalScrollSnap>();
+        Play.Run("swipe profile 5", "tap 1200 300");
+        Assert.Equal(6, pages._currentPage);
+        Play.Run("swipe profile 9", "tap 1700 300");
+        Assert.Equal(9, pages._currentPage);
     }
 
     [Fact]
