@@ -13,7 +13,7 @@ public class SliderText : MonoBehaviour
     void Update()
     {
         if(slider.value >= 1000000000){
-            GetComponent<Text>().text = ((int)slider.value/1000000000*1000000000).ToString() + "B";
+            GetComponent<Text>().text = ((long)slider.value/1000000000).ToString() + "B";
         }
         else if(slider.value >= 1000000){
             GetComponent<Text>().text = ((int)slider.value/1000000*1000).ToString() + "K";
