@@ -11,12 +11,13 @@ public class HandBar : MonoBehaviour
     void Start()
     {
         // "##.##" drops trailing zeros: 1,234,567 shows as "1.23M", 1,500 as "1.5K" and 1,000 as
-        // "1K".
-        if (UGC2.Instance.coin >= 1000000000)
+        // "1K". Each suffix starts where the smaller one would round up to 1000, so 999,995 shows
+        // "1M".
+        if (UGC2.Instance.coin >= 999995000)
         {
             transform.GetChild(1).GetComponent<TextMesh>().text = ((UGC2.Instance.coin / 1000000000.0).ToString("##.##")) + "B";
         }
-        else if (UGC2.Instance.coin >= 1000000)
+        else if (UGC2.Instance.coin >= 999995)
         {
             transform.GetChild(1).GetComponent<TextMesh>().text = ((UGC2.Instance.coin / 1000000.0).ToString("##.##")) + "M";
         }
