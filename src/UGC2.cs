@@ -687,14 +687,15 @@ public class UGC2 : MonoBehaviour {
 		// The first launch date is stored once and never overwritten, so the day count always
 		// refers back to the very first run.
 		if (PlayerPrefs.HasKey ("DateInitialized")) {
-			// The date is written in the round-trip format, which reads back the same under any
-			// device locale; a date written before in the culture's own format is read as before.
+			// The date is written in the sortable format, which reads back the same local clock
+			// time under any device locale; a date written before in the culture's own format is
+			// read as before.
 			string saved = PlayerPrefs.GetString ("DateInitialized");
-			if (!DateTime.TryParseExact (saved, "o", CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out startDate))
+			if (!DateTime.TryParseExact (saved, "s", CultureInfo.InvariantCulture, DateTimeStyles.None, out startDate))
 				startDate = Convert.ToDateTime (saved);
 		} else {
 			startDate = DateTime.Now;
-			PlayerPrefs.SetString ("DateInitialized", startDate.ToString ("o"));
+			PlayerPrefs.SetString ("DateInitialized", startDate.ToString ("s", CultureInfo.InvariantCulture));
 		}
 	}
 
