@@ -17,16 +17,9 @@ public partial class GameController : MonoBehaviour
         bf.Binder = new SaveDataBinder();
         // FileMode.Open throws if gameInfo.dat does not exist, so this method assumes a save has
         // already been written.
-        FileStream file = File.Open(Application.persistentDataPath + "/gameInfo.dat", FileMode.Open);
         GameInfo gameInfo;
-        try
-        {
+        using (FileStream file = File.Open(Application.persistentDataPath + "/gameInfo.dat", FileMode.Open))
             gameInfo = (GameInfo)bf.Deserialize(file);
-        }
-        finally
-        {
-            file.Close();
-        }
         // The continue flags are cleared before any state is restored, so the continue path is not
         // offered again for this save.
         UGC2.Instance.canContinue = false;
