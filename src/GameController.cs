@@ -109,8 +109,7 @@ public partial class GameController : MonoBehaviour {
 			// A stored turnVar of 0 means no dealer has been set yet, so a random one from 1 to 4
 			// is picked (Random.Range excludes the upper bound 5).
 			if (dealer == 0) {
-				int dealerRand = UnityEngine.Random.Range (1, 5);
-				dealer = dealerRand;
+				dealer = Random.Range (1, 5);
 				switch (dealer) {
 				case 1:
 					players [0].GetComponent<Player1> ().dealer = true;
@@ -153,7 +152,7 @@ public partial class GameController : MonoBehaviour {
 				turnVar = 1;
 			// Storing the dealer lets the next round rotate from it.
 			UGC2.Instance.turnVar = dealer;
-			int index = UnityEngine.Random.Range (0, UGC2.Instance.prepDecks.Count);
+			int index = Random.Range (0, UGC2.Instance.prepDecks.Count);
 			List<int> currentPrepDeck = UGC2.Instance.prepDecks[index];
 			// The chosen prepared deck is removed so the same layout is not dealt twice until the
 			// list is refilled elsewhere.
@@ -198,8 +197,7 @@ public partial class GameController : MonoBehaviour {
 			skip.GetComponent<Animator> ().Play ("skip");
 			dealer = UGC2.Instance.turnVar;
 			if (dealer == 0) {
-				int dealerRand = UnityEngine.Random.Range (1, 5);
-				dealer = dealerRand;
+				dealer = Random.Range (1, 5);
 				switch (dealer) {
 				case 1:
 					players [0].GetComponent<Player1> ().dealer = true;
