@@ -94,7 +94,7 @@ public partial class GameController : MonoBehaviour {
 
 		// GetKey fires every held frame, so the pausemenuopen check keeps the pause from
 		// repeating.
-		if (UnityEngine.Input.GetKey (KeyCode.Escape) && !pausemenuopen) {
+		if (Input.GetKey (KeyCode.Escape) && !pausemenuopen) {
 			PauseGameFunc ();
 		}
 
@@ -103,9 +103,8 @@ public partial class GameController : MonoBehaviour {
 		// is active, and only a hit on that backdrop's own collider starts the close.
 		if (Input.touchCount == 1 && Input.touches[0].phase == TouchPhase.Began && level.transform.GetChild(0).gameObject.activeSelf) {
 			Touch myTouch = Input.touches[0];
-			Vector3 ScreenPos= myTouch.position;
-			Vector3 ScreenPos1= ScreenPos;
-			Vector3 worldPosition = Camera.main.ScreenToWorldPoint(ScreenPos1);
+			Vector3 screenPos= myTouch.position;
+			Vector3 worldPosition = Camera.main.ScreenToWorldPoint(screenPos);
 			if (level.transform.GetChild(0).GetComponent<BoxCollider2D>() ==  Physics2D.OverlapPoint(worldPosition)) {
 				StartCoroutine (LevelClose ());
 			}
