@@ -30,14 +30,10 @@ public partial class GameController : MonoBehaviour
         exitInBidding = gameInfo.exitInBidding;
         exitInDiscard = gameInfo.exitInDiscard;
         exitInGame = gameInfo.exitInGame;
-        Player1 _player1 = player1.GetComponent<Player1>();
-        _player1.books = gameInfo.player1_books;
-        Player2 _player2 = player2.GetComponent<Player2>();
-        _player2.books = gameInfo.player2_books;
-        Player3 _player3 = player3.GetComponent<Player3>();
-        _player3.books = gameInfo.player3_books;
-        Player4 _player4 = player4.GetComponent<Player4>();
-        _player4.books = gameInfo.player4_books;
+        player1.GetComponent<Player1>().books = gameInfo.player1_books;
+        player2.GetComponent<Player2>().books = gameInfo.player2_books;
+        player3.GetComponent<Player3>().books = gameInfo.player3_books;
+        player4.GetComponent<Player4>().books = gameInfo.player4_books;
         dealer = gameInfo.dealer;
         turnVar = gameInfo.turnVar;
         pausemenuopen = gameInfo.pauseMenuOpen;
@@ -125,7 +121,7 @@ public partial class GameController : MonoBehaviour
                 {
                     if (mainDeck[j].GetComponent<CardTouch>().suit == gameInfo.thrownCardsPlayer1suit[i] && mainDeck[j].GetComponent<CardTouch>().value == gameInfo.thrownCardsPlayer1val[i])
                     {
-                        GameObject card = (GameObject)Instantiate(mainDeck[j], new Vector3(17f, 225f, 304f), Quaternion.Euler(0, 0, 0));
+                        GameObject card = Instantiate(mainDeck[j], new Vector3(17f, 225f, 304f), Quaternion.Euler(0, 0, 0));
                         card.transform.localScale = new Vector3(0.0001f, 0.0001f, 0.2999999f);
                         ThrownCardsPlayer1.Add(card);
 
@@ -138,7 +134,7 @@ public partial class GameController : MonoBehaviour
                 {
                     if (mainDeck[j].GetComponent<CardTouch>().suit == gameInfo.thrownCardsPlayer2suit[i] && mainDeck[j].GetComponent<CardTouch>().value == gameInfo.thrownCardsPlayer2val[i])
                     {
-                        GameObject card = (GameObject)Instantiate(mainDeck[j], new Vector3(17f, 225f, 304f), Quaternion.Euler(0, 0, 0));
+                        GameObject card = Instantiate(mainDeck[j], new Vector3(17f, 225f, 304f), Quaternion.Euler(0, 0, 0));
                         card.transform.localScale = new Vector3(0.0001f, 0.0001f, 0.2999999f);
                         ThrownCardsPlayer2.Add(card);
 
@@ -151,7 +147,7 @@ public partial class GameController : MonoBehaviour
                 {
                     if (mainDeck[j].GetComponent<CardTouch>().suit == gameInfo.thrownCardsPlayer3suit[i] && mainDeck[j].GetComponent<CardTouch>().value == gameInfo.thrownCardsPlayer3val[i])
                     {
-                        GameObject card = (GameObject)Instantiate(mainDeck[j], new Vector3(17f, 225f, 304f), Quaternion.Euler(0, 0, 0));
+                        GameObject card = Instantiate(mainDeck[j], new Vector3(17f, 225f, 304f), Quaternion.Euler(0, 0, 0));
                         card.transform.localScale = new Vector3(0.0001f, 0.0001f, 0.2999999f);
                         ThrownCardsPlayer3.Add(card);
 
@@ -164,7 +160,7 @@ public partial class GameController : MonoBehaviour
                 {
                     if (mainDeck[j].GetComponent<CardTouch>().suit == gameInfo.thrownCardsPlayer4suit[i] && mainDeck[j].GetComponent<CardTouch>().value == gameInfo.thrownCardsPlayer4val[i])
                     {
-                        GameObject card = (GameObject)Instantiate(mainDeck[j], new Vector3(17f, 225f, 304f), Quaternion.Euler(0, 0, 0));
+                        GameObject card = Instantiate(mainDeck[j], new Vector3(17f, 225f, 304f), Quaternion.Euler(0, 0, 0));
                         card.transform.localScale = new Vector3(0.0001f, 0.0001f, 0.2999999f);
                         ThrownCardsPlayer4.Add(card);
                     }
@@ -183,7 +179,7 @@ public partial class GameController : MonoBehaviour
                         switch (gameInfo.yerdekiler_player[i])
                         {
                             case 1:
-                                GameObject card1 = (GameObject)Instantiate(mainDeck[j], new Vector3(17f, 261f, 304f), Quaternion.Euler(0, 0, 0));
+                                GameObject card1 = Instantiate(mainDeck[j], new Vector3(17f, 261f, 304f), Quaternion.Euler(0, 0, 0));
                                 card1.transform.localScale = new Vector3(42f, 42f, 0.2999999f);
                                 // With a 0.001 second duration the tilt is applied almost at once.
                                 // Seats 3 and 4 instead use 0.5 seconds and visibly rotate into
@@ -199,7 +195,7 @@ public partial class GameController : MonoBehaviour
 
                                 break;
                             case 2:
-                                GameObject card2 = (GameObject)Instantiate(mainDeck[j], new Vector3(183f, 164f, 176f), Quaternion.Euler(0, 0, 0));
+                                GameObject card2 = Instantiate(mainDeck[j], new Vector3(183f, 164f, 176f), Quaternion.Euler(0, 0, 0));
                                 card2.transform.localScale = new Vector3(44f, 43f, 0.2999999f);
                                 iTween.RotateTo(card2, new Vector3(36.6f, 0, 97.2f), 0.001f);
                                 card2.GetComponent<LayerSorting>().CardHasSailed();
@@ -211,7 +207,7 @@ public partial class GameController : MonoBehaviour
 
                                 break;
                             case 3:
-                                GameObject card3 = (GameObject)Instantiate(mainDeck[j], new Vector3(35f, 51f, 141f), Quaternion.Euler(0, 0, 0));
+                                GameObject card3 = Instantiate(mainDeck[j], new Vector3(35f, 51f, 141f), Quaternion.Euler(0, 0, 0));
                                 card3.transform.localScale = new Vector3(45f, 45f, 0.2999999f);
                                 iTween.RotateTo(card3, new Vector3(36.5f, 0, 5.1f), 0.5f);
                                 card3.GetComponent<LayerSorting>().CardHasSailed();
@@ -224,7 +220,7 @@ public partial class GameController : MonoBehaviour
                                 break;
 
                             case 4:
-                                GameObject card4 = (GameObject)Instantiate(mainDeck[j], new Vector3(-159f, 167f, -78f), Quaternion.Euler(0, 0, 0));
+                                GameObject card4 = Instantiate(mainDeck[j], new Vector3(-159f, 167f, -78f), Quaternion.Euler(0, 0, 0));
                                 card4.transform.localScale = new Vector3(44f, 43f, 0.2999999f);
                                 iTween.RotateTo(card4, new Vector3(36.6f, 0, -95.34f), 0.5f);
                                 card4.GetComponent<LayerSorting>().CardHasSailed();
@@ -491,7 +487,7 @@ public partial class GameController : MonoBehaviour
                 int index = UGC2.Instance.player3.Count - 1;
                 // Only player3's cards are cloned into playerHand, with touch handling. The other
                 // seats stay as deck references.
-                GameObject card = (GameObject)Instantiate(UGC2.Instance.player3[i], UGC2.Instance.handPos[index][i], Quaternion.Euler(0, 0, 0));
+                GameObject card = Instantiate(UGC2.Instance.player3[i], UGC2.Instance.handPos[index][i], Quaternion.Euler(0, 0, 0));
                 playerHand.Add(card);
                 card.GetComponent<CardTouch>().startPos = UGC2.Instance.handPos[index][i];
                 // A joker's sprite is built from six child renderers, while other cards use eight,
