@@ -303,13 +303,13 @@ public partial class GameController : MonoBehaviour
             // at least as many entries as bid_dir.
             for(int i=0;i<gameInfo.bid_dir.Count;i++)
             {
-                UGC2.tuple tup = new UGC2.tuple();
-                tup.dir = gameInfo.bid_dir[i];
-                tup.koz = gameInfo.bid_koz[i];
-                tup.num = gameInfo.bid_num[i];
-                tup.team = gameInfo.bid_team[i];
-                tup.turn = gameInfo.bid_turn[i];
-                UGC2.Instance.bid.Add(tup);
+                UGC2.tuple restoredBid = new UGC2.tuple();
+                restoredBid.dir = gameInfo.bid_dir[i];
+                restoredBid.koz = gameInfo.bid_koz[i];
+                restoredBid.num = gameInfo.bid_num[i];
+                restoredBid.team = gameInfo.bid_team[i];
+                restoredBid.turn = gameInfo.bid_turn[i];
+                UGC2.Instance.bid.Add(restoredBid);
 
             }
 
@@ -479,7 +479,7 @@ public partial class GameController : MonoBehaviour
             // Each hand card takes three sorting slots, from base+0 to base+2, and the base steps
             // by 3. Neighbouring cards therefore never share an order. For example, card 0 uses 21
             // to 23 and card 1 uses 24 to 26.
-            int sortingNum1 = 21;
+            int sortingBase = 21;
             for (int i = 0; i < UGC2.Instance.player3.Count; i++)
             {
                 // The layout row is chosen by hand size. A 9-card hand uses handPos[8][0..8] and
@@ -494,26 +494,26 @@ public partial class GameController : MonoBehaviour
                 // so the two cases set different children.
                 if (card.GetComponent<CardTouch>().suit == "joker")
                 {
-                    card.transform.GetChild(0).GetComponent<Renderer>().sortingOrder = sortingNum1 + 1;
-                    card.transform.GetChild(1).GetComponent<Renderer>().sortingOrder = sortingNum1 + 2;
-                    card.transform.GetChild(2).GetComponent<Renderer>().sortingOrder = sortingNum1 + 0;
-                    card.transform.GetChild(3).GetComponent<Renderer>().sortingOrder = sortingNum1 + 0;
-                    card.transform.GetChild(4).GetComponent<Renderer>().sortingOrder = sortingNum1 + 1;
-                    card.transform.GetChild(5).GetComponent<Renderer>().sortingOrder = sortingNum1 + 1;
+                    card.transform.GetChild(0).GetComponent<Renderer>().sortingOrder = sortingBase + 1;
+                    card.transform.GetChild(1).GetComponent<Renderer>().sortingOrder = sortingBase + 2;
+                    card.transform.GetChild(2).GetComponent<Renderer>().sortingOrder = sortingBase + 0;
+                    card.transform.GetChild(3).GetComponent<Renderer>().sortingOrder = sortingBase + 0;
+                    card.transform.GetChild(4).GetComponent<Renderer>().sortingOrder = sortingBase + 1;
+                    card.transform.GetChild(5).GetComponent<Renderer>().sortingOrder = sortingBase + 1;
 
 
 
                 }
                 else
                 {
-                    card.transform.GetChild(0).GetComponent<Renderer>().sortingOrder = sortingNum1 + 1;
-                    card.transform.GetChild(1).GetComponent<Renderer>().sortingOrder = sortingNum1 + 2;
-                    card.transform.GetChild(2).GetComponent<Renderer>().sortingOrder = sortingNum1 + 1;
-                    card.transform.GetChild(3).GetComponent<Renderer>().sortingOrder = sortingNum1 + 1;
-                    card.transform.GetChild(4).GetComponent<Renderer>().sortingOrder = sortingNum1 + 0;
-                    card.transform.GetChild(5).GetComponent<Renderer>().sortingOrder = sortingNum1 + 0;
-                    card.transform.GetChild(6).GetComponent<Renderer>().sortingOrder = sortingNum1 + 1;
-                    card.transform.GetChild(7).GetComponent<Renderer>().sortingOrder = sortingNum1 + 1;
+                    card.transform.GetChild(0).GetComponent<Renderer>().sortingOrder = sortingBase + 1;
+                    card.transform.GetChild(1).GetComponent<Renderer>().sortingOrder = sortingBase + 2;
+                    card.transform.GetChild(2).GetComponent<Renderer>().sortingOrder = sortingBase + 1;
+                    card.transform.GetChild(3).GetComponent<Renderer>().sortingOrder = sortingBase + 1;
+                    card.transform.GetChild(4).GetComponent<Renderer>().sortingOrder = sortingBase + 0;
+                    card.transform.GetChild(5).GetComponent<Renderer>().sortingOrder = sortingBase + 0;
+                    card.transform.GetChild(6).GetComponent<Renderer>().sortingOrder = sortingBase + 1;
+                    card.transform.GetChild(7).GetComponent<Renderer>().sortingOrder = sortingBase + 1;
 
 
                 }
@@ -526,7 +526,7 @@ public partial class GameController : MonoBehaviour
                 // into its slot.
                 iTween.ScaleFrom(card, new Vector3(65f, 65f, 0f), 2f);
                 iTween.RotateTo(card, UGC2.Instance.handRot[index][i], 2f);
-                sortingNum1 += 3;
+                sortingBase += 3;
 
 
 
