@@ -120,14 +120,14 @@ public partial class GameController : MonoBehaviour
                 yield return new WaitForSeconds(.1f);
                 // The winning bid decides who leads first (turn and turnVar), the direction, the
                 // bid number and the bidding team.
-                UGC2.tuple tmp = DecideBidder();
-                turnVar = tmp.turn;
-                UGC2.Instance.turn = tmp.turn;
-                UGC2.Instance.gameDir = tmp.dir;
-                UGC2.Instance.gameBidNum = tmp.num;
-                UGC2.Instance.biddingTeam = tmp.team;
+                UGC2.tuple winningBid = DecideBidder();
+                turnVar = winningBid.turn;
+                UGC2.Instance.turn = winningBid.turn;
+                UGC2.Instance.gameDir = winningBid.dir;
+                UGC2.Instance.gameBidNum = winningBid.num;
+                UGC2.Instance.biddingTeam = winningBid.team;
                 // isNoTrump is only ever set to true in this method, never cleared.
-                if(tmp.dir == "No Trump") {
+                if(winningBid.dir == "No Trump") {
                     UGC2.Instance.isNoTrump = true;
                 }
                 // Reduces the bid list to one entry, the winner's bid. A head entry that belongs
@@ -136,7 +136,7 @@ public partial class GameController : MonoBehaviour
                 // P4 Pass] with winner 2: P1 is removed, then index 1 is removed twice, leaving
                 // [P2 3 Uptown].
                 while(UGC2.Instance.bid.Count > 1) {
-                    if(UGC2.Instance.bid[0].turn != tmp.turn || UGC2.Instance.bid[0].dir == "Pass") {
+                    if(UGC2.Instance.bid[0].turn != winningBid.turn || UGC2.Instance.bid[0].dir == "Pass") {
                         UGC2.Instance.bid.RemoveAt(0);
                     }
                     else {
@@ -395,7 +395,7 @@ public partial class GameController : MonoBehaviour
                     // One roll per hand decides the interstitial. Values 0 to 33 of 0 to 99 give
                     // about a 34% chance, and only when ads are enabled and an interstitial is
                     // loaded.
-                    int rand = UnityEngine.Random.Range(0, 100);
+                    int adRoll = UnityEngine.Random.Range(0, 100);
                     // Teams: blue is seats 1 and 3, red is seats 2 and 4.
                     int blue = player1.GetComponent<Player1>().books + player3.GetComponent<Player3>().books,
                     red = player2.GetComponent<Player2>().books + player4.GetComponent<Player4>().books;
@@ -469,12 +469,12 @@ public partial class GameController : MonoBehaviour
                                 // the winner's marker appears and any ad is shown.
                                 yield return new WaitForSeconds(0.5f);
                                 gameOver.transform.GetChild(1).GetChild(6).GetChild(1).gameObject.SetActive(true);
-                                if(!UGC2.Instance.noAds && AMR.AMRSDK.isInterstitialReady() && rand >= 0 && rand <= 33) {
+                                if(!UGC2.Instance.noAds && AMR.AMRSDK.isInterstitialReady() && adRoll >= 0 && adRoll <= 33) {
                                     AdManager.instance.ShowInterstitial();
                                     // A new interstitial is requested right after one is shown, so
                                     // one can be ready for the next show.
                                     AMR.AMRSDK.loadInterstitial();
-                                    rand = UnityEngine.Random.Range(0, 100);
+                                    adRoll = UnityEngine.Random.Range(0, 100);
                                 }
                             }
                             else if(UGC2.Instance.redScore < UGC2.Instance.blueScore) {
@@ -514,10 +514,10 @@ public partial class GameController : MonoBehaviour
                                 canvas.GetComponent<Animator>().Play("Game Over open");
                                 yield return new WaitForSeconds(0.5f);
                                 gameOver.transform.GetChild(1).GetChild(3).GetChild(1).gameObject.SetActive(true);
-                                if(!UGC2.Instance.noAds && AMR.AMRSDK.isInterstitialReady() && rand >= 0 && rand <= 33) {
+                                if(!UGC2.Instance.noAds && AMR.AMRSDK.isInterstitialReady() && adRoll >= 0 && adRoll <= 33) {
                                     AdManager.instance.ShowInterstitial();
                                     AMR.AMRSDK.loadInterstitial();
-                                    rand = UnityEngine.Random.Range(0, 100);
+                                    adRoll = UnityEngine.Random.Range(0, 100);
                                 }
                             }
                             // Leaves the main loop, ending the coroutine after the game-over
@@ -541,10 +541,10 @@ public partial class GameController : MonoBehaviour
                             handOver.transform.GetChild(1).GetChild(2).GetChild(1).GetChild(0).GetComponent<Image>().sprite = player4.transform.GetChild(2).GetComponent<SpriteRenderer>().sprite;
                             canvas.GetComponent<Animator>().Play("Hand end open");
                             yield return new WaitForSeconds(0.5f);
-                            if(!UGC2.Instance.noAds && AMR.AMRSDK.isInterstitialReady() && rand >= 0 && rand <= 33) {
+                            if(!UGC2.Instance.noAds && AMR.AMRSDK.isInterstitialReady() && adRoll >= 0 && adRoll <= 33) {
                                 AdManager.instance.ShowInterstitial();
                                 AMR.AMRSDK.loadInterstitial();
-                                rand = UnityEngine.Random.Range(0, 100);
+                                adRoll = UnityEngine.Random.Range(0, 100);
                             }
                             // The 2 s wait keeps the hand-end screen up before the scene reloads.
                             yield return new WaitForSeconds(2f);
@@ -612,10 +612,10 @@ public partial class GameController : MonoBehaviour
                                 canvas.GetComponent<Animator>().Play("Game Over open");
                                 yield return new WaitForSeconds(0.5f);
                                 gameOver.transform.GetChild(1).GetChild(3).GetChild(1).gameObject.SetActive(true);
-                                if(!UGC2.Instance.noAds && AMR.AMRSDK.isInterstitialReady() && rand >= 0 && rand <= 33) {
+                                if(!UGC2.Instance.noAds && AMR.AMRSDK.isInterstitialReady() && adRoll >= 0 && adRoll <= 33) {
                                     AdManager.instance.ShowInterstitial();
                                     AMR.AMRSDK.loadInterstitial();
-                                    rand = UnityEngine.Random.Range(0, 100);
+                                    adRoll = UnityEngine.Random.Range(0, 100);
                                 }
                             }
                             else if(UGC2.Instance.redScore > UGC2.Instance.blueScore) {
@@ -647,10 +647,10 @@ public partial class GameController : MonoBehaviour
                                 canvas.GetComponent<Animator>().Play("Game Over open");
                                 yield return new WaitForSeconds(0.5f);
                                 gameOver.transform.GetChild(1).GetChild(6).GetChild(1).gameObject.SetActive(true);
-                                if(!UGC2.Instance.noAds && AMR.AMRSDK.isInterstitialReady() && rand >= 0 && rand <= 33) {
+                                if(!UGC2.Instance.noAds && AMR.AMRSDK.isInterstitialReady() && adRoll >= 0 && adRoll <= 33) {
                                     AdManager.instance.ShowInterstitial();
                                     AMR.AMRSDK.loadInterstitial();
-                                    rand = UnityEngine.Random.Range(0, 100);
+                                    adRoll = UnityEngine.Random.Range(0, 100);
                                 }
                             }
                             break;
@@ -669,10 +669,10 @@ public partial class GameController : MonoBehaviour
                             handOver.transform.GetChild(1).GetChild(2).GetChild(1).GetChild(0).GetComponent<Image>().sprite = player4.transform.GetChild(2).GetComponent<SpriteRenderer>().sprite;
                             canvas.GetComponent<Animator>().Play("Hand end open");
                             yield return new WaitForSeconds(0.5f);
-                            if(!UGC2.Instance.noAds && AMR.AMRSDK.isInterstitialReady() && rand >= 0 && rand <= 33) {
+                            if(!UGC2.Instance.noAds && AMR.AMRSDK.isInterstitialReady() && adRoll >= 0 && adRoll <= 33) {
                                 AdManager.instance.ShowInterstitial();
                                 AMR.AMRSDK.loadInterstitial();
-                                rand = UnityEngine.Random.Range(0, 100);
+                                adRoll = UnityEngine.Random.Range(0, 100);
                             }
                             yield return new WaitForSeconds(2f);
                             LoadScene();
