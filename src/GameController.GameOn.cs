@@ -395,7 +395,7 @@ public partial class GameController : MonoBehaviour
                     // One roll per hand decides the interstitial. Values 0 to 33 of 0 to 99 give
                     // about a 34% chance, and only when ads are enabled and an interstitial is
                     // loaded.
-                    int adRoll = UnityEngine.Random.Range(0, 100);
+                    int adRoll = Random.Range(0, 100);
                     // Teams: blue is seats 1 and 3, red is seats 2 and 4.
                     int blue = player1.GetComponent<Player1>().books + player3.GetComponent<Player3>().books,
                     red = player2.GetComponent<Player2>().books + player4.GetComponent<Player4>().books;
@@ -474,7 +474,7 @@ public partial class GameController : MonoBehaviour
                                     // A new interstitial is requested right after one is shown, so
                                     // one can be ready for the next show.
                                     AMR.AMRSDK.loadInterstitial();
-                                    adRoll = UnityEngine.Random.Range(0, 100);
+                                    adRoll = Random.Range(0, 100);
                                 }
                             }
                             else if(UGC2.Instance.redScore < UGC2.Instance.blueScore) {
@@ -517,7 +517,7 @@ public partial class GameController : MonoBehaviour
                                 if(!UGC2.Instance.noAds && AMR.AMRSDK.isInterstitialReady() && adRoll >= 0 && adRoll <= 33) {
                                     AdManager.instance.ShowInterstitial();
                                     AMR.AMRSDK.loadInterstitial();
-                                    adRoll = UnityEngine.Random.Range(0, 100);
+                                    adRoll = Random.Range(0, 100);
                                 }
                             }
                             // Leaves the main loop, ending the coroutine after the game-over
@@ -544,7 +544,7 @@ public partial class GameController : MonoBehaviour
                             if(!UGC2.Instance.noAds && AMR.AMRSDK.isInterstitialReady() && adRoll >= 0 && adRoll <= 33) {
                                 AdManager.instance.ShowInterstitial();
                                 AMR.AMRSDK.loadInterstitial();
-                                adRoll = UnityEngine.Random.Range(0, 100);
+                                adRoll = Random.Range(0, 100);
                             }
                             // The 2 s wait keeps the hand-end screen up before the scene reloads.
                             yield return new WaitForSeconds(2f);
@@ -615,7 +615,7 @@ public partial class GameController : MonoBehaviour
                                 if(!UGC2.Instance.noAds && AMR.AMRSDK.isInterstitialReady() && adRoll >= 0 && adRoll <= 33) {
                                     AdManager.instance.ShowInterstitial();
                                     AMR.AMRSDK.loadInterstitial();
-                                    adRoll = UnityEngine.Random.Range(0, 100);
+                                    adRoll = Random.Range(0, 100);
                                 }
                             }
                             else if(UGC2.Instance.redScore > UGC2.Instance.blueScore) {
@@ -650,7 +650,7 @@ public partial class GameController : MonoBehaviour
                                 if(!UGC2.Instance.noAds && AMR.AMRSDK.isInterstitialReady() && adRoll >= 0 && adRoll <= 33) {
                                     AdManager.instance.ShowInterstitial();
                                     AMR.AMRSDK.loadInterstitial();
-                                    adRoll = UnityEngine.Random.Range(0, 100);
+                                    adRoll = Random.Range(0, 100);
                                 }
                             }
                             break;
@@ -672,7 +672,7 @@ public partial class GameController : MonoBehaviour
                             if(!UGC2.Instance.noAds && AMR.AMRSDK.isInterstitialReady() && adRoll >= 0 && adRoll <= 33) {
                                 AdManager.instance.ShowInterstitial();
                                 AMR.AMRSDK.loadInterstitial();
-                                adRoll = UnityEngine.Random.Range(0, 100);
+                                adRoll = Random.Range(0, 100);
                             }
                             yield return new WaitForSeconds(2f);
                             LoadScene();
