@@ -13,24 +13,24 @@ public partial class GameController : MonoBehaviour {
     /// level and fires LevelUp on a change.
     /// </summary>
     void LevelCalculator () {
-        float expCalc,
-            beforeEx = 400 + (80 * UGC2.Instance.exp);
+        float levelRoot,
+            discriminant = 400 + (80 * UGC2.Instance.exp);
         // Level is the positive root of exp = 20·L² − 10·L, taken as (20 + √(400 + 80·exp)) / 40.
         // Exp 0 gives (20 + 20) / 40 = 1, so the lowest level is 1. Exp 40 gives √3600 = 60, so
         // (20 + 60) / 40 = 2. Exp 120 gives √10000 = 100, so level 3.
-        expCalc = (20 + Mathf.Sqrt (beforeEx)) / 40;
+        levelRoot = (20 + Mathf.Sqrt (discriminant)) / 40;
         // The old level is kept so that LevelUp runs only when the floored level really changes.
-        float tempLevel = UGC2.Instance.level;
+        float oldLevel = UGC2.Instance.level;
         // The main root is used only when it is positive and under 1,000,000. A NaN from a
         // negative exp fails both tests, so it falls through to the other branch.
-        if (Mathf.Sign (expCalc) == 1 && expCalc < 1000000) {
-            UGC2.Instance.level = Mathf.Floor (expCalc);
+        if (Mathf.Sign (levelRoot) == 1 && levelRoot < 1000000) {
+            UGC2.Instance.level = Mathf.Floor (levelRoot);
         } else {
             // This is the other root of the same quadratic. It is only reached when the first one
             // was rejected.
-            float expCalc2 = (20 - Mathf.Sqrt (beforeEx)) / 40;
-            if (expCalc2 < 1000000) {
-                UGC2.Instance.level = Mathf.Floor (expCalc2);
+            float otherRoot = (20 - Mathf.Sqrt (discriminant)) / 40;
+            if (otherRoot < 1000000) {
+                UGC2.Instance.level = Mathf.Floor (otherRoot);
             }
         }
 
@@ -39,7 +39,7 @@ public partial class GameController : MonoBehaviour {
         UGC2.Instance.givenExpLost += 2 * UGC2.Instance.level;
         UGC2.Instance.givenExpWon += 2 * UGC2.Instance.level;
         UGC2.Instance.dailyRewardAmount += 5 * UGC2.Instance.level;
-        if (tempLevel != UGC2.Instance.level)
+        if (oldLevel != UGC2.Instance.level)
             LevelUp ();
     }
 
