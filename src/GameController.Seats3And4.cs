@@ -35,63 +35,63 @@ public partial class GameController : MonoBehaviour
                         {
                             if (UGC2.Instance.lastBidDir == "No Trump")
                             {
-                                this.bidSet.transform.GetChild(1).GetComponent<Image>().sprite = this.active[1];
+                                bidSet.transform.GetChild(1).GetComponent<Image>().sprite = active[1];
                                 bidSet.transform.GetChild(1).GetComponent<Button>().enabled = false;
                             }
                             break;
                         }
                     case 4:
                         {
-                            this.bidSet.transform.GetChild(1).GetComponent<Image>().sprite = this.active[1];
+                            bidSet.transform.GetChild(1).GetComponent<Image>().sprite = active[1];
                             bidSet.transform.GetChild(1).GetComponent<Button>().enabled = false;
                             if (UGC2.Instance.lastBidDir == "No Trump")
                             {
-                                this.bidSet.transform.GetChild(2).GetComponent<Image>().sprite = this.active[1];
+                                bidSet.transform.GetChild(2).GetComponent<Image>().sprite = active[1];
                                 bidSet.transform.GetChild(2).GetComponent<Button>().enabled = false;
                             }
                             break;
                         }
                     case 5:
                         {
-                            this.bidSet.transform.GetChild(1).GetComponent<Image>().sprite = this.active[1];
+                            bidSet.transform.GetChild(1).GetComponent<Image>().sprite = active[1];
                             bidSet.transform.GetChild(1).GetComponent<Button>().enabled = false;
-                            this.bidSet.transform.GetChild(2).GetComponent<Image>().sprite = this.active[1];
+                            bidSet.transform.GetChild(2).GetComponent<Image>().sprite = active[1];
                             bidSet.transform.GetChild(2).GetComponent<Button>().enabled = false;
                             if (UGC2.Instance.lastBidDir == "No Trump")
                             {
-                                this.bidSet.transform.GetChild(3).GetComponent<Image>().sprite = this.active[1];
+                                bidSet.transform.GetChild(3).GetComponent<Image>().sprite = active[1];
                                 bidSet.transform.GetChild(3).GetComponent<Button>().enabled = false;
                             }
                             break;
                         }
                     case 6:
                         {
-                            this.bidSet.transform.GetChild(1).GetComponent<Image>().sprite = this.active[1];
+                            bidSet.transform.GetChild(1).GetComponent<Image>().sprite = active[1];
                             bidSet.transform.GetChild(1).GetComponent<Button>().enabled = false;
-                            this.bidSet.transform.GetChild(2).GetComponent<Image>().sprite = this.active[1];
+                            bidSet.transform.GetChild(2).GetComponent<Image>().sprite = active[1];
                             bidSet.transform.GetChild(2).GetComponent<Button>().enabled = false;
-                            this.bidSet.transform.GetChild(3).GetComponent<Image>().sprite = this.active[1];
+                            bidSet.transform.GetChild(3).GetComponent<Image>().sprite = active[1];
                             bidSet.transform.GetChild(3).GetComponent<Button>().enabled = false;
                             if (UGC2.Instance.lastBidDir == "No Trump")
                             {
-                                this.bidSet.transform.GetChild(4).GetComponent<Image>().sprite = this.active[1];
+                                bidSet.transform.GetChild(4).GetComponent<Image>().sprite = active[1];
                                 bidSet.transform.GetChild(4).GetComponent<Button>().enabled = false;
                             }
                             break;
                         }
                     case 7:
                         {
-                            this.bidSet.transform.GetChild(1).GetComponent<Image>().sprite = this.active[1];
+                            bidSet.transform.GetChild(1).GetComponent<Image>().sprite = active[1];
                             bidSet.transform.GetChild(1).GetComponent<Button>().enabled = false;
-                            this.bidSet.transform.GetChild(2).GetComponent<Image>().sprite = this.active[1];
+                            bidSet.transform.GetChild(2).GetComponent<Image>().sprite = active[1];
                             bidSet.transform.GetChild(2).GetComponent<Button>().enabled = false;
-                            this.bidSet.transform.GetChild(3).GetComponent<Image>().sprite = this.active[1];
+                            bidSet.transform.GetChild(3).GetComponent<Image>().sprite = active[1];
                             bidSet.transform.GetChild(3).GetComponent<Button>().enabled = false;
-                            this.bidSet.transform.GetChild(4).GetComponent<Image>().sprite = this.active[1];
+                            bidSet.transform.GetChild(4).GetComponent<Image>().sprite = active[1];
                             bidSet.transform.GetChild(4).GetComponent<Button>().enabled = false;
                             if (UGC2.Instance.lastBidDir == "No Trump")
                             {
-                                this.bidSet.transform.GetChild(5).GetComponent<Image>().sprite = this.active[1];
+                                bidSet.transform.GetChild(5).GetComponent<Image>().sprite = active[1];
                                 bidSet.transform.GetChild(5).GetComponent<Button>().enabled = false;
                             }
                             break;
@@ -102,7 +102,7 @@ public partial class GameController : MonoBehaviour
             // When seat 3 is dealer and nobody has bid yet (lastBidNum is 0), child 10 is made
             // non-interactable and its label is dimmed to alpha 77 of 255. The else branch must
             // restore full interactivity and alpha 255, because the button persists between turns.
-            if (this.dealer == 3 && UGC2.Instance.lastBidNum == 0)
+            if (dealer == 3 && UGC2.Instance.lastBidNum == 0)
             {
                 bidSet.transform.GetChild(10).GetComponent<Button>().interactable = false;
                 bidSet.transform.GetChild(10).GetChild(0).GetComponent<Text>().color = new Color32(255, 255, 255, 77);
@@ -128,8 +128,8 @@ public partial class GameController : MonoBehaviour
             exitInGame = false;
             // Cards are locked while the popups run, so nothing can be discarded before the kitty
             // arrives.
-            for (int i = 0; i < this.playerHand.Count; i++) // Eli kontrol
-                this.playerHand[i].GetComponent<CardTouch>().touchable = false;
+            for (int i = 0; i < playerHand.Count; i++) // Eli kontrol
+                playerHand[i].GetComponent<CardTouch>().touchable = false;
             // With No Trump, the player must still pick a rank direction. The rankrule popup is
             // expected to overwrite gameDir with "Downtown" or "Uptown", and it is checked again
             // right after the wait.
@@ -174,8 +174,8 @@ public partial class GameController : MonoBehaviour
             // before the directional sort, while No Trump games use their own sorts.
             if (UGC2.Instance.gameDir == "Uptown") // Uptown ise
             {
-                this.table.transform.GetChild(2).GetComponent<SpriteRenderer>().sprite = this.table.GetComponent<Table>().upDown[0]; // Yeşil arrow geliyor.
-                this.table.transform.GetChild(2).gameObject.SetActive(true);
+                table.transform.GetChild(2).GetComponent<SpriteRenderer>().sprite = table.GetComponent<Table>().upDown[0]; // Yeşil arrow geliyor.
+                table.transform.GetChild(2).gameObject.SetActive(true);
                 if (UGC2.Instance.isNoTrump) // NoTrump ise
                 {
                     NoTrumpUpSort(3);
@@ -188,8 +188,8 @@ public partial class GameController : MonoBehaviour
             }
             else if (UGC2.Instance.gameDir == "Downtown") // Downtown ise
             {
-                this.table.transform.GetChild(2).GetComponent<SpriteRenderer>().sprite = this.table.GetComponent<Table>().upDown[1]; // Sarı arrow geliyor.
-                this.table.transform.GetChild(2).gameObject.SetActive(true);
+                table.transform.GetChild(2).GetComponent<SpriteRenderer>().sprite = table.GetComponent<Table>().upDown[1]; // Sarı arrow geliyor.
+                table.transform.GetChild(2).gameObject.SetActive(true);
                 if (UGC2.Instance.isNoTrump) // NoTrump ise
                 {
                     NoTrumpDownSort(3);
@@ -202,15 +202,15 @@ public partial class GameController : MonoBehaviour
             }
             // KittyCreate runs on its own while this coroutine waits on kittyPop. The discard
             // popup must not open before the kitty cards have reached the hand.
-            StartCoroutine(this.KittyCreate()); // KittyCreate() fonksiyonunu çağırarak desteten 
+            StartCoroutine(KittyCreate()); // KittyCreate() fonksiyonunu çağırarak desteten 
             //ekstradan verilen kartları, kullanıcının oyuncu ekranına gönderiyor. 
             yield return new WaitUntil(() => UGC2.Instance.kittyPop == true);
             dark.SetActive(true);
             bidPop.GetComponent<Animator>().Play("kitty_pop"); // Kulanıcıya kart yollanacağını bildiren pop up
             kittyDiscard.GetComponent<Animator>().Play("kitty_discard"); // Sinematik animasyon
             // Cards are unlocked only now, so the player can discard only after the kitty arrives.
-            for (int i = 0; i < this.playerHand.Count; i++) // Kullanıcı kart gönderirken kontrollerini aktif ediyor.
-                this.playerHand[i].GetComponent<CardTouch>().touchable = true;
+            for (int i = 0; i < playerHand.Count; i++) // Kullanıcı kart gönderirken kontrollerini aktif ediyor.
+                playerHand[i].GetComponent<CardTouch>().touchable = true;
             // Waits on the shared discard flag. The fixed waits that follow give the "kitty end3"
             // animation time to finish before the deck is hidden.
             yield return new WaitUntil(() => UGC2.Instance.discard == true); // Kullanıcı kart gönderiyor
@@ -242,8 +242,8 @@ public partial class GameController : MonoBehaviour
             exitInGame = true;
             exitInBidding = false;
             exitInDiscard = false;
-            for (int i = 0; i < this.playerHand.Count; i++) // Kullanıcıya kontrol aktif ediyor.
-                this.playerHand[i].GetComponent<CardTouch>().touchable = true;
+            for (int i = 0; i < playerHand.Count; i++) // Kullanıcıya kontrol aktif ediyor.
+                playerHand[i].GetComponent<CardTouch>().touchable = true;
             // Follow rules apply only when a lead card exists. Without a lead, every card stays
             // touchable.
             if (UGC2.Instance.firstThrowCard) // İlk atılan kart var ise
@@ -251,28 +251,28 @@ public partial class GameController : MonoBehaviour
                 // If trump or a joker was led and the hand holds trump or a joker, every other
                 // card gets its overlay shown and is locked. Jokers count as trump for this rule.
                 if ((UGC2.Instance.firstThrowCard.GetComponent<CardTouch>().suit == UGC2.Instance.trump || UGC2.Instance.firstThrowCard.GetComponent<CardTouch>().suit == "joker")
-                    && (ControlTrump(this.playerHand) || ControlJoker(this.playerHand)))
+                    && (ControlTrump(playerHand) || ControlJoker(playerHand)))
                 {
-                    for (int i = 0; i < this.playerHand.Count; i++)
+                    for (int i = 0; i < playerHand.Count; i++)
                     {
                         // firstThrowCard is checked again inside the loop because the lead can be
                         // cleared while the loop is running.
-                        if (UGC2.Instance.firstThrowCard && this.playerHand[i].GetComponent<CardTouch>().suit != UGC2.Instance.trump &&
-                            this.playerHand[i].GetComponent<CardTouch>().suit != "joker")
+                        if (UGC2.Instance.firstThrowCard && playerHand[i].GetComponent<CardTouch>().suit != UGC2.Instance.trump &&
+                            playerHand[i].GetComponent<CardTouch>().suit != "joker")
                         {
-                            this.playerHand[i].transform.GetChild(1).GetComponent<SpriteRenderer>().enabled = true;
-                            this.playerHand[i].GetComponent<CardTouch>().touchable = false;
+                            playerHand[i].transform.GetChild(1).GetComponent<SpriteRenderer>().enabled = true;
+                            playerHand[i].GetComponent<CardTouch>().touchable = false;
                         }
                     }
                 }
-                else if (ControlSuit(this.playerHand))
+                else if (ControlSuit(playerHand))
                 {
-                    for (int i = 0; i < this.playerHand.Count; i++)
+                    for (int i = 0; i < playerHand.Count; i++)
                     {
-                        if (UGC2.Instance.firstThrowCard && this.playerHand[i].GetComponent<CardTouch>().suit != UGC2.Instance.firstThrowCard.GetComponent<CardTouch>().suit)
+                        if (UGC2.Instance.firstThrowCard && playerHand[i].GetComponent<CardTouch>().suit != UGC2.Instance.firstThrowCard.GetComponent<CardTouch>().suit)
                         {
-                            this.playerHand[i].transform.GetChild(1).GetComponent<SpriteRenderer>().enabled = true;
-                            this.playerHand[i].GetComponent<CardTouch>().touchable = false;
+                            playerHand[i].transform.GetChild(1).GetComponent<SpriteRenderer>().enabled = true;
+                            playerHand[i].GetComponent<CardTouch>().touchable = false;
                         }
                     }
                 }
@@ -280,17 +280,17 @@ public partial class GameController : MonoBehaviour
                 {
                     // With no card able to follow, the whole hand is playable, and overlays left
                     // over from an earlier trick are cleared.
-                    for (int i = 0; i < this.playerHand.Count; i++)
+                    for (int i = 0; i < playerHand.Count; i++)
                     {
-                        this.playerHand[i].transform.GetChild(1).GetComponent<SpriteRenderer>().enabled = false;
-                        this.playerHand[i].GetComponent<CardTouch>().touchable = true;
+                        playerHand[i].transform.GetChild(1).GetComponent<SpriteRenderer>().enabled = false;
+                        playerHand[i].GetComponent<CardTouch>().touchable = true;
                     }
                 }
             }
             yield return new WaitUntil(() => UGC2.Instance.kartAt == true); // Kullanıcıya kart atması için araya giriyor.
             // The overlays are hidden right after the throw, but touchable is left as it is.
-            for (int i = 0; i < this.playerHand.Count; i++) // 1 Kart atıldıktan sonra tüm kontroller kapanır.
-                this.playerHand[i].transform.GetChild(1).GetComponent<SpriteRenderer>().enabled = false;
+            for (int i = 0; i < playerHand.Count; i++) // 1 Kart atıldıktan sonra tüm kontroller kapanır.
+                playerHand[i].transform.GetChild(1).GetComponent<SpriteRenderer>().enabled = false;
             ElAlir(); // Kart sayısını hesapla
         }
         yield return new WaitForSeconds(1f);
@@ -313,30 +313,30 @@ public partial class GameController : MonoBehaviour
             // direction icon and the number.
             if (UGC2.Instance.bid[UGC2.Instance.bid.Count - 1].dir == "Pass") // Pass kararı.
             {
-                this.player4.transform.GetChild(3).GetChild(0).gameObject.SetActive(false);
-                this.player4.transform.GetChild(3).GetChild(1).gameObject.SetActive(false);
-                this.player4.transform.GetChild(3).GetChild(2).gameObject.SetActive(true);
+                player4.transform.GetChild(3).GetChild(0).gameObject.SetActive(false);
+                player4.transform.GetChild(3).GetChild(1).gameObject.SetActive(false);
+                player4.transform.GetChild(3).GetChild(2).gameObject.SetActive(true);
             }
             else // Pass değilse.
             {
-                this.player4.transform.GetChild(3).GetChild(0).gameObject.SetActive(true);
-                this.player4.transform.GetChild(3).GetChild(1).gameObject.SetActive(true);
-                this.player4.transform.GetChild(3).GetChild(2).gameObject.SetActive(false);
+                player4.transform.GetChild(3).GetChild(0).gameObject.SetActive(true);
+                player4.transform.GetChild(3).GetChild(1).gameObject.SetActive(true);
+                player4.transform.GetChild(3).GetChild(2).gameObject.SetActive(false);
                 // 2. Child, text olan child
-                this.player4.transform.GetChild(3).GetChild(1).GetComponent<TextMesh>().text = UGC2.Instance.bid[UGC2.Instance.bid.Count - 1].num.ToString();
+                player4.transform.GetChild(3).GetChild(1).GetComponent<TextMesh>().text = UGC2.Instance.bid[UGC2.Instance.bid.Count - 1].num.ToString();
                 // The ok sprite index depends on direction: 0 is Uptown, 1 is Downtown and 2 is No
                 // Trump.
                 if (UGC2.Instance.bid[UGC2.Instance.bid.Count - 1].dir == "No Trump") // Pass değilse, ve dir No trump olarak set ediliyorsa.
                 {
-                    this.player4.transform.GetChild(3).GetChild(0).GetComponent<SpriteRenderer>().sprite = this.ok[2];
+                    player4.transform.GetChild(3).GetChild(0).GetComponent<SpriteRenderer>().sprite = ok[2];
                 }
                 else if (UGC2.Instance.bid[UGC2.Instance.bid.Count - 1].dir == "Uptown") // Pass değilse, ve child 0 sprite uptown seçilirse.
                 {
-                    this.player4.transform.GetChild(3).GetChild(0).GetComponent<SpriteRenderer>().sprite = this.ok[0];
+                    player4.transform.GetChild(3).GetChild(0).GetComponent<SpriteRenderer>().sprite = ok[0];
                 }
                 else if (UGC2.Instance.bid[UGC2.Instance.bid.Count - 1].dir == "Downtown") // Pass değilse, ve child 0 sprite downtown seçilirse.
                 {
-                    this.player4.transform.GetChild(3).GetChild(0).GetComponent<SpriteRenderer>().sprite = this.ok[1];
+                    player4.transform.GetChild(3).GetChild(0).GetComponent<SpriteRenderer>().sprite = ok[1];
                 }
             }
             player4.GetComponent<Animator>().Play("player4 bidding");
@@ -384,7 +384,7 @@ public partial class GameController : MonoBehaviour
             // sıralamalar ona göre yapılır.
             if (UGC2.Instance.gameDir == "Uptown") // Uptown ise
             {
-                this.table.transform.GetChild(2).GetComponent<SpriteRenderer>().sprite = this.table.GetComponent<Table>().upDown[0]; // Yeşil arrow geliyor.
+                table.transform.GetChild(2).GetComponent<SpriteRenderer>().sprite = table.GetComponent<Table>().upDown[0]; // Yeşil arrow geliyor.
                 table.transform.GetChild(2).gameObject.SetActive(true);
                 if (UGC2.Instance.isNoTrump) // NoTrump ise
                 {
@@ -398,7 +398,7 @@ public partial class GameController : MonoBehaviour
             }
             else if (UGC2.Instance.gameDir == "Downtown") // Downtown ise
             {
-                this.table.transform.GetChild(2).GetComponent<SpriteRenderer>().sprite = this.table.GetComponent<Table>().upDown[1]; // Sarı arrow geliyor.
+                table.transform.GetChild(2).GetComponent<SpriteRenderer>().sprite = table.GetComponent<Table>().upDown[1]; // Sarı arrow geliyor.
                 table.transform.GetChild(2).gameObject.SetActive(true);
                 if (UGC2.Instance.isNoTrump) // NoTrump ise
                 {
