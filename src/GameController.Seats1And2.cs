@@ -84,17 +84,17 @@ public partial class GameController : MonoBehaviour {
     }
 
     /// <summary>
-    /// Fades every card part from its current alpha to aValue over aTime seconds, one step per
+    /// Fades every card part from its current alpha to targetAlpha over duration seconds, one step per
     /// frame. The start alpha is read once from child 1, so all parts fade together from that
-    /// value. Because the loop stops before t reaches 1, the last frame is only close to aValue. A
+    /// value. Because the loop stops before t reaches 1, the last frame is only close to targetAlpha. A
     /// joker has five render children where other cards have seven, and the two lists use different
     /// renderer types at the ends.
     /// </summary>
-    IEnumerator FadeTo (float aValue, float aTime, GameObject go) {
+    IEnumerator FadeTo (float targetAlpha, float duration, GameObject go) {
         float alpha = go.transform.GetChild (1).GetComponent<SpriteRenderer> ().material.color.a;
-        // If aTime is 0, the step is infinite and the loop body never runs.
-        for (float t = 0f; t < 1f; t += Time.deltaTime / aTime) {
-            Color newColor = new Color (1f, 1f, 1f, Mathf.Lerp (alpha, aValue, t));
+        // If duration is 0, the step is infinite and the loop body never runs.
+        for (float t = 0f; t < 1f; t += Time.deltaTime / duration) {
+            Color newColor = new Color (1f, 1f, 1f, Mathf.Lerp (alpha, targetAlpha, t));
             if (go.GetComponent<CardTouch> ().suit != "joker") {
                 go.transform.GetChild (0).GetComponent<MeshRenderer> ().material.color = newColor;
                 go.transform.GetChild (1).GetComponent<SpriteRenderer> ().material.color = newColor;
