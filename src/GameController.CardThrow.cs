@@ -25,44 +25,44 @@ public partial class GameController : MonoBehaviour
             // The opening card is picked at random from the whole hand, jokers and trumps
             // included.
             int rand = Random.Range(0, player.Count);
-            GameObject cardy = null;
-            UGC2.throwCard card = new UGC2.throwCard();
-            card.team = team;
-            card.player = turn;
+            GameObject thrown = null;
+            UGC2.throwCard throwCard = new UGC2.throwCard();
+            throwCard.team = team;
+            throwCard.player = turn;
             switch (turn)
             {
                 case 1:
                     // The card is spawned off-table at the seat's edge at scale 10. It then tweens
                     // over 0.5 s to its spot on the table, with the scale and tilt set for that
                     // seat.
-                    cardy = Instantiate(player[rand], new Vector3(17f, 407f, 0f), Quaternion.Euler(0f, 0f, 0f));
-                    cardy.transform.localScale = new Vector3(10f, 10f, 0f);
-                    cardy.GetComponent<UI.Extensions.LayerSorting>().CardHasSailed();
-                    iTween.MoveTo(cardy, new Vector3(17f, 261f, 304f), .5f);
-                    iTween.ScaleTo(cardy, new Vector3(42f, 42f, .2999999f), .5f);
-                    iTween.RotateTo(cardy, new Vector3(-45, 0, -187.4f), .5f);
-                    ThrownCardsPlayer1.Add(cardy);
+                    thrown = Instantiate(player[rand], new Vector3(17f, 407f, 0f), Quaternion.Euler(0f, 0f, 0f));
+                    thrown.transform.localScale = new Vector3(10f, 10f, 0f);
+                    thrown.GetComponent<UI.Extensions.LayerSorting>().CardHasSailed();
+                    iTween.MoveTo(thrown, new Vector3(17f, 261f, 304f), .5f);
+                    iTween.ScaleTo(thrown, new Vector3(42f, 42f, .2999999f), .5f);
+                    iTween.RotateTo(thrown, new Vector3(-45, 0, -187.4f), .5f);
+                    ThrownCardsPlayer1.Add(thrown);
                     break;
                 case 2:
-                    cardy = Instantiate(player[rand], new Vector3(764f, 102f, 0f), Quaternion.Euler(0f, 0f, 0f));
-                    cardy.transform.localScale = new Vector3(10f, 10f, 0f);
-                    cardy.GetComponent<UI.Extensions.LayerSorting>().CardHasSailed();
-                    iTween.MoveTo(cardy, new Vector3(183f, 164f, 176f), .5f);
-                    iTween.ScaleTo(cardy, new Vector3(44f, 43f, .2999999f), .5f);
-                    iTween.RotateTo(cardy, new Vector3(36.6f, 0, 97.2f), .5f);
-                    ThrownCardsPlayer2.Add(cardy);
+                    thrown = Instantiate(player[rand], new Vector3(764f, 102f, 0f), Quaternion.Euler(0f, 0f, 0f));
+                    thrown.transform.localScale = new Vector3(10f, 10f, 0f);
+                    thrown.GetComponent<UI.Extensions.LayerSorting>().CardHasSailed();
+                    iTween.MoveTo(thrown, new Vector3(183f, 164f, 176f), .5f);
+                    iTween.ScaleTo(thrown, new Vector3(44f, 43f, .2999999f), .5f);
+                    iTween.RotateTo(thrown, new Vector3(36.6f, 0, 97.2f), .5f);
+                    ThrownCardsPlayer2.Add(thrown);
                     break;
                 case 4:
-                    cardy = Instantiate(player[rand], new Vector3(-774f, 102f, 0f), Quaternion.Euler(0f, 0f, 0f));
-                    cardy.transform.localScale = new Vector3(10f, 10f, 0f);
-                    cardy.GetComponent<UI.Extensions.LayerSorting>().CardHasSailed();
-                    iTween.MoveTo(cardy, new Vector3(-159f, 167f, -78f), .5f);
-                    iTween.ScaleTo(cardy, new Vector3(44f, 43f, .2999999f), .5f);
-                    iTween.RotateTo(cardy, new Vector3(36.6f, 0, -95.34f), .5f);
-                    ThrownCardsPlayer4.Add(cardy);
+                    thrown = Instantiate(player[rand], new Vector3(-774f, 102f, 0f), Quaternion.Euler(0f, 0f, 0f));
+                    thrown.transform.localScale = new Vector3(10f, 10f, 0f);
+                    thrown.GetComponent<UI.Extensions.LayerSorting>().CardHasSailed();
+                    iTween.MoveTo(thrown, new Vector3(-159f, 167f, -78f), .5f);
+                    iTween.ScaleTo(thrown, new Vector3(44f, 43f, .2999999f), .5f);
+                    iTween.RotateTo(thrown, new Vector3(36.6f, 0, -95.34f), .5f);
+                    ThrownCardsPlayer4.Add(thrown);
                     break;
             }
-            card.card = cardy;
+            throwCard.card = thrown;
             // In a no-trump round a leading joker is not stored as firstThrowCard, so the next
             // player again takes this first-card branch and the suit to follow comes from the
             // first non-joker card. In trump rounds any first card, joker included, sets
@@ -70,7 +70,7 @@ public partial class GameController : MonoBehaviour
             if ((UGC2.Instance.isNoTrump && player[rand].GetComponent<UI.Extensions.CardTouch>().suit != "joker") || !UGC2.Instance.isNoTrump) { 
 	            UGC2.Instance.firstThrowCard = player[rand];
 	        }
-            UGC2.Instance.ThrowCards.Add(card);
+            UGC2.Instance.ThrowCards.Add(throwCard);
             // Removal happens last because rand still indexes player above. Removing earlier would
             // shift the list and point firstThrowCard at the wrong card.
             player.RemoveAt(rand);
@@ -78,40 +78,40 @@ public partial class GameController : MonoBehaviour
         }
         else if (PartneriAliyorMu(player, team))
         {
-            GameObject cardy = null;
+            GameObject thrown = null;
             GameObject card = PartnereUygunKartBul(player);
             switch (turn)
             {
                 case 1:
-                    cardy = Instantiate(card, new Vector3(17f, 407f, 0f), Quaternion.Euler(0f, 0f, 0f));
-                    cardy.transform.localScale = new Vector3(10f, 10f, 0f);
-                    cardy.GetComponent<UI.Extensions.LayerSorting>().CardHasSailed();
-                    iTween.MoveTo(cardy, new Vector3(17f, 261f, 304f), .5f);
-                    iTween.ScaleTo(cardy, new Vector3(42f, 42f, .2999999f), .5f);
-                    iTween.RotateTo(cardy, new Vector3(-45, 0, -187.4f), .5f);
-                    ThrownCardsPlayer1.Add(cardy);
+                    thrown = Instantiate(card, new Vector3(17f, 407f, 0f), Quaternion.Euler(0f, 0f, 0f));
+                    thrown.transform.localScale = new Vector3(10f, 10f, 0f);
+                    thrown.GetComponent<UI.Extensions.LayerSorting>().CardHasSailed();
+                    iTween.MoveTo(thrown, new Vector3(17f, 261f, 304f), .5f);
+                    iTween.ScaleTo(thrown, new Vector3(42f, 42f, .2999999f), .5f);
+                    iTween.RotateTo(thrown, new Vector3(-45, 0, -187.4f), .5f);
+                    ThrownCardsPlayer1.Add(thrown);
                     break;
                 case 2:
-                    cardy = Instantiate(card, new Vector3(764f, 102f, 0f), Quaternion.Euler(0f, 0f, 0f));
-                    cardy.transform.localScale = new Vector3(10f, 10f, 0f);
-                    cardy.GetComponent<UI.Extensions.LayerSorting>().CardHasSailed();
-                    iTween.MoveTo(cardy, new Vector3(183f, 164f, 176f), .5f);
-                    iTween.ScaleTo(cardy, new Vector3(44f, 43f, .2999999f), .5f);
-                    iTween.RotateTo(cardy, new Vector3(36.6f, 0, 97.2f), .5f);
-                    ThrownCardsPlayer2.Add(cardy);
+                    thrown = Instantiate(card, new Vector3(764f, 102f, 0f), Quaternion.Euler(0f, 0f, 0f));
+                    thrown.transform.localScale = new Vector3(10f, 10f, 0f);
+                    thrown.GetComponent<UI.Extensions.LayerSorting>().CardHasSailed();
+                    iTween.MoveTo(thrown, new Vector3(183f, 164f, 176f), .5f);
+                    iTween.ScaleTo(thrown, new Vector3(44f, 43f, .2999999f), .5f);
+                    iTween.RotateTo(thrown, new Vector3(36.6f, 0, 97.2f), .5f);
+                    ThrownCardsPlayer2.Add(thrown);
                     break;
                 case 4:
-                    cardy = Instantiate(card, new Vector3(-774f, 102f, 0f), Quaternion.Euler(0f, 0f, 0f));
-                    cardy.transform.localScale = new Vector3(10f, 10f, 0f);
-                    cardy.GetComponent<UI.Extensions.LayerSorting>().CardHasSailed();
-                    iTween.MoveTo(cardy, new Vector3(-159f, 167f, -78f), .5f);
-                    iTween.ScaleTo(cardy, new Vector3(44f, 43f, .2999999f), .5f);
-                    iTween.RotateTo(cardy, new Vector3(36.6f, 0, -95.34f), .5f);
-                    ThrownCardsPlayer4.Add(cardy);
+                    thrown = Instantiate(card, new Vector3(-774f, 102f, 0f), Quaternion.Euler(0f, 0f, 0f));
+                    thrown.transform.localScale = new Vector3(10f, 10f, 0f);
+                    thrown.GetComponent<UI.Extensions.LayerSorting>().CardHasSailed();
+                    iTween.MoveTo(thrown, new Vector3(-159f, 167f, -78f), .5f);
+                    iTween.ScaleTo(thrown, new Vector3(44f, 43f, .2999999f), .5f);
+                    iTween.RotateTo(thrown, new Vector3(36.6f, 0, -95.34f), .5f);
+                    ThrownCardsPlayer4.Add(thrown);
                     break;
             }
             UGC2.throwCard throwCard = new UGC2.throwCard();
-            throwCard.card = cardy;
+            throwCard.card = thrown;
             throwCard.team = team;
             throwCard.player = turn;
             UGC2.Instance.ThrowCards.Add(throwCard);
@@ -139,42 +139,42 @@ public partial class GameController : MonoBehaviour
             {
                 if (Control(dir, player))
                 {
-                    GameObject cardy = null;
+                    GameObject thrown = null;
                     // Control is run again here to get the card. It depends only on the hand and
                     // the shared state, so it returns the same card as the test above.
                     GameObject card = Control(dir, player);
                     switch (turn)
                     {
                         case 1:
-                            cardy = Instantiate(card, new Vector3(17f, 407f, 0f), Quaternion.Euler(0f, 0f, 0f));
-                            cardy.transform.localScale = new Vector3(10f, 10f, 0f);
-                            cardy.GetComponent<UI.Extensions.LayerSorting>().CardHasSailed();
-                            iTween.MoveTo(cardy, new Vector3(17f, 261f, 304f), .5f);
-                            iTween.ScaleTo(cardy, new Vector3(42f, 42f, .30f), .5f);
-                            iTween.RotateTo(cardy, new Vector3(-45, 0, -187.4f), .5f);
-                            ThrownCardsPlayer1.Add(cardy);
+                            thrown = Instantiate(card, new Vector3(17f, 407f, 0f), Quaternion.Euler(0f, 0f, 0f));
+                            thrown.transform.localScale = new Vector3(10f, 10f, 0f);
+                            thrown.GetComponent<UI.Extensions.LayerSorting>().CardHasSailed();
+                            iTween.MoveTo(thrown, new Vector3(17f, 261f, 304f), .5f);
+                            iTween.ScaleTo(thrown, new Vector3(42f, 42f, .30f), .5f);
+                            iTween.RotateTo(thrown, new Vector3(-45, 0, -187.4f), .5f);
+                            ThrownCardsPlayer1.Add(thrown);
                             break;
                         case 2:
-                            cardy = Instantiate(card, new Vector3(764f, 102f, 0f), Quaternion.Euler(0f, 0f, 0f));
-                            cardy.transform.localScale = new Vector3(10f, 10f, 0f);
-                            cardy.GetComponent<UI.Extensions.LayerSorting>().CardHasSailed();
-                            iTween.MoveTo(cardy, new Vector3(183f, 164f, 176f), .5f);
-                            iTween.ScaleTo(cardy, new Vector3(44f, 43f, .30f), .5f);
-                            iTween.RotateTo(cardy, new Vector3(36.6f, 0, 97.2f), .5f);
-                            ThrownCardsPlayer2.Add(cardy);
+                            thrown = Instantiate(card, new Vector3(764f, 102f, 0f), Quaternion.Euler(0f, 0f, 0f));
+                            thrown.transform.localScale = new Vector3(10f, 10f, 0f);
+                            thrown.GetComponent<UI.Extensions.LayerSorting>().CardHasSailed();
+                            iTween.MoveTo(thrown, new Vector3(183f, 164f, 176f), .5f);
+                            iTween.ScaleTo(thrown, new Vector3(44f, 43f, .30f), .5f);
+                            iTween.RotateTo(thrown, new Vector3(36.6f, 0, 97.2f), .5f);
+                            ThrownCardsPlayer2.Add(thrown);
                             break;
                         case 4:
-                            cardy = Instantiate(card, new Vector3(-774f, 102f, 0f), Quaternion.Euler(0f, 0f, 0f));
-                            cardy.transform.localScale = new Vector3(10f, 10f, 0f);
-                            cardy.GetComponent<UI.Extensions.LayerSorting>().CardHasSailed();
-                            iTween.MoveTo(cardy, new Vector3(-159f, 167f, -78f), .5f);
-                            iTween.ScaleTo(cardy, new Vector3(44f, 43f, .30f), .5f);
-                            iTween.RotateTo(cardy, new Vector3(36.6f, 0, -95.34f), .5f);
-                            ThrownCardsPlayer4.Add(cardy);
+                            thrown = Instantiate(card, new Vector3(-774f, 102f, 0f), Quaternion.Euler(0f, 0f, 0f));
+                            thrown.transform.localScale = new Vector3(10f, 10f, 0f);
+                            thrown.GetComponent<UI.Extensions.LayerSorting>().CardHasSailed();
+                            iTween.MoveTo(thrown, new Vector3(-159f, 167f, -78f), .5f);
+                            iTween.ScaleTo(thrown, new Vector3(44f, 43f, .30f), .5f);
+                            iTween.RotateTo(thrown, new Vector3(36.6f, 0, -95.34f), .5f);
+                            ThrownCardsPlayer4.Add(thrown);
                             break;
                     }
                     UGC2.throwCard throwCard = new UGC2.throwCard();
-                    throwCard.card = cardy;
+                    throwCard.card = thrown;
                     throwCard.team = team;
                     throwCard.player = turn;
                     UGC2.Instance.ThrowCards.Add(throwCard);
