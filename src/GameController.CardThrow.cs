@@ -221,8 +221,7 @@ public partial class GameController : MonoBehaviour
             {
                 // With no trumps there is nothing to cut with, so a player who cannot follow suit
                 // discards whatever findMostSuitable picks.
-                int rand = findMostSuitable(dir, player);
-                kartAt(turn, player, rand, team);
+                kartAt(turn, player, findMostSuitable(dir, player), team);
                 yield return 0;
             }
             else if (ControlTrump(player))
@@ -232,8 +231,7 @@ public partial class GameController : MonoBehaviour
                 // outranks elAlir.
                 if (elAlir.card.GetComponent<UI.Extensions.CardTouch>().suit != UGC2.Instance.trump && elAlir.card.GetComponent<UI.Extensions.CardTouch>().suit != "joker")
                 {
-                    int rand = findSmallestTrump(player);
-                    kartAt(turn, player, rand, team);
+                    kartAt(turn, player, findSmallestTrump(player), team);
                     yield return 0;
                 }
                 else
@@ -295,8 +293,7 @@ public partial class GameController : MonoBehaviour
             {
                 // This fallback has no yield, unlike the other branches, so the coroutine goes
                 // straight on to the sound and the fixed-update wait.
-                int rand = findMostSuitable(dir, player);
-                kartAt(turn, player, rand, team);
+                kartAt(turn, player, findMostSuitable(dir, player), team);
             }
         }
 
