@@ -122,7 +122,7 @@ public partial class GameController : MonoBehaviour {
 		GameObject kart = null;
 		switch (turn) {
 		case 1:
-			kart = Instantiate (player[i], new Vector3 (17, 407, 0), Quaternion.Euler (0, 0, 0)) as GameObject;
+			kart = Instantiate (player[i], new Vector3 (17, 407, 0), Quaternion.Euler (0, 0, 0));
 			kart.transform.localScale = new Vector3 (10, 10, 0f);
 			// Called before the tweens start, so the card's layering is already changed while it
 			// moves.
@@ -133,7 +133,7 @@ public partial class GameController : MonoBehaviour {
 			ThrownCardsPlayer1.Add (kart);
 			break;
 		case 2:
-			kart=Instantiate(player[i], new Vector3(764,102 , 0), Quaternion.Euler (0, 0, 0)) as GameObject;
+			kart=Instantiate(player[i], new Vector3(764,102 , 0), Quaternion.Euler (0, 0, 0));
 			kart.transform.localScale = new Vector3 (10,10,0f);
 			kart.GetComponent<LayerSorting> ().CardHasSailed ();
 			iTween.MoveTo (kart, new Vector3 (183,164,176), 0.5f);
@@ -142,7 +142,7 @@ public partial class GameController : MonoBehaviour {
 			ThrownCardsPlayer2.Add (kart);
 			break;
 		case 4:
-			kart = Instantiate (player [i], new Vector3(-774,102 , 0), Quaternion.Euler (0, 0, 0)) as GameObject;
+			kart = Instantiate (player [i], new Vector3(-774,102 , 0), Quaternion.Euler (0, 0, 0));
 			kart.transform.localScale = new Vector3 (10,10,0f);
 			kart.GetComponent<LayerSorting> ().CardHasSailed ();
 			iTween.MoveTo (kart, new Vector3 (-159f, 167, -112), 0.5f);
