@@ -152,11 +152,11 @@ public partial class GameController : MonoBehaviour {
 			break;
 		}
 		// Records who played the card and for which team.
-		UGC2.throwCard t=new UGC2.throwCard();
-		t.card = kart;
-		t.team = team;
-		t.player = turn;
-		UGC2.Instance.ThrowCards.Add (t);
+		UGC2.throwCard throwCard=new UGC2.throwCard();
+		throwCard.card = kart;
+		throwCard.team = team;
+		throwCard.player = turn;
+		UGC2.Instance.ThrowCards.Add (throwCard);
 		player.RemoveAt (i);
 	}
 
