@@ -171,123 +171,123 @@ public partial class GameController : MonoBehaviour {
 		{
 
 			Debug.Log("1 kat");
-			var a = ThrownCardsPlayer1[i];
-			a.transform.parent = PlayedCards.transform.GetChild(1).GetChild(i);
-			a.transform.localPosition = new Vector3(0, 0, 0);
-			a.transform.eulerAngles = new Vector3(0, 0, 0);
-			a.transform.localScale = new Vector3(100,100, 0f);
+			var card = ThrownCardsPlayer1[i];
+			card.transform.parent = PlayedCards.transform.GetChild(1).GetChild(i);
+			card.transform.localPosition = new Vector3(0, 0, 0);
+			card.transform.eulerAngles = new Vector3(0, 0, 0);
+			card.transform.localScale = new Vector3(100,100, 0f);
 			// Joker cards have six child renderers and other cards have eight, so the sortingOrder
 			// assignments differ by suit.
-			if (a.GetComponent<CardTouch>().suit == "joker")
+			if (card.GetComponent<CardTouch>().suit == "joker")
 			{
-				a.transform.GetChild(0).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
-				a.transform.GetChild(1).GetComponent<SpriteRenderer>().sortingOrder = 104;
-				a.transform.GetChild(2).GetComponent<SpriteRenderer>().sortingOrder = 102;
-				a.transform.GetChild(3).GetComponent<SpriteRenderer>().sortingOrder = 101;
-				a.transform.GetChild(4).GetComponent<SpriteRenderer>().sortingOrder = 103;
-				a.transform.GetChild(5).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
+				card.transform.GetChild(0).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
+				card.transform.GetChild(1).GetComponent<SpriteRenderer>().sortingOrder = 104;
+				card.transform.GetChild(2).GetComponent<SpriteRenderer>().sortingOrder = 102;
+				card.transform.GetChild(3).GetComponent<SpriteRenderer>().sortingOrder = 101;
+				card.transform.GetChild(4).GetComponent<SpriteRenderer>().sortingOrder = 103;
+				card.transform.GetChild(5).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
 			}
 			else
 			{ 
-				a.transform.GetChild(0).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
-				a.transform.GetChild(1).GetComponent<SpriteRenderer>().sortingOrder = 104;
-				a.transform.GetChild(2).GetComponent<SpriteRenderer>().sortingOrder = 103;
-				a.transform.GetChild(3).GetComponent<SpriteRenderer>().sortingOrder = 103;
-				a.transform.GetChild(4).GetComponent<SpriteRenderer>().sortingOrder = 102;
-				a.transform.GetChild(5).GetComponent<SpriteRenderer>().sortingOrder = 101;
-				a.transform.GetChild(6).GetComponent<SpriteRenderer>().sortingOrder = 103;
-				a.transform.GetChild(7).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
+				card.transform.GetChild(0).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
+				card.transform.GetChild(1).GetComponent<SpriteRenderer>().sortingOrder = 104;
+				card.transform.GetChild(2).GetComponent<SpriteRenderer>().sortingOrder = 103;
+				card.transform.GetChild(3).GetComponent<SpriteRenderer>().sortingOrder = 103;
+				card.transform.GetChild(4).GetComponent<SpriteRenderer>().sortingOrder = 102;
+				card.transform.GetChild(5).GetComponent<SpriteRenderer>().sortingOrder = 101;
+				card.transform.GetChild(6).GetComponent<SpriteRenderer>().sortingOrder = 103;
+				card.transform.GetChild(7).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
 			}
 			
 		}
 		for (int i = 0; i < ThrownCardsPlayer2.Count; i++)
 		{
 			Debug.Log("2 kat");
-			var a = ThrownCardsPlayer2[i];
-			a.transform.parent = PlayedCards.transform.GetChild(2).GetChild(i);
-			a.transform.localPosition = new Vector3(0, 0, 0);
-			a.transform.eulerAngles = new Vector3(0, 0, 0);
-			a.transform.localScale = new Vector3(100, 100, 0f);
+			var card = ThrownCardsPlayer2[i];
+			card.transform.parent = PlayedCards.transform.GetChild(2).GetChild(i);
+			card.transform.localPosition = new Vector3(0, 0, 0);
+			card.transform.eulerAngles = new Vector3(0, 0, 0);
+			card.transform.localScale = new Vector3(100, 100, 0f);
 
-			if (a.GetComponent<CardTouch>().suit == "joker")
+			if (card.GetComponent<CardTouch>().suit == "joker")
 			{
-				a.transform.GetChild(0).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
-				a.transform.GetChild(1).GetComponent<SpriteRenderer>().sortingOrder = 104;
-				a.transform.GetChild(2).GetComponent<SpriteRenderer>().sortingOrder = 102;
-				a.transform.GetChild(3).GetComponent<SpriteRenderer>().sortingOrder = 101;
-				a.transform.GetChild(4).GetComponent<SpriteRenderer>().sortingOrder = 103;
-				a.transform.GetChild(5).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
+				card.transform.GetChild(0).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
+				card.transform.GetChild(1).GetComponent<SpriteRenderer>().sortingOrder = 104;
+				card.transform.GetChild(2).GetComponent<SpriteRenderer>().sortingOrder = 102;
+				card.transform.GetChild(3).GetComponent<SpriteRenderer>().sortingOrder = 101;
+				card.transform.GetChild(4).GetComponent<SpriteRenderer>().sortingOrder = 103;
+				card.transform.GetChild(5).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
 			}
 			else
 			{
-				a.transform.GetChild(0).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
-				a.transform.GetChild(1).GetComponent<SpriteRenderer>().sortingOrder = 104;
-				a.transform.GetChild(2).GetComponent<SpriteRenderer>().sortingOrder = 103;
-				a.transform.GetChild(3).GetComponent<SpriteRenderer>().sortingOrder = 103;
-				a.transform.GetChild(4).GetComponent<SpriteRenderer>().sortingOrder = 102;
-				a.transform.GetChild(5).GetComponent<SpriteRenderer>().sortingOrder = 101;
-				a.transform.GetChild(6).GetComponent<SpriteRenderer>().sortingOrder = 103;
-				a.transform.GetChild(7).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
+				card.transform.GetChild(0).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
+				card.transform.GetChild(1).GetComponent<SpriteRenderer>().sortingOrder = 104;
+				card.transform.GetChild(2).GetComponent<SpriteRenderer>().sortingOrder = 103;
+				card.transform.GetChild(3).GetComponent<SpriteRenderer>().sortingOrder = 103;
+				card.transform.GetChild(4).GetComponent<SpriteRenderer>().sortingOrder = 102;
+				card.transform.GetChild(5).GetComponent<SpriteRenderer>().sortingOrder = 101;
+				card.transform.GetChild(6).GetComponent<SpriteRenderer>().sortingOrder = 103;
+				card.transform.GetChild(7).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
 			}
 		}
 		for (int i = 0; i < ThrownCardsPlayer3.Count; i++)
 		{
 			Debug.Log("3 kat");
-			var a = ThrownCardsPlayer3[i];
-			a.transform.parent = PlayedCards.transform.GetChild(3).GetChild(i);
-			a.transform.localPosition = new Vector3(0, 0, 0);
-			a.transform.eulerAngles = new Vector3(0, 0, 0);
-			a.transform.localScale = new Vector3(100, 100, 0f);
-			if (a.GetComponent<CardTouch>().suit == "joker")
+			var card = ThrownCardsPlayer3[i];
+			card.transform.parent = PlayedCards.transform.GetChild(3).GetChild(i);
+			card.transform.localPosition = new Vector3(0, 0, 0);
+			card.transform.eulerAngles = new Vector3(0, 0, 0);
+			card.transform.localScale = new Vector3(100, 100, 0f);
+			if (card.GetComponent<CardTouch>().suit == "joker")
 			{
-				a.transform.GetChild(0).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
-				a.transform.GetChild(1).GetComponent<SpriteRenderer>().sortingOrder = 104;
-				a.transform.GetChild(2).GetComponent<SpriteRenderer>().sortingOrder = 102;
-				a.transform.GetChild(3).GetComponent<SpriteRenderer>().sortingOrder = 101;
-				a.transform.GetChild(4).GetComponent<SpriteRenderer>().sortingOrder = 103;
-				a.transform.GetChild(5).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
+				card.transform.GetChild(0).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
+				card.transform.GetChild(1).GetComponent<SpriteRenderer>().sortingOrder = 104;
+				card.transform.GetChild(2).GetComponent<SpriteRenderer>().sortingOrder = 102;
+				card.transform.GetChild(3).GetComponent<SpriteRenderer>().sortingOrder = 101;
+				card.transform.GetChild(4).GetComponent<SpriteRenderer>().sortingOrder = 103;
+				card.transform.GetChild(5).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
 			}
 			else
 			{
-				a.transform.GetChild(0).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
-				a.transform.GetChild(1).GetComponent<SpriteRenderer>().sortingOrder = 104;
-				a.transform.GetChild(2).GetComponent<SpriteRenderer>().sortingOrder = 103;
-				a.transform.GetChild(3).GetComponent<SpriteRenderer>().sortingOrder = 103;
-				a.transform.GetChild(4).GetComponent<SpriteRenderer>().sortingOrder = 102;
-				a.transform.GetChild(5).GetComponent<SpriteRenderer>().sortingOrder = 101;
-				a.transform.GetChild(6).GetComponent<SpriteRenderer>().sortingOrder = 103;
-				a.transform.GetChild(7).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
+				card.transform.GetChild(0).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
+				card.transform.GetChild(1).GetComponent<SpriteRenderer>().sortingOrder = 104;
+				card.transform.GetChild(2).GetComponent<SpriteRenderer>().sortingOrder = 103;
+				card.transform.GetChild(3).GetComponent<SpriteRenderer>().sortingOrder = 103;
+				card.transform.GetChild(4).GetComponent<SpriteRenderer>().sortingOrder = 102;
+				card.transform.GetChild(5).GetComponent<SpriteRenderer>().sortingOrder = 101;
+				card.transform.GetChild(6).GetComponent<SpriteRenderer>().sortingOrder = 103;
+				card.transform.GetChild(7).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
 			}
 		}
 		for (int i = 0; i < ThrownCardsPlayer4.Count; i++)
 		{
 			Debug.Log("4 kat");
-			var a = ThrownCardsPlayer4[i];
-			a.transform.parent = PlayedCards.transform.GetChild(4).GetChild(i);
+			var card = ThrownCardsPlayer4[i];
+			card.transform.parent = PlayedCards.transform.GetChild(4).GetChild(i);
 			Debug.Log("ehe");
-			a.transform.localPosition = new Vector3(0, 0, 0);
-			a.transform.eulerAngles = new Vector3(0, 0, 0);
-			a.transform.localScale = new Vector3(100, 100, 0f);
+			card.transform.localPosition = new Vector3(0, 0, 0);
+			card.transform.eulerAngles = new Vector3(0, 0, 0);
+			card.transform.localScale = new Vector3(100, 100, 0f);
 
-			if (a.GetComponent<CardTouch>().suit == "joker")
+			if (card.GetComponent<CardTouch>().suit == "joker")
 			{
-				a.transform.GetChild(0).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
-				a.transform.GetChild(1).GetComponent<SpriteRenderer>().sortingOrder = 104;
-				a.transform.GetChild(2).GetComponent<SpriteRenderer>().sortingOrder = 102;
-				a.transform.GetChild(3).GetComponent<SpriteRenderer>().sortingOrder = 101;
-				a.transform.GetChild(4).GetComponent<SpriteRenderer>().sortingOrder = 103;
-				a.transform.GetChild(5).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
+				card.transform.GetChild(0).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
+				card.transform.GetChild(1).GetComponent<SpriteRenderer>().sortingOrder = 104;
+				card.transform.GetChild(2).GetComponent<SpriteRenderer>().sortingOrder = 102;
+				card.transform.GetChild(3).GetComponent<SpriteRenderer>().sortingOrder = 101;
+				card.transform.GetChild(4).GetComponent<SpriteRenderer>().sortingOrder = 103;
+				card.transform.GetChild(5).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
 			}
 			else
 			{
-				a.transform.GetChild(0).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
-				a.transform.GetChild(1).GetComponent<SpriteRenderer>().sortingOrder = 104;
-				a.transform.GetChild(2).GetComponent<SpriteRenderer>().sortingOrder = 103;
-				a.transform.GetChild(3).GetComponent<SpriteRenderer>().sortingOrder = 103;
-				a.transform.GetChild(4).GetComponent<SpriteRenderer>().sortingOrder = 102;
-				a.transform.GetChild(5).GetComponent<SpriteRenderer>().sortingOrder = 101;
-				a.transform.GetChild(6).GetComponent<SpriteRenderer>().sortingOrder = 103;
-				a.transform.GetChild(7).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
+				card.transform.GetChild(0).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
+				card.transform.GetChild(1).GetComponent<SpriteRenderer>().sortingOrder = 104;
+				card.transform.GetChild(2).GetComponent<SpriteRenderer>().sortingOrder = 103;
+				card.transform.GetChild(3).GetComponent<SpriteRenderer>().sortingOrder = 103;
+				card.transform.GetChild(4).GetComponent<SpriteRenderer>().sortingOrder = 102;
+				card.transform.GetChild(5).GetComponent<SpriteRenderer>().sortingOrder = 101;
+				card.transform.GetChild(6).GetComponent<SpriteRenderer>().sortingOrder = 103;
+				card.transform.GetChild(7).GetComponent<TextMesh>().GetComponent<Renderer>().sortingOrder = 103;
 			}
 		}
 	}
