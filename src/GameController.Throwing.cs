@@ -351,65 +351,65 @@ public partial class GameController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// ThrowCards must contain at least one card of the given suit, or control[0] throws.
+	/// ThrowCards must contain at least one card of the given suit, or candidates[0] throws.
 	/// </summary>
 	private GameObject findWinningCard(string dir, string suit)
 	{
-		List<GameObject> control = new List<GameObject>();
+		List<GameObject> candidates = new List<GameObject>();
 
 		for (int i = 0; i < UGC2.Instance.ThrowCards.Count; i++)
 		{
 			if (UGC2.Instance.ThrowCards[i].card.GetComponent<CardTouch>().suit == suit)
 			{
-				control.Add(UGC2.Instance.ThrowCards[i].card);
+				candidates.Add(UGC2.Instance.ThrowCards[i].card);
 			}
 		}
 		// Pairwise elimination until one card is left.
-		while (control.Count > 1)
+		while (candidates.Count > 1)
 		{
 			if (dir == "Uptown")
 			{
 				// In Uptown the higher value wins. On a tie the first card is removed, so the
 				// later card stays.
-				if(control[0].GetComponent<CardTouch>().value> control[1].GetComponent<CardTouch>().value)
+				if(candidates[0].GetComponent<CardTouch>().value> candidates[1].GetComponent<CardTouch>().value)
 				{
-					control.RemoveAt(1);
+					candidates.RemoveAt(1);
 				}
 				else
 				{
-					control.RemoveAt(0);
+					candidates.RemoveAt(0);
 				}
 			}
 			else if (dir == "Downtown")
 			{
 				// In Downtown the first card is removed when its value2 is higher, so the lower
 				// value2 wins. On a tie the earlier card stays.
-				if (control[0].GetComponent<CardTouch>().value2 > control[1].GetComponent<CardTouch>().value2)
+				if (candidates[0].GetComponent<CardTouch>().value2 > candidates[1].GetComponent<CardTouch>().value2)
 				{
-					control.RemoveAt(0);
+					candidates.RemoveAt(0);
 				}
 				else
 				{
-					control.RemoveAt(1);
+					candidates.RemoveAt(1);
 				}
 			}
 		}
 		
-		return control[0];
+		return candidates[0];
 	}
 
 	/// <summary>
-	/// Returns the index of the card to play. The hand must not be empty, or control[0] throws.
+	/// Returns the index of the card to play. The hand must not be empty, or candidates[0] throws.
 	/// </summary>
 	private int findMostSuitable(string dir, List<GameObject> player )
 	{
-		List<GameObject> control = new List<GameObject>();
+		List<GameObject> candidates = new List<GameObject>();
 		for (int i=0;i<player.Count;i++)
 		{
-			control.Add(player[i]);
+			candidates.Add(player[i]);
 		}
 		
-		while (control.Count > 1)
+		while (candidates.Count > 1)
 		{
 
 			if (UGC2.Instance.isNoTrump)
@@ -418,48 +418,48 @@ public partial class GameController : MonoBehaviour {
 				{
 					// In Uptown no-trump the larger value3 is dropped, so the lowest card is kept.
 					// On ties the later card stays.
-					if (control[0].GetComponent<CardTouch>().value3 >= control[1].GetComponent<CardTouch>().value3)
+					if (candidates[0].GetComponent<CardTouch>().value3 >= candidates[1].GetComponent<CardTouch>().value3)
 					{
-						control.RemoveAt(0);
+						candidates.RemoveAt(0);
 					}
 					else
 					{
-						control.RemoveAt(1);
+						candidates.RemoveAt(1);
 					}
 				}
 				else if (dir == "Downtown")
 				{
 					// In Downtown the larger value4 (or value2 with trump) is kept.
-					if (control[0].GetComponent<CardTouch>().value4 >= control[1].GetComponent<CardTouch>().value4)
+					if (candidates[0].GetComponent<CardTouch>().value4 >= candidates[1].GetComponent<CardTouch>().value4)
 					{
-						control.RemoveAt(1);
+						candidates.RemoveAt(1);
 					}
 					else
 					{
-						control.RemoveAt(0);
+						candidates.RemoveAt(0);
 					}
 				}
 			}
 			else if (dir == "Uptown")
 			{
-				if (control[0].GetComponent<CardTouch>().value >= control[1].GetComponent<CardTouch>().value)
+				if (candidates[0].GetComponent<CardTouch>().value >= candidates[1].GetComponent<CardTouch>().value)
 				{
-					control.RemoveAt(0);
+					candidates.RemoveAt(0);
 				}
 				else
 				{
-					control.RemoveAt(1);
+					candidates.RemoveAt(1);
 				}
 			}
 			else if (dir == "Downtown")
 			{
-				if (control[0].GetComponent<CardTouch>().value2 >= control[1].GetComponent<CardTouch>().value2)
+				if (candidates[0].GetComponent<CardTouch>().value2 >= candidates[1].GetComponent<CardTouch>().value2)
 				{
-					control.RemoveAt(1);
+					candidates.RemoveAt(1);
 				}
 				else
 				{
-					control.RemoveAt(0);
+					candidates.RemoveAt(0);
 				}
 			}
 		}
@@ -467,7 +467,7 @@ public partial class GameController : MonoBehaviour {
 		// The first match is returned, and 0 if there is none.
 		for (int i = 0; i < player.Count; i++)
 		{
-			if (player[i].GetComponent<CardTouch>().suit == control[0].GetComponent<CardTouch>().suit && player[i].GetComponent<CardTouch>().value == control[0].GetComponent<CardTouch>().value)
+			if (player[i].GetComponent<CardTouch>().suit == candidates[0].GetComponent<CardTouch>().suit && player[i].GetComponent<CardTouch>().value == candidates[0].GetComponent<CardTouch>().value)
 			{
 				return i;
 			}
