@@ -478,7 +478,7 @@ public partial class GameController : MonoBehaviour {
 	/// <summary>
 	/// True if any card played so far is of the trump suit. Jokers are not counted.
 	/// </summary>
-	private bool throwTrump()
+	private bool trumpThrown()
 	{
 		for (int i = 0; i < UGC2.Instance.ThrowCards.Count; i++)
 		{
