@@ -15,14 +15,14 @@ public partial class GameController : MonoBehaviour
     /// </summary>
     int findSmallestTrump(List<GameObject> player)
     {
-        List<GameObject> li = new List<GameObject>();
+        List<GameObject> candidates = new List<GameObject>();
 
         for (int i = 0; i < player.Count; i++)
         {
             if (player[i].GetComponent<CardTouch>().suit == UGC2.Instance.trump ||
                 player[i].GetComponent<CardTouch>().suit == "joker")
             {
-                li.Add(player[i]);
+                candidates.Add(player[i]);
             }
         }
 
@@ -30,32 +30,32 @@ public partial class GameController : MonoBehaviour
 
         // Knockout over the candidates: each pass drops one of the first two cards, so exactly one
         // card remains when the loop ends.
-        while (li.Count > 1)
+        while (candidates.Count > 1)
         {
             if (UGC2.Instance.gameDir == "Uptown")
             {
                 // In Uptown the card with the higher value is removed, so the lowest value
                 // survives.
-                if (li[0].GetComponent<CardTouch>().value > li[1].GetComponent<CardTouch>().value)
+                if (candidates[0].GetComponent<CardTouch>().value > candidates[1].GetComponent<CardTouch>().value)
                 {
-                    li.RemoveAt(0);
+                    candidates.RemoveAt(0);
                 }
                 else
                 {
-                    li.RemoveAt(1);
+                    candidates.RemoveAt(1);
                 }
             }
             else if (UGC2.Instance.gameDir == "Downtown")
             {
                 // In Downtown the comparison uses value2, and the card with the higher value2 is
                 // the one kept.
-                if (li[0].GetComponent<CardTouch>().value2 > li[1].GetComponent<CardTouch>().value2)
+                if (candidates[0].GetComponent<CardTouch>().value2 > candidates[1].GetComponent<CardTouch>().value2)
                 {
-                    li.RemoveAt(1);
+                    candidates.RemoveAt(1);
                 }
                 else
                 {
-                    li.RemoveAt(0);
+                    candidates.RemoveAt(0);
                 }
             }
         }
@@ -66,8 +66,8 @@ public partial class GameController : MonoBehaviour
         // the first match wins.
         for (int i = 0; i < player.Count; i++)
         {
-            if (player[i].GetComponent<CardTouch>().suit == li[0].GetComponent<CardTouch>().suit &&
-                player[i].GetComponent<CardTouch>().value == li[0].GetComponent<CardTouch>().value)
+            if (player[i].GetComponent<CardTouch>().suit == candidates[0].GetComponent<CardTouch>().suit &&
+                player[i].GetComponent<CardTouch>().value == candidates[0].GetComponent<CardTouch>().value)
             {
                 return i;
             }
