@@ -84,35 +84,35 @@ public partial class GameController : MonoBehaviour
     /// </summary>
     void BidRandomly(List<GameObject> player, int turn, string team)
     {
-        UGC2.tuple temp = new UGC2.tuple();
-        int i;
+        UGC2.tuple newBid = new UGC2.tuple();
+        int roll;
         if (findMaxNumCards(player) < 7)
         {
-            i = UnityEngine.Random.Range(3, findMaxNumCards(player));
+            roll = UnityEngine.Random.Range(3, findMaxNumCards(player));
         }
         else
         {
-            i = UnityEngine.Random.Range(3, 7);
+            roll = UnityEngine.Random.Range(3, 7);
         }
 
-        temp.num = i;
+        newBid.num = roll;
 
         // Only bidDir[0] or bidDir[1] can be picked here, because the upper bound 2 is exclusive.
-        i = UnityEngine.Random.Range(0, 2);
+        roll = UnityEngine.Random.Range(0, 2);
 
-        temp.dir = UGC2.Instance.bidDir[i];
-
-
+        newBid.dir = UGC2.Instance.bidDir[roll];
 
 
-        temp.turn = turn;
-        temp.team = team;
+
+
+        newBid.turn = turn;
+        newBid.team = team;
 
 
         // The random bid always becomes the new last bid, with no check against the previous one.
-        UGC2.Instance.lastBidNum = temp.num;
-        UGC2.Instance.lastBidDir = temp.dir;
-        UGC2.Instance.bid.Add(temp);
+        UGC2.Instance.lastBidNum = newBid.num;
+        UGC2.Instance.lastBidDir = newBid.dir;
+        UGC2.Instance.bid.Add(newBid);
     }
 
     /// <summary>
@@ -121,33 +121,33 @@ public partial class GameController : MonoBehaviour
     /// </summary>
     void BidByComparing(List<GameObject> player, int turn, string team)
     {
-        UGC2.tuple temp = new UGC2.tuple();
-        int i;
+        UGC2.tuple newBid = new UGC2.tuple();
+        int roll;
         int max = findMaxNumCards(player);
 
         // Nothing outbids 7 No Trump, so it is passed whatever the longest suit.
         if (UGC2.Instance.lastBidNum > max || (UGC2.Instance.lastBidNum == 7 && UGC2.Instance.lastBidDir == "No Trump"))
         {
-            temp.num = 0;
-            temp.team = team;
-            temp.turn = turn;
-            temp.dir = "Pass";
+            newBid.num = 0;
+            newBid.team = team;
+            newBid.turn = turn;
+            newBid.dir = "Pass";
         }
         else if (UGC2.Instance.lastBidNum == max)
         {
             if (UGC2.Instance.lastBidDir == "No Trump")
             {
-                temp.num = 0;
-                temp.team = team;
-                temp.turn = turn;
-                temp.dir = "Pass";
+                newBid.num = 0;
+                newBid.team = team;
+                newBid.turn = turn;
+                newBid.dir = "Pass";
             }
             else
             {
-                temp.num = max;
-                temp.team = team;
-                temp.turn = turn;
-                temp.dir = "No Trump";
+                newBid.num = max;
+                newBid.team = team;
+                newBid.turn = turn;
+                newBid.dir = "No Trump";
             }
         }
         else
@@ -159,11 +159,11 @@ public partial class GameController : MonoBehaviour
                     // The upper bound is max + 1 so that max itself can be drawn. After a No Trump
                     // bid the number must go up by at least one. Otherwise the same number is
                     // allowed, and the direction is then forced to be higher below.
-                    i = UnityEngine.Random.Range(UGC2.Instance.lastBidNum + 1, max + 1);
+                    roll = UnityEngine.Random.Range(UGC2.Instance.lastBidNum + 1, max + 1);
                 }
                 else
                 {
-                    i = UnityEngine.Random.Range(UGC2.Instance.lastBidNum, max + 1);
+                    roll = UnityEngine.Random.Range(UGC2.Instance.lastBidNum, max + 1);
                 }
             }
             else
@@ -171,47 +171,47 @@ public partial class GameController : MonoBehaviour
                 if (UGC2.Instance.lastBidDir == "No Trump")
                 {
                     // Numbers are capped at 7 here, since the exclusive bound is 8.
-                    i = UnityEngine.Random.Range(UGC2.Instance.lastBidNum + 1, 8);
+                    roll = UnityEngine.Random.Range(UGC2.Instance.lastBidNum + 1, 8);
                 }
                 else
                 {
-                    i = UnityEngine.Random.Range(UGC2.Instance.lastBidNum, 8);
+                    roll = UnityEngine.Random.Range(UGC2.Instance.lastBidNum, 8);
                 }
             }
 
-            temp.num = i;
+            newBid.num = roll;
 
             // Matching the last number without a standing No Trump forces bidDir[2], so an
             // equal-number bid only differs from the last one by direction.
-            if (temp.num == UGC2.Instance.lastBidNum && UGC2.Instance.lastBidDir != "No Trump")
+            if (newBid.num == UGC2.Instance.lastBidNum && UGC2.Instance.lastBidDir != "No Trump")
             {
-                i = 2;
+                roll = 2;
             }
             else
             {
-                i = UnityEngine.Random.Range(0, 3);
+                roll = UnityEngine.Random.Range(0, 3);
             }
 
 
-            temp.dir = UGC2.Instance.bidDir[i];
-            temp.team = team;
-            temp.turn = turn;
+            newBid.dir = UGC2.Instance.bidDir[roll];
+            newBid.team = team;
+            newBid.turn = turn;
         }
 
         // Passes leave lastBidDir and lastBidNum unchanged, so the next bidder still compares
         // against the last real bid.
-        if (temp.dir != "Pass")
+        if (newBid.dir != "Pass")
         {
-            UGC2.Instance.lastBidDir = temp.dir;
+            UGC2.Instance.lastBidDir = newBid.dir;
         }
 
-        if (temp.num != 0)
+        if (newBid.num != 0)
         {
-            UGC2.Instance.lastBidNum = temp.num;
+            UGC2.Instance.lastBidNum = newBid.num;
         }
 
 
-        UGC2.Instance.bid.Add(temp);
+        UGC2.Instance.bid.Add(newBid);
     }
 
     /// <summary>
@@ -221,7 +221,7 @@ public partial class GameController : MonoBehaviour
     /// </summary>
     public void BidVer(List<GameObject> player, int turn, string team)
     {
-        UGC2.tuple temp = new UGC2.tuple();
+        UGC2.tuple newBid = new UGC2.tuple();
         maca_down = KacAlirKozlu("maca", "Downtown", player);
         maca_up = KacAlirKozlu("maca", "Uptown", player);
         sinek_down = KacAlirKozlu("sinek", "Downtown", player);
@@ -254,25 +254,25 @@ public partial class GameController : MonoBehaviour
 
 
 
-        temp.team = team;
-        temp.turn = turn;
+        newBid.team = team;
+        newBid.turn = turn;
 
         // When the bidding comes back to the dealer with no bid placed, the dealer must open at 3
         // in the best combination, whatever the estimate.
         if (turn == dealer && UGC2.Instance.lastBidNum == 0)
         {
-            temp.num = 3;
+            newBid.num = 3;
             if (finalComb == 0 || finalComb == 2 || finalComb == 4 || finalComb == 6)
             {
-                temp.dir = "Downtown";
+                newBid.dir = "Downtown";
             }
             else if(finalComb == 1 || finalComb == 3 || finalComb == 5 || finalComb == 7)
             {
-                temp.dir = "Uptown";
+                newBid.dir = "Uptown";
             }
             else
             {
-                temp.dir = "No Trump";
+                newBid.dir = "No Trump";
             }
 
 
@@ -281,27 +281,27 @@ public partial class GameController : MonoBehaviour
             // name. ChooseTrump shows no trump icon for these values.
             if (finalComb == 0 || finalComb == 1)
             {
-                temp.koz = "maca";
+                newBid.koz = "maca";
             }
             else if (finalComb == 2 || finalComb == 3)
             {
-                temp.koz = "sinek";
+                newBid.koz = "sinek";
             }
             else if (finalComb == 4 || finalComb == 5)
             {
-                temp.koz = "karo";
+                newBid.koz = "karo";
             }
             else if (finalComb == 6 || finalComb == 7)
             {
-                temp.koz = "kupa";
+                newBid.koz = "kupa";
             }
             else if(finalComb == 8)
             {
-                temp.koz = "downtown";
+                newBid.koz = "downtown";
             }
             else
             {
-                temp.koz = "uptown";
+                newBid.koz = "uptown";
             }
         }
         else if (turn == 1 && UGC2.Instance.lastBidTurn ==3 ||
@@ -310,8 +310,8 @@ public partial class GameController : MonoBehaviour
                 (turn == 4 && UGC2.Instance.lastBidTurn == 2) 
                 )
         {
-            temp.num = 0;
-            temp.dir = "Pass";
+            newBid.num = 0;
+            newBid.dir = "Pass";
         }
         else if(((combi[finalComb])+2) >= 9 && ((combi[finalComb]) + 2) <= 13)
         {
@@ -319,103 +319,103 @@ public partial class GameController : MonoBehaviour
             // last bid. For example, an estimate of 8 gives a bid of 4.
             if (((combi[finalComb]) - 4) > UGC2.Instance.lastBidNum && ((combi[finalComb]) - 4) >= 3 && ((combi[finalComb]) - 4) <= 5)
             {
-                temp.num = ((combi[finalComb]) - 4);
+                newBid.num = ((combi[finalComb]) - 4);
 
                 if (finalComb == 0 || finalComb == 2 || finalComb == 4 || finalComb == 6)
                 {
-                    temp.dir = "Downtown";
+                    newBid.dir = "Downtown";
                 }
                 else if (finalComb == 1 || finalComb == 3 || finalComb == 5 || finalComb == 7)
                 {
-                    temp.dir = "Uptown";
+                    newBid.dir = "Uptown";
                 }
                 else
                 {
-                    temp.dir = "No Trump";
+                    newBid.dir = "No Trump";
                 }
 
                 if (finalComb == 0 || finalComb == 1)
                 {
-                    temp.koz = "maca";
+                    newBid.koz = "maca";
                 }
                 else if (finalComb == 2 || finalComb == 3)
                 {
-                    temp.koz = "sinek";
+                    newBid.koz = "sinek";
                 }
                 else if (finalComb == 4 || finalComb == 5)
                 {
-                    temp.koz = "karo";
+                    newBid.koz = "karo";
                 }
                 else if (finalComb == 6 || finalComb == 7)
                 {
-                    temp.koz = "kupa";
+                    newBid.koz = "kupa";
                 }
                 else if (finalComb == 8)
                 {
-                    temp.koz = "downtown";
+                    newBid.koz = "downtown";
                 }
                 else
                 {
-                    temp.koz = "uptown";
+                    newBid.koz = "uptown";
                 }
             }
             else if (((combi[finalComb]) - 4) == UGC2.Instance.lastBidNum)
             {
                 if (UGC2.Instance.lastBidDir == "No Trump")
                 {
-                    temp.num = 0;
-                    temp.dir = "Pass";
+                    newBid.num = 0;
+                    newBid.dir = "Pass";
                 }
                 else
                 {
                     if (finalComb == 8)
                     {
-                        temp.num = ((combi[finalComb]) - 4);
+                        newBid.num = ((combi[finalComb]) - 4);
 
-                        temp.dir = "No Trump";
-                        temp.koz = "downtown";
+                        newBid.dir = "No Trump";
+                        newBid.koz = "downtown";
                     }
                     else if (finalComb == 9)
                     {
-                        temp.num = ((combi[finalComb]) - 4);
+                        newBid.num = ((combi[finalComb]) - 4);
 
-                        temp.dir = "No Trump";
-                        temp.koz = "uptown";
+                        newBid.dir = "No Trump";
+                        newBid.koz = "uptown";
                     }
                     else
                     {
-                        temp.num = 0;
-                        temp.dir = "Pass";
+                        newBid.num = 0;
+                        newBid.dir = "Pass";
                     }
                 }
             }
             else
             {
-                temp.num = 0;
-                temp.dir = "Pass";
+                newBid.num = 0;
+                newBid.dir = "Pass";
             }
         }
         else
         {
-            temp.num = 0;
-            temp.dir = "Pass";
+            newBid.num = 0;
+            newBid.dir = "Pass";
         }
 
         // Only real bids move lastBidTurn, so the partner check above always looks at the holder
         // of the last actual bid.
-        if (temp.dir != "Pass")
+        if (newBid.dir != "Pass")
         {
-            UGC2.Instance.lastBidDir = temp.dir;
+            UGC2.Instance.lastBidDir = newBid.dir;
             UGC2.Instance.lastBidTurn = turn;
         }
 
-        if (temp.num != 0)
+        if (newBid.num != 0)
         {
-            UGC2.Instance.lastBidNum = temp.num;
+            UGC2.Instance.lastBidNum = newBid.num;
         }
 
 
-        UGC2.Instance.bid.Add(temp);
+        UGC2.Instance.bid.Add(newBid);
     }
 
     /// <summary>
@@ -424,17 +424,17 @@ public partial class GameController : MonoBehaviour
     /// </summary>
     int enCokAlanKombinasyonuBul(List<int> comb)
     {
-        int max = 0;
+        int maxIndex = 0;
 
         for (int i = 1; i < comb.Count; i++)
         {
-            if (comb[i] >= comb[max])
+            if (comb[i] >= comb[maxIndex])
             {
-                max = i;
+                maxIndex = i;
             }
         }
 
-        return max;
+        return maxIndex;
     }
 
 
