@@ -511,54 +511,52 @@ public partial class GameController : MonoBehaviour
     {
         int toplam = 0;
 
-        int uptownAt = 0;
-        int downtownAt = 0;
+        int topCount = 0;
+        int nearTopCount = 0;
 
-        uptownAt = 0;
-        downtownAt = 0;
+        topCount = 0;
+        nearTopCount = 0;
 
-        List<GameObject> li = new List<GameObject>();
+        List<GameObject> handCopy = new List<GameObject>();
 
         for(int i = 0; i < hand.Count; i++)
         {
-            li.Add(hand[i]);
+            handCopy.Add(hand[i]);
         }
 
         // The conversion changes the shared card components. It must be undone at the end, or the
         // hand keeps mirrored values after the estimate.
         if(direction == "Downtown")
         {
-            UptownToDowntownConverter(li);
+            UptownToDowntownConverter(handCopy);
         }
         
 
-        for (int i = 0; i < li.Count; i++)
+        for (int i = 0; i < handCopy.Count; i++)
         {
-            if (li[i].GetComponent<CardTouch>().suit != koz)
+            if (handCopy[i].GetComponent<CardTouch>().suit != koz)
             {
-                if (li[i].GetComponent<CardTouch>().value == 14)
+                if (handCopy[i].GetComponent<CardTouch>().value == 14)
                 {
-                    uptownAt++;
+                    topCount++;
                 }
-                else if (li[i].GetComponent<CardTouch>().value == 13 || li[i].GetComponent<CardTouch>().value == 12)
+                else if (handCopy[i].GetComponent<CardTouch>().value == 13 || handCopy[i].GetComponent<CardTouch>().value == 12)
                 {
-                    downtownAt++;
+                    nearTopCount++;
                 }
             }
         }
 
-        toplam = toplam + uptownAt;
-        toplam = toplam + downtownAt;
+        toplam = toplam + topCount;
+        toplam = toplam + nearTopCount;
 
         // Runs while the values are still mirrored, so the trump estimate also sees Downtown
         // ranks.
-        int uzerineAt = kozKacAlir(direction, koz, li);
-
-        toplam = toplam + uzerineAt;
+        toplam = toplam + kozKacAlir(direction, koz, handCopy);
 
         if (direction == "Downtown")
         {
-            UptownToDowntownConverter(li);
+            UptownToDowntownConverter(handCopy);
         }
 
         return toplam;
@@ -570,7 +568,7 @@ public partial class GameController : MonoBehaviour
     /// </summary>
     public int kozKacAlir(string direction, string koz, List<GameObject> hand)
     {
-        int uptownKozlar = 0;
+        int trumpTricks = 0;
         int downtownKozlar = 0;
 
         int macaAdet = 0;
@@ -586,7 +584,7 @@ public partial class GameController : MonoBehaviour
             elTemp.Add(hand[i]);
         }
 
-        List<GameObject> my_el = new List<GameObject>();
+        List<GameObject> trumps = new List<GameObject>();
         List<int> kombinasyon = new List<int>();
 
 
@@ -643,7 +641,7 @@ public partial class GameController : MonoBehaviour
         {
             if (elTemp[i].GetComponent<CardTouch>().suit == koz)
             {
-                my_el.Add(elTemp[i]);
+                trumps.Add(elTemp[i]);
             }
         }
 
@@ -652,7 +650,7 @@ public partial class GameController : MonoBehaviour
 
         // Only one suit is present here, so the grouping just sorts the trumps by ascending value.
         // The highest trump is last and the lowest is first.
-        my_el =  my_el
+        trumps =  trumps
             .GroupBy(card => card.GetComponent<CardTouch>().suit)
             .OrderBy(g => g.First().GetComponent<CardTouch>().suitInt)
             .SelectMany(g => g.OrderBy(c => c.GetComponent<CardTouch>().value))
@@ -662,28 +660,28 @@ public partial class GameController : MonoBehaviour
         // Otherwise the lowest trump is removed without scoring.
         for (int i = 0; i < 2; i++)
         {
-            if (my_el.Count == 0)
+            if (trumps.Count == 0)
             {
                 // An early return still adds the jokers, as the end does.
-                return uptownKozlar + toplamJoker;
+                return trumpTricks + toplamJoker;
             }
 
-            if (my_el[my_el.Count - 1].GetComponent<CardTouch>().value == 13 || my_el[my_el.Count - 1].GetComponent<CardTouch>().value == 14)
+            if (trumps[trumps.Count - 1].GetComponent<CardTouch>().value == 13 || trumps[trumps.Count - 1].GetComponent<CardTouch>().value == 14)
             {
-                uptownKozlar++;
-                my_el.RemoveAt(my_el.Count - 1);
+                trumpTricks++;
+                trumps.RemoveAt(trumps.Count - 1);
             }
             else
             {
-                my_el.RemoveAt(0);
+                trumps.RemoveAt(0);
             }
         }
 
         for (int i = 0; i < 3; i++)
         {
-            if (my_el.Count == 0)
+            if (trumps.Count == 0)
             {
-                return uptownKozlar + toplamJoker;
+                return trumpTricks + toplamJoker;
             }
 
             // A side suit with 2 or fewer cards lets up to 3 minus its length trumps win by
@@ -692,14 +690,12 @@ public partial class GameController : MonoBehaviour
             if (kombinasyon[i] <= 2)
             {
 
-                int temp = 3 - kombinasyon[i];
+                int toplamRemove = 3 - kombinasyon[i];
 
-                int toplamRemove = temp;
-
-                while (my_el.Count != 0 && toplamRemove > 0)
+                while (trumps.Count != 0 && toplamRemove > 0)
                 {
-                    uptownKozlar++;
-                    my_el.RemoveAt(0);
+                    trumpTricks++;
+                    trumps.RemoveAt(0);
                     toplamRemove--;
                 }
             }
@@ -707,10 +703,10 @@ public partial class GameController : MonoBehaviour
 
 
         // Jokers are counted as sure tricks in every trump suit and direction.
-        uptownKozlar = uptownKozlar + toplamJoker;
+        trumpTricks = trumpTricks + toplamJoker;
 
 
-        return uptownKozlar;
+        return trumpTricks;
     }
 
     /// <summary>
@@ -721,43 +717,43 @@ public partial class GameController : MonoBehaviour
     {
         int toplam = 0;
 
-        int uptownAt = 0;
-        int downtownAt = 0;
+        int topCount = 0;
+        int nearTopCount = 0;
 
-        uptownAt = 0;
-        downtownAt = 0;
+        topCount = 0;
+        nearTopCount = 0;
 
-        List<GameObject> li = new List<GameObject>();
+        List<GameObject> handCopy = new List<GameObject>();
 
         for (int i = 0; i < hand.Count; i++)
         {
-            li.Add(hand[i]);
+            handCopy.Add(hand[i]);
         }
 
         if (direction == "Downtown")
         {
-            UptownToDowntownConverter(li);
+            UptownToDowntownConverter(handCopy);
         }
 
 
-        for (int i = 0; i < li.Count; i++)
+        for (int i = 0; i < handCopy.Count; i++)
         {
-            if (li[i].GetComponent<CardTouch>().value == 14)
+            if (handCopy[i].GetComponent<CardTouch>().value == 14)
             {
-                uptownAt++;
+                topCount++;
             }
-            else if (li[i].GetComponent<CardTouch>().value == 13 || li[i].GetComponent<CardTouch>().value == 12)
+            else if (handCopy[i].GetComponent<CardTouch>().value == 13 || handCopy[i].GetComponent<CardTouch>().value == 12)
             {
-                downtownAt++;
+                nearTopCount++;
             }
         }
 
-        toplam = toplam + uptownAt;
-        toplam = toplam + downtownAt;
+        toplam = toplam + topCount;
+        toplam = toplam + nearTopCount;
 
         if (direction == "Downtown")
         {
-            UptownToDowntownConverter(li);
+            UptownToDowntownConverter(handCopy);
         }
 
         return toplam;
