@@ -21,36 +21,36 @@ public partial class GameController : MonoBehaviour
 			UGC2.Instance.player1 = (from card in UGC2.Instance.player1
 					group card by card.GetComponent<CardTouch>().suit into g
 					orderby g.First<GameObject>().GetComponent<CardTouch>().suitInt
-					select g into c
-					from g in c.OrderBy((GameObject card) => card.GetComponent<CardTouch>().value)
-					select g).ToList<GameObject>();
+					select g into suitGroup
+					from sortedCard in suitGroup.OrderBy((GameObject card) => card.GetComponent<CardTouch>().value)
+					select sortedCard).ToList<GameObject>();
 			return;
 		case 2:
 			UGC2.Instance.player2 = (from card in UGC2.Instance.player2
 					group card by card.GetComponent<CardTouch>().suit into g
 					orderby g.First<GameObject>().GetComponent<CardTouch>().suitInt
-					select g into c
-					from g in c.OrderBy((GameObject card) => card.GetComponent<CardTouch>().value)
-					select g).ToList<GameObject>();
+					select g into suitGroup
+					from sortedCard in suitGroup.OrderBy((GameObject card) => card.GetComponent<CardTouch>().value)
+					select sortedCard).ToList<GameObject>();
 			return;
 		case 3:
-			this.playerHand = (from card in this.playerHand
+			playerHand = (from card in playerHand
 					group card by card.GetComponent<CardTouch>().suit into g
 					orderby g.First<GameObject>().GetComponent<CardTouch>().suitInt
-					select g into c
-					from g in c.OrderBy((GameObject card) => card.GetComponent<CardTouch>().value)
-					select g).ToList<GameObject>();
+					select g into suitGroup
+					from sortedCard in suitGroup.OrderBy((GameObject card) => card.GetComponent<CardTouch>().value)
+					select sortedCard).ToList<GameObject>();
 			// LayerOrder runs by name half a second later, so renaming that method breaks it
 			// silently; only the local hand is re-layered.
-			base.Invoke("LayerOrder", 0.5f);
+			Invoke("LayerOrder", 0.5f);
 			return;
 		case 4:
 			UGC2.Instance.player4 = (from card in UGC2.Instance.player4
 					group card by card.GetComponent<CardTouch>().suit into g
 					orderby g.First<GameObject>().GetComponent<CardTouch>().suitInt
-					select g into c
-					from g in c.OrderBy((GameObject card) => card.GetComponent<CardTouch>().value)
-					select g).ToList<GameObject>();
+					select g into suitGroup
+					from sortedCard in suitGroup.OrderBy((GameObject card) => card.GetComponent<CardTouch>().value)
+					select sortedCard).ToList<GameObject>();
 			return;
 		default:
 			return;
@@ -71,34 +71,34 @@ public partial class GameController : MonoBehaviour
 			UGC2.Instance.player1 = (from card in UGC2.Instance.player1
 					group card by card.GetComponent<CardTouch>().suit into g
 					orderby g.First<GameObject>().GetComponent<CardTouch>().suitInt
-					select g into c
-					from g in c.OrderByDescending((GameObject card) => card.GetComponent<CardTouch>().value2)
-					select g).ToList<GameObject>();
+					select g into suitGroup
+					from sortedCard in suitGroup.OrderByDescending((GameObject card) => card.GetComponent<CardTouch>().value2)
+					select sortedCard).ToList<GameObject>();
 			return;
 		case 2:
 			UGC2.Instance.player2 = (from card in UGC2.Instance.player2
 					group card by card.GetComponent<CardTouch>().suit into g
 					orderby g.First<GameObject>().GetComponent<CardTouch>().suitInt
-					select g into c
-					from g in c.OrderByDescending((GameObject card) => card.GetComponent<CardTouch>().value2)
-					select g).ToList<GameObject>();
+					select g into suitGroup
+					from sortedCard in suitGroup.OrderByDescending((GameObject card) => card.GetComponent<CardTouch>().value2)
+					select sortedCard).ToList<GameObject>();
 			return;
 		case 3:
-			this.playerHand = (from card in this.playerHand
+			playerHand = (from card in playerHand
 					group card by card.GetComponent<CardTouch>().suit into g
 					orderby g.First<GameObject>().GetComponent<CardTouch>().suitInt
-					select g into c
-					from g in c.OrderByDescending((GameObject card) => card.GetComponent<CardTouch>().value2)
-					select g).ToList<GameObject>();
-			base.Invoke("LayerOrder", 0.5f);
+					select g into suitGroup
+					from sortedCard in suitGroup.OrderByDescending((GameObject card) => card.GetComponent<CardTouch>().value2)
+					select sortedCard).ToList<GameObject>();
+			Invoke("LayerOrder", 0.5f);
 			return;
 		case 4:
 			UGC2.Instance.player4 = (from card in UGC2.Instance.player4
 					group card by card.GetComponent<CardTouch>().suit into g
 					orderby g.First<GameObject>().GetComponent<CardTouch>().suitInt
-					select g into c
-					from g in c.OrderByDescending((GameObject card) => card.GetComponent<CardTouch>().value2)
-					select g).ToList<GameObject>();
+					select g into suitGroup
+					from sortedCard in suitGroup.OrderByDescending((GameObject card) => card.GetComponent<CardTouch>().value2)
+					select sortedCard).ToList<GameObject>();
 			return;
 		default:
 			return;
@@ -117,34 +117,34 @@ public partial class GameController : MonoBehaviour
 			UGC2.Instance.player1 = (from card in UGC2.Instance.player1
 					group card by card.GetComponent<CardTouch>().suit into g
 					orderby g.First<GameObject>().GetComponent<CardTouch>().suitInt
-					select g into c
-					from g in c.OrderBy((GameObject card) => card.GetComponent<CardTouch>().value)
-					select g).ToList<GameObject>();
+					select g into suitGroup
+					from sortedCard in suitGroup.OrderBy((GameObject card) => card.GetComponent<CardTouch>().value)
+					select sortedCard).ToList<GameObject>();
 			return;
 		case 2:
 			UGC2.Instance.player2 = (from card in UGC2.Instance.player2
 					group card by card.GetComponent<CardTouch>().suit into g
 					orderby g.First<GameObject>().GetComponent<CardTouch>().suitInt
-					select g into c
-					from g in c.OrderBy((GameObject card) => card.GetComponent<CardTouch>().value)
-					select g).ToList<GameObject>();
+					select g into suitGroup
+					from sortedCard in suitGroup.OrderBy((GameObject card) => card.GetComponent<CardTouch>().value)
+					select sortedCard).ToList<GameObject>();
 			return;
 		case 3:
-			this.playerHand = (from card in this.playerHand
+			playerHand = (from card in playerHand
 					group card by card.GetComponent<CardTouch>().suit into g
 					orderby g.First<GameObject>().GetComponent<CardTouch>().suitInt
-					select g into c
-					from g in c.OrderBy((GameObject card) => card.GetComponent<CardTouch>().value)
-					select g).ToList<GameObject>();
-			base.Invoke("LayerOrder", 0.5f);
+					select g into suitGroup
+					from sortedCard in suitGroup.OrderBy((GameObject card) => card.GetComponent<CardTouch>().value)
+					select sortedCard).ToList<GameObject>();
+			Invoke("LayerOrder", 0.5f);
 			return;
 		case 4:
 			UGC2.Instance.player4 = (from card in UGC2.Instance.player4
 					group card by card.GetComponent<CardTouch>().suit into g
 					orderby g.First<GameObject>().GetComponent<CardTouch>().suitInt
-					select g into c
-					from g in c.OrderBy((GameObject card) => card.GetComponent<CardTouch>().value)
-					select g).ToList<GameObject>();
+					select g into suitGroup
+					from sortedCard in suitGroup.OrderBy((GameObject card) => card.GetComponent<CardTouch>().value)
+					select sortedCard).ToList<GameObject>();
 			return;
 		default:
 			return;
@@ -163,36 +163,36 @@ public partial class GameController : MonoBehaviour
 			UGC2.Instance.player1 = (from card in UGC2.Instance.player1
 					group card by card.GetComponent<CardTouch>().suit into g
 					orderby g.First<GameObject>().GetComponent<CardTouch>().suitInt
-					select g into c
-					from g in c.OrderByDescending((GameObject card) => card.GetComponent<CardTouch>().value4)
-					select g).ToList<GameObject>();
+					select g into suitGroup
+					from sortedCard in suitGroup.OrderByDescending((GameObject card) => card.GetComponent<CardTouch>().value4)
+					select sortedCard).ToList<GameObject>();
 			return;
 		case 2:
 			UGC2.Instance.player2 = (from card in UGC2.Instance.player2
 					group card by card.GetComponent<CardTouch>().suit into g
 					orderby g.First<GameObject>().GetComponent<CardTouch>().suitInt
-					select g into c
-					from g in c.OrderByDescending((GameObject card) => card.GetComponent<CardTouch>().value4)
-					select g).ToList<GameObject>();
+					select g into suitGroup
+					from sortedCard in suitGroup.OrderByDescending((GameObject card) => card.GetComponent<CardTouch>().value4)
+					select sortedCard).ToList<GameObject>();
 			return;
 		case 3:
-			this.playerHand = (from card in this.playerHand
+			playerHand = (from card in playerHand
 					group card by card.GetComponent<CardTouch>().suit into g
 					orderby g.First<GameObject>().GetComponent<CardTouch>().suitInt
-					select g into c
-					from g in c.OrderByDescending((GameObject card) => card.GetComponent<CardTouch>().value4)
-					select g).ToList<GameObject>();
+					select g into suitGroup
+					from sortedCard in suitGroup.OrderByDescending((GameObject card) => card.GetComponent<CardTouch>().value4)
+					select sortedCard).ToList<GameObject>();
 			// Delay matches the other sorts so the local hand re-layers the same way after any bid
 			// type.
-			base.Invoke("LayerOrder", 0.5f);
+			Invoke("LayerOrder", 0.5f);
 			return;
 		case 4:
 			UGC2.Instance.player4 = (from card in UGC2.Instance.player4
 					group card by card.GetComponent<CardTouch>().suit into g
 					orderby g.First<GameObject>().GetComponent<CardTouch>().suitInt
-					select g into c
-					from g in c.OrderByDescending((GameObject card) => card.GetComponent<CardTouch>().value4)
-					select g).ToList<GameObject>();
+					select g into suitGroup
+					from sortedCard in suitGroup.OrderByDescending((GameObject card) => card.GetComponent<CardTouch>().value4)
+					select sortedCard).ToList<GameObject>();
 			return;
 		default:
 			return;
