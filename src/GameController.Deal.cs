@@ -10,17 +10,17 @@ public partial class GameController : MonoBehaviour {
     void Deal() {
         int kittyNum = 6;
         int cardNum = 0;
-        int num = 49;
+        int maxIndex = 49;
 
         //pick kitty cards from randomly
         for (int i = kittyNum; i > 0; i--) {
-            num--;
+            maxIndex--;
 
-            // Random.Range with int arguments excludes the upper bound, so with num at 48 the
+            // Random.Range with int arguments excludes the upper bound, so with maxIndex at 48 the
             // first pick lands in indices 4 to 47. Indices 0 to 3 are never drawn into the kitty.
             // Each pass lowers the bound by one to match the card just removed, so mainDeck must
             // hold at least 48 cards before the first pick.
-            int randomIndex = Random.Range(4, num + 1);
+            int randomIndex = Random.Range(4, maxIndex + 1);
             UGC2.Instance.kitty.Add(mainDeck[randomIndex]);
             mainDeck.RemoveAt(randomIndex);
             cardNum++;
@@ -49,14 +49,14 @@ public partial class GameController : MonoBehaviour {
         }
     }
 
-    public void Shuffle(List<GameObject> CardArray) {
-        for (int i = 0; i < CardArray.Count; i++) {
+    public void Shuffle(List<GameObject> cards) {
+        for (int i = 0; i < cards.Count; i++) {
             // The upper bound is exclusive, so a card may swap with itself. This is needed for an
             // unbiased in-place Fisher-Yates shuffle. An empty list leaves the loop at once.
-            var temp = Random.Range(i, CardArray.Count);
-            GameObject tempObject = CardArray[temp];
-            CardArray[temp] = CardArray[i];
-            CardArray[i] = tempObject;
+            var swapIndex = Random.Range(i, cards.Count);
+            GameObject card = cards[swapIndex];
+            cards[swapIndex] = cards[i];
+            cards[i] = card;
         }
     }
 
@@ -64,7 +64,7 @@ public partial class GameController : MonoBehaviour {
     IEnumerator CreateHand() {
         // Only player3's cards are created as objects, so player3 is the hand shown on screen. The
         // other seats are represented only by the deal animation.
-        List<GameObject> temp = UGC2.Instance.player3;
+        List<GameObject> hand = UGC2.Instance.player3;
         int kittyNum = 6;
         // Each card uses three sorting slots, from order to order + 2, and order then moves on by
         // 3, so neighbouring cards never share a slot. For example, the first card uses 21 to 23
@@ -92,7 +92,7 @@ public partial class GameController : MonoBehaviour {
 
 
             yield return new WaitForSeconds(.15f);
-            GameObject card = Instantiate(temp[i], new Vector3(25f, 70, 0), Quaternion.Euler(-90, 0, 0));
+            GameObject card = Instantiate(hand[i], new Vector3(25f, 70, 0), Quaternion.Euler(-90, 0, 0));
             playerHand.Add(card);
             // handPos[11] is the layout for a twelve-card hand, so i must stay below 12.
             card.GetComponent<CardTouch>().startPos = UGC2.Instance.handPos[11][i];
@@ -159,19 +159,19 @@ public partial class GameController : MonoBehaviour {
 
         Destroy(atilacak);
 
-        List<GameObject> temp = UGC2.Instance.player3;
+        List<GameObject> hand = UGC2.Instance.player3;
 
         deckAnim.GetComponent<Animator>().Play("kitty");
-        int num = playerHand.Count;
+        int dealtCount = playerHand.Count;
         // The dealt cards' child 1 holds their highest slot (order + 2), so adding 1 to it
         // continues the layering where the animation stopped. For example, after 5 cards the last
         // base is 33, child 1 is 35, and the next card starts at 36. With no cards dealt, it
         // starts from 21, the same value CreateHand uses.
-        int order = num > 0 ? playerHand[num - 1].transform.GetChild(1).GetComponent<Renderer>().sortingOrder + 1 : 21;
+        int order = dealtCount > 0 ? playerHand[dealtCount - 1].transform.GetChild(1).GetComponent<Renderer>().sortingOrder + 1 : 21;
         // The loop starts at the number of cards already dealt, so only the cards still missing
         // are created, and they go straight to their final positions.
-        for (int i = num; i < UGC2.Instance.player3.Count; i++) {
-            GameObject card = Instantiate(temp[i], UGC2.Instance.handPos[11][i], Quaternion.Euler(0, 0, 0));
+        for (int i = dealtCount; i < UGC2.Instance.player3.Count; i++) {
+            GameObject card = Instantiate(hand[i], UGC2.Instance.handPos[11][i], Quaternion.Euler(0, 0, 0));
             playerHand.Add(card);
             card.GetComponent<CardTouch>().startPos = UGC2.Instance.handPos[11][i];
             //fix card layer order
@@ -332,35 +332,35 @@ public partial class GameController : MonoBehaviour {
 
     /// <summary>
     /// At least one bid that is not "Pass" is required. If every bid is "Pass", the list is empty
-    /// and tempList[0] throws.
+    /// and bids[0] throws.
     /// </summary>
     UGC2.tuple DecideBidder() {
-        List<UGC2.tuple> tempList = new List<UGC2.tuple>();
+        List<UGC2.tuple> bids = new List<UGC2.tuple>();
 
         for (int i = 0; i < UGC2.Instance.bid.Count; i++) {
             if (UGC2.Instance.bid[i].dir != "Pass") {
-                tempList.Add(UGC2.Instance.bid[i]);
+                bids.Add(UGC2.Instance.bid[i]);
             }
         }
 
         // The first two remaining bids are compared and the lower one is dropped. On equal
         // numbers, a "No Trump" bid beats the other one, and otherwise the earlier bid stands.
-        while (tempList.Count > 1) {
-            if (tempList[0].num > tempList[1].num) {
-                tempList.RemoveAt(1);
-            } else if (tempList[0].num == tempList[1].num) {
-                if (tempList[0].dir == "No Trump") {
-                    tempList.RemoveAt(1);
-                } else if (tempList[1].dir == "No Trump") {
-                    tempList.RemoveAt(0);
+        while (bids.Count > 1) {
+            if (bids[0].num > bids[1].num) {
+                bids.RemoveAt(1);
+            } else if (bids[0].num == bids[1].num) {
+                if (bids[0].dir == "No Trump") {
+                    bids.RemoveAt(1);
+                } else if (bids[1].dir == "No Trump") {
+                    bids.RemoveAt(0);
                 } else {
-                    tempList.RemoveAt(1);
+                    bids.RemoveAt(1);
                 }
-            } else if (tempList[0].num < tempList[1].num) {
-                tempList.RemoveAt(0);
+            } else if (bids[0].num < bids[1].num) {
+                bids.RemoveAt(0);
             }
         }
-        return tempList[0];
+        return bids[0];
     }
 
     public void changeSortInt() {
