@@ -320,7 +320,7 @@ public partial class GameController : MonoBehaviour
 
     public void PauseGameFunc()
     {
-        StartCoroutine(cor());
+        StartCoroutine(PauseRoutine());
     }
 
     /// <summary>
@@ -328,7 +328,7 @@ public partial class GameController : MonoBehaviour
     /// runs on scaled time, so setting timeScale to 0 before the yield would stop the animation and
     /// keep the coroutine from ever resuming.
     /// </summary>
-    IEnumerator cor()
+    IEnumerator PauseRoutine()
     {
         pausemenuopen = true;
         canvas2.GetComponent<Animator>().Play("stopmenu");
@@ -338,14 +338,14 @@ public partial class GameController : MonoBehaviour
 
     public void ReturnGame()
     {
-        StartCoroutine(cor2());
+        StartCoroutine(ResumeRoutine());
     }
 
     /// <summary>
     /// Time scale must be restored before the wait. At timeScale 0 the scaled WaitForSeconds would
     /// never finish and the close animation would not advance.
     /// </summary>
-    IEnumerator cor2()
+    IEnumerator ResumeRoutine()
     {
         pausemenuopen =false;
         // Fast mode resumes at 1.5x speed, so resuming always at 1 would drop the player out of
