@@ -247,21 +247,21 @@ public partial class GameController : MonoBehaviour {
         // Picks three different opponent avatars from a copy of otherAvatars. selectedProfile is
         // 1-based, so the player's own avatar is at selectedProfile - 1. The list needs at least
         // four entries.
-        List<Sprite> temp = new List<Sprite>();
+        List<Sprite> avatars = new List<Sprite>();
         for (int a = 0; a < UGC2.Instance.otherAvatars.Count; a++)
         {
-            temp.Add(UGC2.Instance.otherAvatars[a]);
+            avatars.Add(UGC2.Instance.otherAvatars[a]);
         }
-        temp.RemoveAt(UGC2.Instance.selectedProfile - 1);
-        int index = UnityEngine.Random.Range(0, temp.Count);
-        UGC2.Instance.player_1 = temp[index];
+        avatars.RemoveAt(UGC2.Instance.selectedProfile - 1);
+        int index = Random.Range(0, avatars.Count);
+        UGC2.Instance.player_1 = avatars[index];
         // Each pick is removed from the copy, so no two opponents share an avatar.
-        temp.RemoveAt(index);
-        index = UnityEngine.Random.Range(0, temp.Count);
-        UGC2.Instance.player_2 = temp[index];
-        temp.RemoveAt(index);
-        index = UnityEngine.Random.Range(0, temp.Count);
-        UGC2.Instance.player_4 = temp[index];
+        avatars.RemoveAt(index);
+        index = Random.Range(0, avatars.Count);
+        UGC2.Instance.player_2 = avatars[index];
+        avatars.RemoveAt(index);
+        index = Random.Range(0, avatars.Count);
+        UGC2.Instance.player_4 = avatars[index];
 
         // Fast mode runs the whole game at 1.5x speed by scaling time.
         if (UGC2.Instance.fastMode)
@@ -323,20 +323,20 @@ public partial class GameController : MonoBehaviour {
         // The bet is stored and the coins are taken before the scene loads.
         UGC2.Instance.bet = 500;
         UGC2.Instance.coin -= 500;
-        List<Sprite> temp = new List<Sprite>();
+        List<Sprite> avatars = new List<Sprite>();
         for (int a = 0; a < UGC2.Instance.otherAvatars.Count; a++)
         {
-            temp.Add(UGC2.Instance.otherAvatars[a]);
+            avatars.Add(UGC2.Instance.otherAvatars[a]);
         }
-        temp.RemoveAt(UGC2.Instance.selectedProfile - 1);
-        int index = UnityEngine.Random.Range(0, temp.Count);
-        UGC2.Instance.player_1 = temp[index];
-        temp.RemoveAt(index);
-        index = UnityEngine.Random.Range(0, temp.Count);
-        UGC2.Instance.player_2 = temp[index];
-        temp.RemoveAt(index);
-        index = UnityEngine.Random.Range(0, temp.Count);
-        UGC2.Instance.player_4 = temp[index];
+        avatars.RemoveAt(UGC2.Instance.selectedProfile - 1);
+        int index = Random.Range(0, avatars.Count);
+        UGC2.Instance.player_1 = avatars[index];
+        avatars.RemoveAt(index);
+        index = Random.Range(0, avatars.Count);
+        UGC2.Instance.player_2 = avatars[index];
+        avatars.RemoveAt(index);
+        index = Random.Range(0, avatars.Count);
+        UGC2.Instance.player_4 = avatars[index];
         UGC2.Instance.currTable = 1;
         SceneManager.LoadScene("begin");
     }
@@ -348,20 +348,20 @@ public partial class GameController : MonoBehaviour {
                                   .SetEventAction("RedRoom"));
         UGC2.Instance.bet = 1000;
         UGC2.Instance.coin -= 1000;
-        List<Sprite> temp = new List<Sprite>();
+        List<Sprite> avatars = new List<Sprite>();
         for (int a = 0; a < UGC2.Instance.otherAvatars.Count; a++)
         {
-            temp.Add(UGC2.Instance.otherAvatars[a]);
+            avatars.Add(UGC2.Instance.otherAvatars[a]);
         }
-        temp.RemoveAt(UGC2.Instance.selectedProfile - 1);
-        int index = UnityEngine.Random.Range(0, temp.Count);
-        UGC2.Instance.player_1 = temp[index];
-        temp.RemoveAt(index);
-        index = UnityEngine.Random.Range(0, temp.Count);
-        UGC2.Instance.player_2 = temp[index];
-        temp.RemoveAt(index);
-        index = UnityEngine.Random.Range(0, temp.Count);
-        UGC2.Instance.player_4 = temp[index];
+        avatars.RemoveAt(UGC2.Instance.selectedProfile - 1);
+        int index = Random.Range(0, avatars.Count);
+        UGC2.Instance.player_1 = avatars[index];
+        avatars.RemoveAt(index);
+        index = Random.Range(0, avatars.Count);
+        UGC2.Instance.player_2 = avatars[index];
+        avatars.RemoveAt(index);
+        index = Random.Range(0, avatars.Count);
+        UGC2.Instance.player_4 = avatars[index];
         UGC2.Instance.currTable = 2;
         SceneManager.LoadScene("begin");
     }
@@ -373,20 +373,20 @@ public partial class GameController : MonoBehaviour {
                                   .SetEventAction("BlueRoom"));
         UGC2.Instance.bet = 2500;
         UGC2.Instance.coin -= 2500;
-        List<Sprite> temp = new List<Sprite>();
+        List<Sprite> avatars = new List<Sprite>();
         for (int a = 0; a < UGC2.Instance.otherAvatars.Count; a++)
         {
-            temp.Add(UGC2.Instance.otherAvatars[a]);
+            avatars.Add(UGC2.Instance.otherAvatars[a]);
         }
-        temp.RemoveAt(UGC2.Instance.selectedProfile - 1);
-        int index = UnityEngine.Random.Range(0, temp.Count);
-        UGC2.Instance.player_1 = temp[index];
-        temp.RemoveAt(index);
-        index = UnityEngine.Random.Range(0, temp.Count);
-        UGC2.Instance.player_2 = temp[index];
-        temp.RemoveAt(index);
-        index = UnityEngine.Random.Range(0, temp.Count);
-        UGC2.Instance.player_4 = temp[index];
+        avatars.RemoveAt(UGC2.Instance.selectedProfile - 1);
+        int index = Random.Range(0, avatars.Count);
+        UGC2.Instance.player_1 = avatars[index];
+        avatars.RemoveAt(index);
+        index = Random.Range(0, avatars.Count);
+        UGC2.Instance.player_2 = avatars[index];
+        avatars.RemoveAt(index);
+        index = Random.Range(0, avatars.Count);
+        UGC2.Instance.player_4 = avatars[index];
         UGC2.Instance.currTable = 3;
         SceneManager.LoadScene("begin");
     }
@@ -398,20 +398,20 @@ public partial class GameController : MonoBehaviour {
                                   .SetEventAction("TurquoiseRoom"));
         UGC2.Instance.bet = 5000;
         UGC2.Instance.coin -= 5000;
-        List<Sprite> temp = new List<Sprite>();
+        List<Sprite> avatars = new List<Sprite>();
         for (int a = 0; a < UGC2.Instance.otherAvatars.Count; a++)
         {
-            temp.Add(UGC2.Instance.otherAvatars[a]);
+            avatars.Add(UGC2.Instance.otherAvatars[a]);
         }
-        temp.RemoveAt(UGC2.Instance.selectedProfile - 1);
-        int index = UnityEngine.Random.Range(0, temp.Count);
-        UGC2.Instance.player_1 = temp[index];
-        temp.RemoveAt(index);
-        index = UnityEngine.Random.Range(0, temp.Count);
-        UGC2.Instance.player_2 = temp[index];
-        temp.RemoveAt(index);
-        index = UnityEngine.Random.Range(0, temp.Count);
-        UGC2.Instance.player_4 = temp[index];
+        avatars.RemoveAt(UGC2.Instance.selectedProfile - 1);
+        int index = Random.Range(0, avatars.Count);
+        UGC2.Instance.player_1 = avatars[index];
+        avatars.RemoveAt(index);
+        index = Random.Range(0, avatars.Count);
+        UGC2.Instance.player_2 = avatars[index];
+        avatars.RemoveAt(index);
+        index = Random.Range(0, avatars.Count);
+        UGC2.Instance.player_4 = avatars[index];
         UGC2.Instance.currTable = 4;
         SceneManager.LoadScene("begin");
     }
