@@ -397,13 +397,10 @@ public class UGC : MonoBehaviour
         // A touch elsewhere, or a multi-touch, leaves it open.
         if (Input.touchCount == 1 && coin.transform.GetChild(0).gameObject.activeSelf)
         {
-            var touch = Input.touches[0];
-            var pos = Input.touches[0].position;
-            Vector2 touchPos = pos;
-            Vector3 wp = Camera.main.ScreenToWorldPoint(touchPos);
+            Vector3 worldPoint = Camera.main.ScreenToWorldPoint(Input.touches[0].position);
             // OverlapPoint returns one collider. If another 2D collider overlaps the same point,
             // it may be returned and the tap ignored.
-            if (coin.transform.GetChild(0).GetComponent<BoxCollider2D>() == Physics2D.OverlapPoint(wp))
+            if (coin.transform.GetChild(0).GetComponent<BoxCollider2D>() == Physics2D.OverlapPoint(worldPoint))
             {
                 StartCoroutine(CoinClose());
             }
@@ -411,11 +408,8 @@ public class UGC : MonoBehaviour
         // The rating thank-you popup uses the same tap-to-close test as the coin popup.
         if (Input.touchCount == 1 && rated.transform.GetChild(0).gameObject.activeSelf)
         {
-            var touch = Input.touches[0];
-            var pos = Input.touches[0].position;
-            Vector2 touchPos = pos;
-            Vector3 wp = Camera.main.ScreenToWorldPoint(touchPos);
-            if (rated.transform.GetChild(0).GetComponent<BoxCollider2D>() == Physics2D.OverlapPoint(wp))
+            Vector3 worldPoint = Camera.main.ScreenToWorldPoint(Input.touches[0].position);
+            if (rated.transform.GetChild(0).GetComponent<BoxCollider2D>() == Physics2D.OverlapPoint(worldPoint))
             {
                 StartCoroutine(RatedClose());
             }
