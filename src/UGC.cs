@@ -1607,23 +1607,23 @@ public class UGC : MonoBehaviour
             // The stake is taken before the scene loads. If the menu is later left without
             // playing, the coins stay spent unless a resume refunds them through Continue.
             UGC2.Instance.coin -= 100;
-            List<Sprite> avatars = new List<Sprite>();
+            List<Sprite> opponentPool = new List<Sprite>();
 
             // This is the same opponent draw as in the room methods below: copy the list, drop the
             // player's avatar, then take three distinct picks for slots 1, 2 and 4.
             for (int i = 0; i < UGC2.Instance.otherAvatars.Count; i++)
             {
-                avatars.Add(UGC2.Instance.otherAvatars[i]);
+                opponentPool.Add(UGC2.Instance.otherAvatars[i]);
             }
-            avatars.RemoveAt((UGC2.Instance.selectedProfile) - 1);
-            int index = UnityEngine.Random.Range(0, avatars.Count);
-            UGC2.Instance.player_1 = avatars[index];
-            avatars.RemoveAt(index);
-            index = UnityEngine.Random.Range(0, avatars.Count);
-            UGC2.Instance.player_2 = avatars[index];
-            avatars.RemoveAt(index);
-            index = UnityEngine.Random.Range(0, avatars.Count);
-            UGC2.Instance.player_4 = avatars[index];
+            opponentPool.RemoveAt((UGC2.Instance.selectedProfile) - 1);
+            int index = UnityEngine.Random.Range(0, opponentPool.Count);
+            UGC2.Instance.player_1 = opponentPool[index];
+            opponentPool.RemoveAt(index);
+            index = UnityEngine.Random.Range(0, opponentPool.Count);
+            UGC2.Instance.player_2 = opponentPool[index];
+            opponentPool.RemoveAt(index);
+            index = UnityEngine.Random.Range(0, opponentPool.Count);
+            UGC2.Instance.player_4 = opponentPool[index];
             // Play Now keeps the player's chosen table, unlike the rooms, which fix one.
             UGC2.Instance.currTable = UGC2.Instance.selectedTable;
             SceneManager.LoadScene("begin");
@@ -1640,29 +1640,29 @@ public class UGC : MonoBehaviour
         // by balance, or through Continue, which first refunds the stake. With 600 coins,
         // GreenRoom leaves 100.
         UGC2.Instance.coin -= 500;
-        List<Sprite> avatars = new List<Sprite>();
+        List<Sprite> opponentPool = new List<Sprite>();
 
         for(int i = 0; i < UGC2.Instance.otherAvatars.Count; i++)
         {
-            avatars.Add(UGC2.Instance.otherAvatars[i]);
+            opponentPool.Add(UGC2.Instance.otherAvatars[i]);
         }
         // Remove the player's own avatar first, so that no opponent gets the same picture as the
         // player. selectedProfile is 1-based, so profile 3 removes index 2. otherAvatars is
         // assumed to follow the same order as avatars. RemoveAt throws ArgumentOutOfRangeException
         // if selectedProfile is 0 or larger than the list.
-        avatars.RemoveAt((UGC2.Instance.selectedProfile ) - 1);
+        opponentPool.RemoveAt((UGC2.Instance.selectedProfile ) - 1);
         // Random.Range with int arguments leaves out the upper bound, so the index is always
         // valid. Each pick is removed before the next one, so the three opponents never repeat.
         // This needs at least four entries in otherAvatars. With 12 entries: 11 are left after
         // removing the player's, then 10, then 9.
-        int index = UnityEngine.Random.Range(0, avatars.Count);
-        UGC2.Instance.player_1 = avatars[index];
-        avatars.RemoveAt(index);
-        index = UnityEngine.Random.Range(0, avatars.Count);
-        UGC2.Instance.player_2 = avatars[index];
-        avatars.RemoveAt(index);
-        index = UnityEngine.Random.Range(0, avatars.Count);
-        UGC2.Instance.player_4 = avatars[index];
+        int index = UnityEngine.Random.Range(0, opponentPool.Count);
+        UGC2.Instance.player_1 = opponentPool[index];
+        opponentPool.RemoveAt(index);
+        index = UnityEngine.Random.Range(0, opponentPool.Count);
+        UGC2.Instance.player_2 = opponentPool[index];
+        opponentPool.RemoveAt(index);
+        index = UnityEngine.Random.Range(0, opponentPool.Count);
+        UGC2.Instance.player_4 = opponentPool[index];
         // The rooms set a fixed table (Green 1, Red 2, Blue 3, Turquoise 4). Load_Scene uses the
         // table the player picked instead.
         UGC2.Instance.currTable = 1;
@@ -1676,20 +1676,20 @@ public class UGC : MonoBehaviour
         GoogleAnalyticsV3.instance.LogEvent(new EventHitBuilder().SetEventCategory("GameStart").SetEventAction("RedRoom"));
         UGC2.Instance.bet = 1000;
         UGC2.Instance.coin -= 1000;
-        List<Sprite> avatars = new List<Sprite>();
+        List<Sprite> opponentPool = new List<Sprite>();
         for (int i = 0; i < UGC2.Instance.otherAvatars.Count; i++)
         {
-            avatars.Add(UGC2.Instance.otherAvatars[i]);
+            opponentPool.Add(UGC2.Instance.otherAvatars[i]);
         }
-        avatars.RemoveAt((UGC2.Instance.selectedProfile) - 1);
-        int index = UnityEngine.Random.Range(0, avatars.Count);
-        UGC2.Instance.player_1 = avatars[index];
-        avatars.RemoveAt(index);
-        index = UnityEngine.Random.Range(0, avatars.Count);
-        UGC2.Instance.player_2 = avatars[index];
-        avatars.RemoveAt(index);
-        index = UnityEngine.Random.Range(0, avatars.Count);
-        UGC2.Instance.player_4 = avatars[index];
+        opponentPool.RemoveAt((UGC2.Instance.selectedProfile) - 1);
+        int index = UnityEngine.Random.Range(0, opponentPool.Count);
+        UGC2.Instance.player_1 = opponentPool[index];
+        opponentPool.RemoveAt(index);
+        index = UnityEngine.Random.Range(0, opponentPool.Count);
+        UGC2.Instance.player_2 = opponentPool[index];
+        opponentPool.RemoveAt(index);
+        index = UnityEngine.Random.Range(0, opponentPool.Count);
+        UGC2.Instance.player_4 = opponentPool[index];
         UGC2.Instance.currTable = 2;
         SceneManager.LoadScene("begin");
     }
@@ -1701,21 +1701,21 @@ public class UGC : MonoBehaviour
         GoogleAnalyticsV3.instance.LogEvent(new EventHitBuilder().SetEventCategory("GameStart").SetEventAction("BlueRoom"));
         UGC2.Instance.bet = 2500;
         UGC2.Instance.coin -= 2500;
-        List<Sprite> avatars = new List<Sprite>();
+        List<Sprite> opponentPool = new List<Sprite>();
 
         for (int i = 0; i < UGC2.Instance.otherAvatars.Count; i++)
         {
-            avatars.Add(UGC2.Instance.otherAvatars[i]);
+            opponentPool.Add(UGC2.Instance.otherAvatars[i]);
         }
-        avatars.RemoveAt((UGC2.Instance.selectedProfile) - 1);
-        int index = UnityEngine.Random.Range(0, avatars.Count);
-        UGC2.Instance.player_1 = avatars[index];
-        avatars.RemoveAt(index);
-        index = UnityEngine.Random.Range(0, avatars.Count);
-        UGC2.Instance.player_2 = avatars[index];
-        avatars.RemoveAt(index);
-        index = UnityEngine.Random.Range(0, avatars.Count);
-        UGC2.Instance.player_4 = avatars[index];
+        opponentPool.RemoveAt((UGC2.Instance.selectedProfile) - 1);
+        int index = UnityEngine.Random.Range(0, opponentPool.Count);
+        UGC2.Instance.player_1 = opponentPool[index];
+        opponentPool.RemoveAt(index);
+        index = UnityEngine.Random.Range(0, opponentPool.Count);
+        UGC2.Instance.player_2 = opponentPool[index];
+        opponentPool.RemoveAt(index);
+        index = UnityEngine.Random.Range(0, opponentPool.Count);
+        UGC2.Instance.player_4 = opponentPool[index];
         UGC2.Instance.currTable = 3;
         SceneManager.LoadScene("begin");
     }
@@ -1727,20 +1727,20 @@ public class UGC : MonoBehaviour
         GoogleAnalyticsV3.instance.LogEvent(new EventHitBuilder().SetEventCategory("GameStart").SetEventAction("TurquoiseRoom"));
         UGC2.Instance.bet = 5000;
         UGC2.Instance.coin -= 5000;
-        List<Sprite> avatars = new List<Sprite>();
+        List<Sprite> opponentPool = new List<Sprite>();
         for (int i = 0; i < UGC2.Instance.otherAvatars.Count; i++)
         {
-            avatars.Add(UGC2.Instance.otherAvatars[i]);
+            opponentPool.Add(UGC2.Instance.otherAvatars[i]);
         }
-        avatars.RemoveAt((UGC2.Instance.selectedProfile) - 1);
-        int index = UnityEngine.Random.Range(0, avatars.Count);
-        UGC2.Instance.player_1 = avatars[index];
-        avatars.RemoveAt(index);
-        index = UnityEngine.Random.Range(0, avatars.Count);
-        UGC2.Instance.player_2 = avatars[index];
-        avatars.RemoveAt(index);
-        index = UnityEngine.Random.Range(0, avatars.Count);
-        UGC2.Instance.player_4 = avatars[index];
+        opponentPool.RemoveAt((UGC2.Instance.selectedProfile) - 1);
+        int index = UnityEngine.Random.Range(0, opponentPool.Count);
+        UGC2.Instance.player_1 = opponentPool[index];
+        opponentPool.RemoveAt(index);
+        index = UnityEngine.Random.Range(0, opponentPool.Count);
+        UGC2.Instance.player_2 = opponentPool[index];
+        opponentPool.RemoveAt(index);
+        index = UnityEngine.Random.Range(0, opponentPool.Count);
+        UGC2.Instance.player_4 = opponentPool[index];
         UGC2.Instance.currTable = 4;
         SceneManager.LoadScene("begin");
     }
