@@ -19,10 +19,9 @@ public class DailyBonus : MonoBehaviour {
 
        
 
-        var aa = UGC2.Instance.time;
         // The stored time plus 24 hours is compared with local time; a claim at 09:00 unlocks at
         // 09:00 the next day.
-        if (System.DateTime.Now >= aa.AddHours(24))
+        if (System.DateTime.Now >= UGC2.Instance.time.AddHours(24))
         {
             dailygift.transform.GetChild(0).gameObject.SetActive(true);
             dailygift.transform.GetChild(1).GetComponent<Button>().interactable = true;
@@ -46,9 +45,8 @@ public class DailyBonus : MonoBehaviour {
         // Refreshed every frame, so changes to the reward amount show at once.
         transform.GetChild(1).GetChild(3).GetComponent<Text>().text = "+" + UGC2.Instance.dailyRewardAmount.ToString();
 
-        var aa = UGC2.Instance.time;
         // Same check as Start, run every frame so the gift unlocks while the scene stays open.
-        if (System.DateTime.Now >= aa.AddHours(24))
+        if (System.DateTime.Now >= UGC2.Instance.time.AddHours(24))
         {
             dailygift.transform.GetChild(1).GetComponent<Button>().interactable = true;
             dailygift.GetComponent<Animator>().Play("jump");
