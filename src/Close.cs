@@ -21,11 +21,10 @@ public class Close : MonoBehaviour {
         if (Input.touchCount == 1 && gameObject.activeInHierarchy == true)
         {
             Touch t = Input.touches[0];
-            Vector2 touchPosition = t.position;
-            Vector3 temp = touchPosition;
+            Vector3 screenPoint = t.position;
             // The z value sets the distance from the camera used by ScreenToWorldPoint.
-            temp.z = 50f;
-            var touchedPoint = Camera.main.ScreenToWorldPoint(temp);
+            screenPoint.z = 50f;
+            var touchedPoint = Camera.main.ScreenToWorldPoint(screenPoint);
             // Only the first collider at the point counts, so an overlapping collider on top stops
             // the close.
             if (GetComponent<BoxCollider2D>() == Physics2D.OverlapPoint(touchedPoint))
