@@ -17,8 +17,7 @@ public class SelectProfile : MonoBehaviour
         if (Input.touchCount == 0 || Input.touches[0].phase != TouchPhase.Began)
             return;
         Touch touch = Input.touches[0];
-        Vector2 current_pos = touch.position;
-        Vector3 touchPos = current_pos;
+        Vector3 touchPos = touch.position;
         touchPos.z = 50;
         
         if(touchPos.y <= 484f && touchPos.y >= 261f){
