@@ -53,10 +53,9 @@ public class Purchaser : MonoBehaviour, IStoreListener
             if (Input.touchCount  == 1){
         if (purchased.transform.GetChild(0).gameObject.activeSelf) {
             Touch touch = Input.touches[0];
-            Vector2 current_pos = touch.position;
-            Vector3 touchPos = current_pos;
-            Vector3 p = Camera.main.ScreenToWorldPoint(touchPos);
-            if(purchased.transform.GetChild(0).GetComponent<BoxCollider2D>() == Physics2D.OverlapPoint(p)){
+            Vector3 touchPos = touch.position;
+            Vector3 touchedPoint = Camera.main.ScreenToWorldPoint(touchPos);
+            if(purchased.transform.GetChild(0).GetComponent<BoxCollider2D>() == Physics2D.OverlapPoint(touchedPoint)){
                 StartCoroutine(PurchasedClose());
             }
         }
