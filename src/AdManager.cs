@@ -15,7 +15,7 @@ public class AdManager : MonoBehaviour
     {
         get
         {
-            return AdManager.instance;
+            return instance;
         }
     }
 
