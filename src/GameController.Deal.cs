@@ -154,7 +154,7 @@ public partial class GameController : MonoBehaviour {
         // The coroutine is stopped both by its stored handle and by its name, so it halts however
         // it was started. Without this, the animated deal would keep adding cards alongside this
         // loop.
-        StopCoroutine(ceate);
+        StopCoroutine(createHandRoutine);
         StopCoroutine("CreateHand");
 
         Destroy(atilacak);

@@ -95,8 +95,8 @@ public partial class GameController : MonoBehaviour
             dealTouch = false;
             // A fresh deal always starts at turn 0, whatever turn was saved.
             UGC2.Instance.turn = 0;
-            ceate = CreateHand();
-            StartCoroutine(ceate);
+            createHandRoutine = CreateHand();
+            StartCoroutine(createHandRoutine);
         }
         else
         {

@@ -35,7 +35,7 @@ public partial class GameController : MonoBehaviour {
 	public Sprite[] active,soundlist,music,ok;
 	public GameInfo GameInfo;
 	public string GameData;
-	private IEnumerator ceate;
+	private IEnumerator createHandRoutine;
 	/// <summary>
 	/// Setting canContinue before saving marks the saved state as resumable when the app is paused;
 	/// a resume saves nothing.
@@ -187,8 +187,8 @@ public partial class GameController : MonoBehaviour {
 			}
 			dealTouch = false;
 			UGC2.Instance.turn = 0;
-			ceate = CreateHand ();
-			StartCoroutine (ceate);
+			createHandRoutine = CreateHand ();
+			StartCoroutine (createHandRoutine);
 		} else if (UGC2.Instance.continueGame) {
             Debug.Log("ehe");
             LoadGame();
@@ -243,8 +243,8 @@ public partial class GameController : MonoBehaviour {
 			Deal ();
 			dealTouch = false;
 			UGC2.Instance.turn = 0;
-			ceate = CreateHand ();
-			StartCoroutine (ceate);
+			createHandRoutine = CreateHand ();
+			StartCoroutine (createHandRoutine);
 		} 
 		// Disabling and re-enabling each Animator restarts it from its default state.
 		player1.GetComponent<Animator> ().enabled = false;
