@@ -17,9 +17,9 @@ public partial class GameController : MonoBehaviour {
             maxIndex--;
 
             // Random.Range with int arguments excludes the upper bound, so with maxIndex at 48 the
-            // first pick lands in indices 4 to 47. Indices 0 to 3 are never drawn into the kitty.
+            // first pick lands in indices 4 to 48. Indices 0 to 3 are never drawn into the kitty.
             // Each pass lowers the bound by one to match the card just removed, so mainDeck must
-            // hold at least 48 cards before the first pick.
+            // hold at least 49 cards before the first pick.
             int randomIndex = Random.Range(4, maxIndex + 1);
             UGC2.Instance.kitty.Add(mainDeck[randomIndex]);
             mainDeck.RemoveAt(randomIndex);

@@ -15,7 +15,7 @@ public partial class GameController : MonoBehaviour {
     void LevelCalculator () {
         float levelRoot,
             discriminant = 400 + (80 * UGC2.Instance.exp);
-        // Level is the positive root of exp = 20·L² − 10·L, taken as (20 + √(400 + 80·exp)) / 40.
+        // Level is the positive root of exp = 20·L² − 20·L, taken as (20 + √(400 + 80·exp)) / 40.
         // Exp 0 gives (20 + 20) / 40 = 1, so the lowest level is 1. Exp 40 gives √3600 = 60, so
         // (20 + 60) / 40 = 2. Exp 120 gives √10000 = 100, so level 3.
         levelRoot = (20 + Mathf.Sqrt (discriminant)) / 40;
@@ -92,7 +92,7 @@ public partial class GameController : MonoBehaviour {
     /// </summary>
     IEnumerator FadeTo (float targetAlpha, float duration, GameObject go) {
         float alpha = go.transform.GetChild (1).GetComponent<SpriteRenderer> ().material.color.a;
-        // If duration is 0, the step is infinite and the loop body never runs.
+        // If duration is 0, the step is infinite and the loop body runs once, at t = 0.
         for (float t = 0f; t < 1f; t += Time.deltaTime / duration) {
             Color newColor = new Color (1f, 1f, 1f, Mathf.Lerp (alpha, targetAlpha, t));
             if (go.GetComponent<CardTouch> ().suit != "joker") {

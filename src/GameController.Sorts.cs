@@ -11,7 +11,7 @@ public partial class GameController : MonoBehaviour
 	/// </summary>
 	public void Sort(int player)
 	{
-		// Seat 3 is the local player and uses this.playerHand; seats 1, 2 and 4 live on
+		// Seat 3 is the local player and uses playerHand; seats 1, 2 and 4 live on
 		// UGC2.Instance. Any other number leaves every hand unchanged.
 		switch (player)
 		{
