@@ -569,7 +569,6 @@ public partial class GameController : MonoBehaviour
     public int kozKacAlir(string direction, string koz, List<GameObject> hand)
     {
         int trumpTricks = 0;
-        int downtownKozlar = 0;
 
         int macaAdet = 0;
         int sinekAdet = 0;
@@ -763,15 +762,6 @@ public partial class GameController : MonoBehaviour
 
     void ChooseTrump(List<GameObject> player)
     {
-        List<GameObject> my_el = new List<GameObject>();
-
-        my_el = player
-            .GroupBy(card => card.GetComponent<CardTouch>().suit)
-            .OrderByDescending(g => g.Count())
-            .SelectMany(g => g.OrderBy(c => c.GetComponent<CardTouch>().value))
-            .ToList();
-
-
         // The trump comes from the first entry in the bid list, whatever hand is passed in.
         UGC2.Instance.trump = UGC2.Instance.bid[0].koz;
 

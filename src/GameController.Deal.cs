@@ -9,7 +9,6 @@ public partial class GameController : MonoBehaviour {
 
     void Deal() {
         int kittyNum = 6;
-        int cardNum = 0;
         int maxIndex = 49;
 
         //pick kitty cards from randomly
@@ -23,7 +22,6 @@ public partial class GameController : MonoBehaviour {
             int randomIndex = Random.Range(4, maxIndex + 1);
             UGC2.Instance.kitty.Add(mainDeck[randomIndex]);
             mainDeck.RemoveAt(randomIndex);
-            cardNum++;
         }
 
         //distribute remaining cards
@@ -65,7 +63,6 @@ public partial class GameController : MonoBehaviour {
         // Only player3's cards are created as objects, so player3 is the hand shown on screen. The
         // other seats are represented only by the deal animation.
         List<GameObject> hand = UGC2.Instance.player3;
-        int kittyNum = 6;
         // Each card uses three sorting slots, from order to order + 2, and order then moves on by
         // 3, so neighbouring cards never share a slot. For example, the first card uses 21 to 23
         // and the twelfth uses 54 to 56.
