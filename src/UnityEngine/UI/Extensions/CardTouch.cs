@@ -67,8 +67,7 @@ namespace UnityEngine.UI.Extensions
                 if (Input.touchCount == 1)
                 {
                     Touch touch = Input.touches[0];
-                    Vector2 touchPos = touch.position;
-                    Vector3 pos = (Vector3)touchPos;
+                    Vector3 pos = touch.position;
                     pos.z = 50.0f;
                     Vector3 realWorldPos = Camera.main.ScreenToWorldPoint(pos);
                     // gameController.flag is shared by every card, so only the first card hit in a
@@ -278,8 +277,7 @@ namespace UnityEngine.UI.Extensions
                 {
 
                     Touch touch = Input.touches[0];
-                    Vector2 touchPos = touch.position;
-                    Vector3 pos = (Vector3)touchPos;
+                    Vector3 pos = touch.position;
                     pos.z = 50.0f;
                     Vector3 realWorldPos = Camera.main.ScreenToWorldPoint(pos);
                     // Only a touch that begins on the card claims it, so a finger slid onto the card
@@ -642,8 +640,7 @@ namespace UnityEngine.UI.Extensions
             {
 
                 Touch touch = Input.touches[0];
-                Vector2 touchPos = touch.position;
-                Vector3 pos = (Vector3)touchPos;
+                Vector3 pos = touch.position;
                 pos.z = 50.0f;
                 Vector3 realWorldPos = Camera.main.ScreenToWorldPoint(pos);
                 if (touchdetector == Physics2D.OverlapPoint(realWorldPos) && gameController.flag == false)
