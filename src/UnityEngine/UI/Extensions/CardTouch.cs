@@ -80,18 +80,18 @@ namespace UnityEngine.UI.Extensions
 
                     // A card still at startPos is in a hand. It can only be moved into a slot
                     // while at least one discard slot is free.
-                    if (istouch == true && touch.phase == TouchPhase.Began && transform.position == startPos && isListEmpty())
+                    if (istouch == true && touch.phase == TouchPhase.Began && transform.position == startPos && hasFreeSlot())
                     {
-                        List<UGC2.discardCard> myList = UGC2.Instance.discardPos;
+                        List<UGC2.discardCard> slots = UGC2.Instance.discardPos;
 
-                        for (int i = 0; i < myList.Count; i++)
+                        for (int i = 0; i < slots.Count; i++)
                         {
-                            if (myList[i].isEmpty)
+                            if (slots[i].isEmpty)
                             {
                                 // The slot is claimed before the card is known to come from either
                                 // hand. If the card is in neither list, the slot stays marked full
                                 // with no card in it.
-                                myList[i].isEmpty = false;
+                                slots[i].isEmpty = false;
 
                                 if (isElem(gameController.playerHand))
                                 {
@@ -120,14 +120,14 @@ namespace UnityEngine.UI.Extensions
 
                                     // The slot records where the card came from, so a later tap
                                     // can return it to the same hand.
-                                    myList[i].card = gameController.playerHand[h];
+                                    slots[i].card = gameController.playerHand[h];
                                     gameController.playerHand.RemoveAt(h);
-                                    myList[i].origin = "player";
-                                    iTween.MoveTo(myList[i].card, myList[i].pos, 0.5f);
+                                    slots[i].origin = "player";
+                                    iTween.MoveTo(slots[i].card, slots[i].pos, 0.5f);
                                     // Discarded cards are shown at 45 scale, smaller than the 65
                                     // used for cards in a hand.
-                                    iTween.ScaleTo(myList[i].card, new Vector3(45, 45, 0), 0.5f);
-                                    iTween.RotateTo(myList[i].card, new Vector3(0, 0, 0), 0.5f);
+                                    iTween.ScaleTo(slots[i].card, new Vector3(45, 45, 0), 0.5f);
+                                    iTween.RotateTo(slots[i].card, new Vector3(0, 0, 0), 0.5f);
 
                                     // The layout tables are indexed by hand size minus one. For
                                     // example, with 7 cards left, handPos[6][0..6] gives each
@@ -167,13 +167,13 @@ namespace UnityEngine.UI.Extensions
                                         }
                                     }
 
-                                    myList[i].card = gameController.kittyHand[k];
+                                    slots[i].card = gameController.kittyHand[k];
                                     gameController.kittyHand.RemoveAt(k);
-                                    myList[i].origin = "kitty";
+                                    slots[i].origin = "kitty";
 
-                                    iTween.MoveTo(myList[i].card, myList[i].pos, 0.5f);
-                                    iTween.ScaleTo(myList[i].card, new Vector3(45, 45, 0), 0.5f);
-                                    iTween.RotateTo(myList[i].card, new Vector3(0, 0, 0), 0.5f);
+                                    iTween.MoveTo(slots[i].card, slots[i].pos, 0.5f);
+                                    iTween.ScaleTo(slots[i].card, new Vector3(45, 45, 0), 0.5f);
+                                    iTween.RotateTo(slots[i].card, new Vector3(0, 0, 0), 0.5f);
 
                                     // Kitty cards are re-sorted and laid out again, and Sort also
                                     // resets their startPos. Player cards are only repositioned,
@@ -181,7 +181,7 @@ namespace UnityEngine.UI.Extensions
                                     Sort();
                                 }
 
-                                myList[i].startPos = startPos;
+                                slots[i].startPos = startPos;
                                 istouch = false;
                                 // The flag is released after 0.3 s, so the same touch cannot be
                                 // picked up again straight away by another card.
@@ -195,28 +195,28 @@ namespace UnityEngine.UI.Extensions
                     // place in a hand.
                     else if (istouch == true && touch.phase == TouchPhase.Began && transform.position != startPos && !isElem(gameController.playerHand) && !isElem(gameController.kittyHand))
                     {
-                        int myIndex = index();
-                        List<UGC2.discardCard> myList = UGC2.Instance.discardPos;
+                        int slot = findSlot();
+                        List<UGC2.discardCard> slots = UGC2.Instance.discardPos;
 
-                        if (myList[myIndex].origin == "kitty")
+                        if (slots[slot].origin == "kitty")
                         {
-                            gameController.kittyHand.Add(myList[myIndex].card);
+                            gameController.kittyHand.Add(slots[slot].card);
 
                             // The card is added first and then sorted, so its final place comes
                             // from Sort, not from where it was appended.
                             Sort();
-                            myList[myIndex].isEmpty = true;
-                            myList[myIndex].card = null;
-                            myList[myIndex].origin = string.Empty;
-                            myList[myIndex].startPos = new Vector3(0f, 0f, 0f);
+                            slots[slot].isEmpty = true;
+                            slots[slot].card = null;
+                            slots[slot].origin = string.Empty;
+                            slots[slot].startPos = new Vector3(0f, 0f, 0f);
                           
 
 
                         }
 
-                        else if (myList[myIndex].origin == "player")
+                        else if (slots[slot].origin == "player")
                         {
-                            gameController.playerHand.Add(myList[myIndex].card);
+                            gameController.playerHand.Add(slots[slot].card);
 
                             string myDir = UGC2.Instance.gameDir;
                             bool myIsNo = UGC2.Instance.isNoTrump;
@@ -251,10 +251,10 @@ namespace UnityEngine.UI.Extensions
                             }
 
 
-                            myList[myIndex].isEmpty = true;
-                            myList[myIndex].card = null;
-                            myList[myIndex].origin = string.Empty;
-                            myList[myIndex].startPos = new Vector3(0f, 0f, 0f);
+                            slots[slot].isEmpty = true;
+                            slots[slot].card = null;
+                            slots[slot].origin = string.Empty;
+                            slots[slot].startPos = new Vector3(0f, 0f, 0f);
 
                         }
 
@@ -428,14 +428,14 @@ namespace UnityEngine.UI.Extensions
         /// <summary>
         /// Returns true when at least one discard slot is free, and false when the list is empty.
         /// </summary>
-        private bool isListEmpty()
+        private bool hasFreeSlot()
         {
 
-            List<UGC2.discardCard> myList = UGC2.Instance.discardPos;
+            List<UGC2.discardCard> slots = UGC2.Instance.discardPos;
 
-            for (int i = 0; i < myList.Count; i++)
+            for (int i = 0; i < slots.Count; i++)
             {
-                if (myList[i].isEmpty) { return true; }
+                if (slots[i].isEmpty) { return true; }
             }
             return false;
         }
@@ -461,21 +461,21 @@ namespace UnityEngine.UI.Extensions
         /// Returns the slot whose card matches this card's value and suit. Slots with no card are
         /// skipped by Unity's null check on the GameObject.
         /// </summary>
-        private int index()
+        private int findSlot()
         {
-            int myIndex = 0;
+            int slot = 0;
 
-            List<UGC2.discardCard> myList = UGC2.Instance.discardPos;
+            List<UGC2.discardCard> slots = UGC2.Instance.discardPos;
             while(true)
             {
-                if(myList[myIndex].card&&myList[myIndex].card.GetComponent<CardTouch>().value==value&&myList[myIndex].card.GetComponent<CardTouch>().suit==suit)
+                if(slots[slot].card&&slots[slot].card.GetComponent<CardTouch>().value==value&&slots[slot].card.GetComponent<CardTouch>().suit==suit)
                 {
                     break;
                 }
-                myIndex++;
+                slot++;
             }
 
-            return myIndex;
+            return slot;
         }
 
 
