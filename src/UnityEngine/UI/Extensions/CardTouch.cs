@@ -52,7 +52,7 @@ namespace UnityEngine.UI.Extensions
             goDown = false;
         }
 
-        private void makeFalse()
+        private void releaseFlag()
         {
             gameController.flag = false;
         }
@@ -185,7 +185,7 @@ namespace UnityEngine.UI.Extensions
                                 istouch = false;
                                 // The flag is released after 0.3 s, so the same touch cannot be
                                 // picked up again straight away by another card.
-                                Invoke("makeFalse", 0.3f);
+                                Invoke("releaseFlag", 0.3f);
                                 break;
                             }
                         }
@@ -259,11 +259,11 @@ namespace UnityEngine.UI.Extensions
                         }
 
                         istouch = false;
-                        Invoke("makeFalse", 0.3f);
+                        Invoke("releaseFlag", 0.3f);
                     }
 
                     // Both claims are cleared at the end of every single-touch frame in this mode.
-                    // The delayed makeFalse above then repeats the reset.
+                    // The delayed releaseFlag above then repeats the reset.
                     istouch = false;
                     gameController.flag = false;
                 }
