@@ -218,15 +218,15 @@ namespace UnityEngine.UI.Extensions
                         {
                             gameController.playerHand.Add(slots[slot].card);
 
-                            string myDir = UGC2.Instance.gameDir;
-                            bool myIsNo = UGC2.Instance.isNoTrump;
+                            string dir = UGC2.Instance.gameDir;
+                            bool noTrump = UGC2.Instance.isNoTrump;
 
                             // Cards returned to the player's hand are ordered by the current
                             // direction and trump mode. Any other gameDir leaves the card at the
                             // end of the list without a new layout.
-                            if (myDir == "Uptown")
+                            if (dir == "Uptown")
                             {
-                                if (myIsNo)
+                                if (noTrump)
                                 {
                                     NoTrumpUpSort();
                                 }
@@ -236,9 +236,9 @@ namespace UnityEngine.UI.Extensions
                                 }
                             }
 
-                            else if (myDir == "Downtown")
+                            else if (dir == "Downtown")
                             {
-                                if (myIsNo)
+                                if (noTrump)
                                 {
                                     NoTrumpDownSort();
                                 }
@@ -346,11 +346,11 @@ namespace UnityEngine.UI.Extensions
 
 
                         }
-                        UGC2.throwCard Tcard = new UGC2.throwCard();
-                        Tcard.card = gameController.playerHand[i];
-                        Tcard.player = 3;
-                        Tcard.team = "Blue";
-                        gameController.ThrownCardsPlayer3.Add(Tcard.card);
+                        UGC2.throwCard thrownCard = new UGC2.throwCard();
+                        thrownCard.card = gameController.playerHand[i];
+                        thrownCard.player = 3;
+                        thrownCard.team = "Blue";
+                        gameController.ThrownCardsPlayer3.Add(thrownCard.card);
 
                         // The first card of a trick, or the first after a no-trump joker lead, sets
                         // firstThrowCard. In no-trump mode a joker is not recorded as firstThrowCard.
@@ -362,11 +362,11 @@ namespace UnityEngine.UI.Extensions
                             }
                         }
 
-                        UGC2.Instance.ThrowCards.Add(Tcard);
+                        UGC2.Instance.ThrowCards.Add(thrownCard);
 
 
 
-                        // The card is removed only after its GameObject has been stored in Tcard
+                        // The card is removed only after its GameObject has been stored in thrownCard
                         // and in ThrownCardsPlayer3, because index i is no longer valid once it is
                         // removed.
                         gameController.playerHand.RemoveAt(i);
@@ -691,11 +691,11 @@ namespace UnityEngine.UI.Extensions
 
 
                     }
-                    UGC2.throwCard Tcard = new UGC2.throwCard();
-                    Tcard.card = gameController.playerHand[i];
-                    Tcard.player = 3;
-                    Tcard.team = "Blue";
-                    UGC2.Instance.ThrowCards.Add(Tcard); 
+                    UGC2.throwCard thrownCard = new UGC2.throwCard();
+                    thrownCard.card = gameController.playerHand[i];
+                    thrownCard.player = 3;
+                    thrownCard.team = "Blue";
+                    UGC2.Instance.ThrowCards.Add(thrownCard); 
                     // Unlike Update, this sets firstThrowCard on every play, without checking for
                     // the first card of the trick or for jokers.
                     UGC2.Instance.firstThrowCard = gameController.playerHand[i];
