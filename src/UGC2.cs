@@ -580,11 +580,11 @@ public class UGC2 : MonoBehaviour {
 		//Block to load game data
 		if (File.Exists (Application.persistentDataPath + "/gameInfo.dat"))
 		{
-			BinaryFormatter bf1 = new BinaryFormatter ();
-			bf1.Binder = new GameInfoBinder ();
+			BinaryFormatter bf = new BinaryFormatter ();
+			bf.Binder = new GameInfoBinder ();
 			GameInfo game;
-			using (FileStream file1 = File.Open (Application.persistentDataPath + "/gameInfo.dat", FileMode.Open))
-				game = (GameInfo)bf1.Deserialize (file1);
+			using (FileStream file = File.Open (Application.persistentDataPath + "/gameInfo.dat", FileMode.Open))
+				game = (GameInfo)bf.Deserialize (file);
 			// Any saved game file overrides the canContinue value just read from playerInfo.dat.
 			canContinue = game.canContinue;
 		}
