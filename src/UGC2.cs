@@ -634,11 +634,11 @@ public class UGC2 : MonoBehaviour {
 			origin = string.Empty; 
 		}
 
-		public discardCard(GameObject card1,bool isempty, Vector3 Pos, string org){
-			card = card1;
-			isEmpty = isempty;
-			pos = Pos;
-			origin = org;
+		public discardCard(GameObject card,bool isEmpty, Vector3 pos, string origin){
+			this.card = card;
+			this.isEmpty = isEmpty;
+			this.pos = pos;
+			this.origin = origin;
 		}
 	}
 
