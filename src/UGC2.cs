@@ -420,7 +420,7 @@ public class UGC2 : MonoBehaviour {
 
 
 
-	[System.Serializable]
+	[Serializable]
 	private class PlayerData
 	{
 		public bool isSound;
@@ -574,7 +574,7 @@ public class UGC2 : MonoBehaviour {
 			userName = data.userName;
 			firstGameOver = data.firstGameOver;
 			Debug.Log(
-				UGC2.Instance.canContinue
+				Instance.canContinue
 			);
 		}
 		//Block to load game data
@@ -590,7 +590,7 @@ public class UGC2 : MonoBehaviour {
 		}
 	}
 
-	[System.Serializable]
+	[Serializable]
 	public class tuple
 	{
 		public string dir;
@@ -608,7 +608,7 @@ public class UGC2 : MonoBehaviour {
 		}
 	}
 
-	[System.Serializable]
+	[Serializable]
 	public class throwCard
 	{
 		public GameObject card;
@@ -620,7 +620,7 @@ public class UGC2 : MonoBehaviour {
 		}
 	}
 
-	[System.Serializable]
+	[Serializable]
 	public class discardCard
 	{
 		public GameObject card;
@@ -710,8 +710,7 @@ public class UGC2 : MonoBehaviour {
 		double days = difference.TotalDays;
 		// startDate is only set by SetStartDate in Start; before that it is DateTime.MinValue and
 		// the count comes out huge.
-		int passedDays = Convert.ToInt32 (days);
-		return passedDays;
+		return Convert.ToInt32 (days);
 	}
 
 	public void SaveIt(){
