@@ -716,10 +716,10 @@ public class UGC2 : MonoBehaviour {
 	public void SaveIt(){
 		// canContinue turns true only half a second later, and the Invoke is dropped if this
 		// object is disabled or destroyed first.
-		Invoke ("step", .5f);
+		Invoke ("AllowContinue", .5f);
 	}
 
-	void step(){
+	void AllowContinue(){
 		canContinue = true;
 	}
 
